@@ -1,0 +1,24 @@
+using UnityEngine;
+using IoC;
+using Command;
+
+/// <summary>
+/// Queues a small coin worth 1 in the combo model instead of spawning it straight away.
+/// </summary>
+public class CoinToCreateCommand : ICommand
+{
+	[Inject]
+	public CoinComboModel coinComboModel { private get; set; }
+
+	public Vector3 position { private get; set; }
+	
+	public void Execute()
+	{
+		CoinToCreate coinToCreate = new CoinToCreate();
+		coinToCreate.pos = position;
+		coinToCreate.coinType = CoinType.Small;
+		coinToCreate.coinValue = 1;
+
+		coinComboModel.AddCoinToCreate(coinToCreate);
+	}	
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[AddComponentMenu("")]
+public class EnemyMultipleProjectiles : EnemyProjectileBase 
+{
+    public override void Init()
+	{
+		base.Init();
+	}
+
+	public override void DestroyObject()
+    {
+		
+		// Each child must carry EnemyStraitProjectile; every child is destroyed before the group
+		// itself.
+		var transformCount = _transform.childCount;
+        for(var i = 0; i < transformCount; i++)
+		{
+			var t = _transform.GetChild(i);
+			var projectile = t.gameObject.GetComponent<EnemyStraitProjectile>();
+			projectile.DestroyObject();
+		}
+
+        base.DestroyObject();
+    }
+}

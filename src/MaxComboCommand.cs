@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Goal progress counts max combos reached over the mission. Completion is broadcast every run once
+/// the target is met.
+/// </summary>
+public class MaxComboCommand : Command.ICommand, IMissionCommand
+{
+	[IoC.Inject]		public ComboModel				model							{private get; set;}
+
+	public int amount {private get; set;}
+	public int goal {private get; set;}
+	
+	public void Execute ()
+	{
+		int amountCompleteInMission						= model.totalAmountOfMaxCombosInMission;
+		Messenger.Broadcast<int, int>("MISSION_GOAL_DATA", goal, amountCompleteInMission);
+		if (amountCompleteInMission >= amount)
+		{
+			Messenger.Broadcast<int>("MISSION_GOAL_COMPLETE", goal);
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Goal progress counts mystery boxes bought during the mission. Completion is broadcast every run
+/// once the target is met.
+/// </summary>
+public class MysteryBoxMissionCommand : Command.ICommand, IMissionCommand
+{
+	[IoC.Inject] 	public MysteryBoxModel 		model				{ private get; set; }
+	
+	public int amount {private get; set;}
+	public int goal {private get; set;}
+	
+	public void Execute ()
+	{
+		int amountCompleteInGame						= model.mysteryBoxPurchasedInMission;
+		Messenger.Broadcast<int, int>("MISSION_GOAL_DATA", goal, amountCompleteInGame);
+		if (amountCompleteInGame >= amount)
+		{
+			Messenger.Broadcast<int>("MISSION_GOAL_COMPLETE", goal);
+		}
+	}
+}

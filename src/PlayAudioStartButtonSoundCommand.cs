@@ -1,0 +1,48 @@
+using UnityEngine;
+using IoC;
+using Command;
+
+public class PlayAudioStartButtonSoundCommand : ICommand
+{
+	[Inject]
+	public ObjectPoolModel objectPoolModel { private get; set; }
+	[Inject]
+	public AudioModel model { private get; set; }
+
+	public void Execute()
+	{
+		// The source is cached in a static field and kept across scene loads, so only the first
+		// call takes an object from the pool.
+		AudioSource playButton = AudioModel.playButtonEffect;
+
+		Debug.Log("PlayAudioStartButtonSoundCommand");
+
+		if(playButton == null)
+		{
+			GameObject audioObject = Audio("StartGameSound");
+
+			// Keeps the cached source alive across scene loads, so the static reference stays
+			// valid.
+			UnityEngine.Object.DontDestroyOnLoad(audioObject);
+
+			playButton = audioObject.GetComponent<AudioSource>();
+			playButton.loop = false;
+
+			AudioModel.playButtonEffect = playButton;
+
+			playButton.mute = model.muteSoundEffects;
+			playButton.Play();
+			
+		}
+		else
+		{
+			// Replays the cached source as it is; mute is only applied when it is first created.
+			playButton.Play();
+		}
+	}
+
+	private GameObject Audio(string type)
+	{
+		return objectPoolModel.GetObjectForType(type,true);
+	}
+}

@@ -1,0 +1,8 @@
+public enum SceneToLoad
+{
+    /// <summary>
+    /// GameScene is zero, matching MenuSceneToLoad, though the types differ.
+    /// </summary>
+    GameScene,
+    MenuScene,
+}

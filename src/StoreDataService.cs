@@ -1,0 +1,105 @@
+using UnityEngine;
+using System;
+using System.IO;
+using System.Text;
+using System.Security.Cryptography;
+
+public class StoreDataService  {
+
+	private string PasswordHash;
+	private readonly string SaltKey = "SALT_PLACEHOLDER";
+	private readonly string VIKey = "IV_PLACEHOLDER16";
+
+	public StoreDataService()
+	{
+		string deviceId = SystemInfo.deviceUniqueIdentifier;
+		PasswordHash = "PASSWORD_PLACEHOLDER" + deviceId;
+	}
+
+	public int GetInt(string key)
+	{
+		string value =  GetValue(key);
+		if(value == null) {
+			return 0;
+		}
+
+		int count = int.Parse(value);
+		return count;
+	}
+
+	public void SetInt(string key, int valueToAdd)
+	{
+		SetValue(key, valueToAdd.ToString());
+	}
+
+	public string GetString(string key)
+	{
+		return GetValue(key);
+	}
+
+	public void SetString(string key, string valueToAdd)
+	{
+		SetValue(key, valueToAdd);
+	}
+
+	private void SetValue(string key, string valueToAdd)
+	{
+		string securedValueToAdd = Encrypt(valueToAdd);
+		PlayerPrefs.SetString(key, securedValueToAdd);
+		Debug.Log("set key " + key + " value " + securedValueToAdd);
+	}
+
+	private string GetValue(string key)
+	{
+		string valueToGet = PlayerPrefs.GetString(key);
+		if ( valueToGet.Length > 0 )
+		{
+			Debug.Log("get key " + key + " valueToGet " + valueToGet);
+			string securedValueToGet  = Decrypt(valueToGet);
+			return securedValueToGet;
+		}
+	
+		return null;
+	}
+	
+	private string Encrypt(string plainText) 
+	{
+		byte[] plainTextBytes = Encoding.UTF8.GetBytes(plainText);
+
+		byte[] keyBytes = new Rfc2898DeriveBytes(PasswordHash, Encoding.ASCII.GetBytes(SaltKey)).GetBytes(256/8);
+		var symmetricKey = new RijndaelManaged() { Mode = CipherMode.CBC, Padding = PaddingMode.Zeros };
+		var encryptor = symmetricKey.CreateEncryptor(keyBytes, Encoding.ASCII.GetBytes(VIKey));
+
+		byte[] cipherTextBytes;
+		using (var memoryStream = new MemoryStream())
+		{
+			using (var cryptoStream = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Write))
+			{
+				cryptoStream.Write(plainTextBytes, 0, plainTextBytes.Length);
+				cryptoStream.FlushFinalBlock();
+				cipherTextBytes = memoryStream.ToArray();
+				cryptoStream.Close();
+			}
+			memoryStream.Close();
+		}
+		return Convert.ToBase64String(cipherTextBytes);
+	}
+	
+	private string Decrypt(string encryptedText) 
+	{
+		byte[] cipherTextBytes = Convert.FromBase64String(encryptedText);
+		byte[] keyBytes = new Rfc2898DeriveBytes(PasswordHash, Encoding.ASCII.GetBytes(SaltKey)).GetBytes(256 / 8);
+		var symmetricKey = new RijndaelManaged() { Mode = CipherMode.CBC, Padding = PaddingMode.None };
+		var decryptor = symmetricKey.CreateDecryptor(keyBytes, Encoding.ASCII.GetBytes(VIKey));
+		var memoryStream = new MemoryStream(cipherTextBytes);
+		var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
+		byte[] plainTextBytes = new byte[cipherTextBytes.Length];
+
+		int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+
+		memoryStream.Close();
+		cryptoStream.Close();
+
+		return Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount).TrimEnd("\0".ToCharArray());
+	}
+}

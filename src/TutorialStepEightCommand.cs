@@ -1,0 +1,45 @@
+using IoC;
+using UnityEngine;
+
+/// <summary>
+/// Completes once five actors are destroyed after the step starts.
+/// </summary>
+public class TutorialStepEightCommand : TutorialStepBaseCommand
+{
+    [Inject]
+    public ActorModel actorModel { private get; set; }
+
+    private int actorsDestroyedInSession;
+    public override void Execute()
+    {
+        // A session-total baseline, so only kills made during this step count.
+        actorsDestroyedInSession = actorModel.totalActorDestroyCountInSession;
+
+        Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", ActorsDestroyed);
+        base.Execute();
+    }
+
+    protected override void DisplayFirstMessage()
+    {
+        string text = "tutorialStepEight"; 
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        base.DisplayFirstMessage();
+    }
+
+    private void ActorsDestroyed(ActorType actorType)
+    {
+        int killedActors = actorModel.totalActorDestroyCountInSession - actorsDestroyedInSession;
+
+        // An exact match, so completion fires once and not again on later kills.
+        if (killedActors == 5)
+        {
+            Complete();
+        }
+    }
+
+    protected override void CleanUp()
+    {
+        Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", ActorsDestroyed);
+        base.CleanUp();
+    }
+}
