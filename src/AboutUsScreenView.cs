@@ -29,15 +29,15 @@ public class AboutUsScreenView : MonoBehaviour {
 			GameObject current = UICamera.currentTouch.current;
 			if(current == visitWebsiteButton)
 			{
-				Messenger.Broadcast(Messages.VISIT_WEBSITE);
+				Messenger.Broadcast(ShareMessage.VISIT_WEBSITE);
 			}
 			if(current == rateAppButton)
 			{
-				Messenger.Broadcast(Messages.RATE_APP_IMMEDIATELY);
+				Messenger.Broadcast(ShareMessage.RATE_APP_IMMEDIATELY);
 			}
 			if(current == backButton)
 			{
-				Messenger.Broadcast(Messages.TITLE_SCREEN);
+				Messenger.Broadcast(UIMessages.TITLE_SCREEN);
 			}
 		}
 	}

@@ -1,6 +1,6 @@
 using UnityEngine;
 /// <summary>
-/// Keeps at most one pooled bomb. While the bomb type is Environment it moves to each new current
+/// Keeps at most one pooled bomb. While the bomb power-up is in use it moves to each new current
 /// area; otherwise it goes back to the pool.
 /// </summary>
 public class AddRemoveEnvionmentPowerUpBombCommand : Command.ICommand {
@@ -16,7 +16,7 @@ public class AddRemoveEnvionmentPowerUpBombCommand : Command.ICommand {
     GameObject bomb;
     
     public void Execute() {
-        if(powerUpModel.playerProjectileBomb == PlayerProjectileBombType.Environment) {
+        if(powerUpModel.playerProjectileBomb == PowerUpInUse.InUse) {
             // Reuses the bomb held from the last area rather than taking another from the pool.
             if(bomb == null) {
                 bomb = objectPoolModel.GetObjectForType("CannonGunBomb", false);

@@ -28,7 +28,7 @@ public class CalculateScoreCommand : Command.ICommand
 		score.amount = amount;
 
 		// Zero or negative scores are dropped unless an area skip power-up is active.
-		if(powerUpModel.areaSkip == AreaSkipPowerUpType.None && score.amount <= 0) return;
+		if(powerUpModel.areaSkip == PowerUpInUse.NotInUse && score.amount <= 0) return;
 
 		// Negative amounts only get here during an area skip, and still need addScore set to be
 		// broadcast.

@@ -393,7 +393,7 @@ public class CharacterSelectScreenView : MonoBehaviour
             label.pivot = UIWidget.Pivot.Left;
             selectLabel.transform.localPosition = new Vector3(-25f, -8f, 0f);
 
-            if (playerCharacter.paymentType == InternalPaymentType.Coins)
+            if (playerCharacter.paymentType == InternalPaymentType.SoftCurrency)
             {
                 softCurrencySprite.SetActive(true);
                 label.color = TextColortUtil.ConvertColor(255, 220, 49);

@@ -77,7 +77,7 @@ public class CoinTouchObject : MonoBehaviour
 			{
 				Messenger.Broadcast<AudioType>(EventType.PLAY_AUDIO, AudioType.CoinLarge);
 			}
-			else if (coinType == CoinType.Normal)
+			else if (coinType == CoinType.Small)
 			{
 				Messenger.Broadcast<AudioType>(EventType.PLAY_AUDIO, AudioType.Coin);
 			}	

@@ -24,7 +24,7 @@ public class EnemyFireWall : EnemyBase
 
     public override void Touched(Vector3 hitPoint)
     {
-        Messenger.Broadcast(Events.GAME_OVER_HIT);
+        Messenger.Broadcast<GameOverReason>(Events.GAME_OVER_HIT, GameOverReason.Bomb);
         DestroyActor();
     }
 }

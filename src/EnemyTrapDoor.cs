@@ -116,7 +116,7 @@ public class EnemyTrapDoor : EnemyProjectile
         actorData.actorType = actorType;
         actorData.parent = parent;
         actorData.position = position;
-        actorData.projectile = actorType == ActorType.Cannon ? EnemyProjectileType.Cannon : EnemyProjectileType.Bomb;
+        actorData.projectile = actorType == ActorType.Cannon ? EnemyProjectileType.Coconut : EnemyProjectileType.CurvingRock;
 
         Messenger.AddListener<IActor, ActorData>(Events.ACTOR_ADDED, TrapDoorActorCreated);
 
@@ -291,7 +291,7 @@ public class EnemyTrapDoor : EnemyProjectile
             rotateDoorsFromFull = true;
             doorFullOpen = visible;
 
-            AudioType audioType = visible ? AudioType.DoorOpen : AudioType.DoorClose;
+            AudioType audioType = visible ? AudioType.TrapdoorOpen : AudioType.TrapdoorClose;
             Messenger.Broadcast<AudioType>(Events.PLAY_AUDIO, audioType);
 
             if(siegeArea && visible) CreateRandomEnemy();

@@ -69,7 +69,7 @@ public class EnemyWithShieldBomb : EnemyBase
         // Hide the current effect before switching fireEffect, otherwise the old effect stays
         // active while the other is shown.
         SetFlameEffect(false);
-        if (powerUpModel.destoryBombsAndShields == InGamePowerUpType.DestoryBombsAndShields)
+        if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
         {
             fireEffect = false;
         }
@@ -138,7 +138,7 @@ public class EnemyWithShieldBomb : EnemyBase
 		{
 			base.Touched(hitPoint);
 		}
-		else if (powerUpModel.destoryBombsAndShields == InGamePowerUpType.DestoryBombsAndShields)
+		else if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
 		{
 			Messenger.Broadcast<AudioType>(EventType.PLAY_AUDIO, AudioType.RockHammerHit);
 			Messenger.Broadcast<PlayerAnimation>(EventType.PLAYER_ANIMATION, PlayerAnimation.GameSlash);
@@ -160,7 +160,7 @@ public class EnemyWithShieldBomb : EnemyBase
 	{
 		// An untouched enemy is hit when it is exposed or the power-up is active; a touched one is
 		// hit only if exposed, else the game ends.
-		if (!touched && (enemy.renderer.enabled || powerUpModel.destoryBombsAndShields == InGamePowerUpType.DestoryBombsAndShields))
+		if (!touched && (enemy.renderer.enabled || powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse))
 		{
 			Messenger.Broadcast<AudioType>(EventType.PLAY_AUDIO, AudioType.MonkeyHit);
 			base.ProjectileHit();
@@ -237,7 +237,7 @@ public class EnemyWithShieldBomb : EnemyBase
 		// released twice.
 		if (!destroy)
 		{
-			if (powerUpModel.destoryBombsAndShields == InGamePowerUpType.DestoryBombsAndShields && !visible)
+			if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse && !visible)
 			{
 				PlayEffect(EffectType.RockHitEffect, transform.position);
 			}

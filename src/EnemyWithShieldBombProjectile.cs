@@ -60,7 +60,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
 		// Hide the current effect before switching fireEffect, otherwise the old effect stays
 		// active while the other is shown.
 		SetFlameEffect(false);
-		if (powerUpModel.destoryBombsAndShields == InGamePowerUpType.DestoryBombsAndShields)
+		if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
 		{
 			fireEffect = false;
 		}
@@ -129,7 +129,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
 		{
 			base.Touched(hitPoint);
 		}
-		else if (powerUpModel.destoryBombsAndShields == InGamePowerUpType.DestoryBombsAndShields)
+		else if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
 		{
 			Messenger.Broadcast<AudioType>(EventType.PLAY_AUDIO, AudioType.RockHammerHit);
 			Messenger.Broadcast<PlayerAnimation>(EventType.PLAYER_ANIMATION, PlayerAnimation.GameSlash);
@@ -145,7 +145,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
     {
 		// An untouched projectile is hit when it is exposed or the power-up is active; a touched
 		// one is hit only if exposed, else the game ends.
-		if (!touched && (enemy.renderer.enabled || powerUpModel.destoryBombsAndShields == InGamePowerUpType.DestoryBombsAndShields))
+		if (!touched && (enemy.renderer.enabled || powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse))
 		{
 			Messenger.Broadcast<AudioType>(EventType.PLAY_AUDIO, AudioType.MonkeyHit);
 			base.ProjectileHit();
@@ -209,7 +209,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
 		// released twice.
 		if (!destroy)
 		{
-			if (powerUpModel.destoryBombsAndShields == InGamePowerUpType.DestoryBombsAndShields && !visible)
+			if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse && !visible)
 			{
 				PlayEffect(EffectType.RockHitEffect, transform.position);
 			}

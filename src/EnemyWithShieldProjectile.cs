@@ -84,7 +84,7 @@ public class EnemyWithShieldProjectile : EnemyProjectile
         {
             base.Touched(hitPoint);
         }
-        else if (powerUpModel.destoryBombsAndShields == InGamePowerUpType.DestoryBombsAndShields)
+        else if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
 		{
 			Messenger.Broadcast<AudioType>(EventType.PLAY_AUDIO, AudioType.RockHammerHit);
 			Messenger.Broadcast<PlayerAnimation>(EventType.PLAYER_ANIMATION, PlayerAnimation.GameSlash);

@@ -44,7 +44,7 @@ public class ExternalItemPurchasedCommand : ICommand
 	
 	private void NonConsumable(ExternalStoreItemID externalStoreItemID)
 	{
-		if (externalStoreItemID == ExternalStoreItemID.DoubleSoftCurrency)
+		if (externalStoreItemID == ExternalStoreItemID.DoubleCoins)
 		{
 			coinModel.DoubleCoins();
 		}

@@ -2,12 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-public enum SceneToLoad
-{
-	GameScene,
-	MenuScene
-}
-
 /// <summary>
 /// Shows one random tip, then loads the chosen scene after a short delay.
 /// </summary>

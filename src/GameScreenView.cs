@@ -172,9 +172,9 @@ public class GameScreenView : MonoBehaviour {
 		multiplierLabel.text = text;
 		// The plain colours match PopUpTextColor.Green text and outline. The other colours apply
 		// whenever any multiplier power-up is active.
-		multiplierLabel.color = powerUpModel.multiplier == MultiplierPowerupType.NotInUse ? multiplierColor : doubleMultiplierColor;
+		multiplierLabel.color = powerUpModel.multiplier == PowerUpInUse.NotInUse ? multiplierColor : doubleMultiplierColor;
 		multiplierLabel.effectStyle = UILabel.Effect.Outline;
-		multiplierLabel.effectColor = powerUpModel.multiplier == MultiplierPowerupType.NotInUse ? multiplierOutlineColor : doubleMultiplierOutlineColor;
+		multiplierLabel.effectColor = powerUpModel.multiplier == PowerUpInUse.NotInUse ? multiplierOutlineColor : doubleMultiplierOutlineColor;
 
 		// The pulse keeps restarting itself for as long as no multiplier power-up is active.
 		ScaleMultiplier();
@@ -226,7 +226,7 @@ public class GameScreenView : MonoBehaviour {
 	// scales up multiplier
 	private void ScaleMultiplier()
 	{
-		if(powerUpModel.multiplier == MultiplierPowerupType.NotInUse) {
+		if(powerUpModel.multiplier == PowerUpInUse.NotInUse) {
 			// Scale
 			float scale = 1.5f;
 
@@ -264,7 +264,7 @@ public class GameScreenView : MonoBehaviour {
 	{
 		// Ignored while already paused or dead, so the back button and pause button never
 		// broadcast a second pause.
-		if(gameStateModel.state != GameState.Paused && gameStateModel.state != GameState.Died)
+		if(gameStateModel.state != GameState.Paused && gameStateModel.state != GameState.Finished)
 		{
 			Messenger.Broadcast("PAUSE_GAME");
 			Messenger.Broadcast("GAMESCREEN_PAUSE");

@@ -57,7 +57,7 @@ public class GooglePlayAndroid : IAchievementLeaderboard, IInitialize
 			signedIn = false;
 			auth = false;
 			permanentDataService.achievementsPreviousLogin = false;
-			Messenger.Broadcast(Messages.SHOW_GOOGLE_PLUS_ICON);
+			Messenger.Broadcast(UIMessages.SHOW_GOOGLE_PLUS_ICON);
 		}else{
 			Coroutiner.StartCoroutine(CheckIfUserIsLoggedIn());
 		}
@@ -133,7 +133,7 @@ public class GooglePlayAndroid : IAchievementLeaderboard, IInitialize
 			auth = true;
 			// Remembered so the next launch signs in silently through LoginUser.
 			permanentDataService.achievementsPreviousLogin = true;
-                     Messenger.Broadcast(Messages.SHOW_ACHIEVEMENT_ICON);
+                     Messenger.Broadcast(UIMessages.SHOW_ACHIEVEMENT_ICON);
 
 			if(afterAuth!=null)
 				afterAuth();

@@ -178,7 +178,7 @@ public class MysteryBoxScreenView : MonoBehaviour
         string typeValue = mysteryBoxModel.GetMysteryBoxTypeValue(type).ToString();
         switch (type)
         {
-            case MysteryBoxGrandPrizeType.Coins5000:
+            case MysteryBoxGrandPrizeType.Coins100000:
                 grandPrizeCoins.SetActive(true);
                 prize = typeValue + " Coins";
                 break;

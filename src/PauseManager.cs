@@ -60,7 +60,7 @@ public class PauseManager : IoC.IInitialize
 	private void ResumeGame()
 	{
 		// Only a paused or initialising game can resume; a finished game stays frozen.
-		if(model.state != GameState.Paused && model.state != GameState.Init)
+		if(model.state != GameState.Paused && model.state != GameState.Intro)
 		{
 			return;
 		}

@@ -44,9 +44,9 @@ public class PlayAudioCommand : Command.ICommand {
 	}
 	
 	private void PlayMultiplierPowerUpHit() {
-        // A MonkeyHit while the multiplier is Single also plays MultiplierPowerUpHit. audioType
+        // A MonkeyHit while the multiplier power-up is in use also plays MultiplierPowerUpHit. audioType
         // changes first, so the second pass does not repeat this branch.
-        if(audioType == AudioType.MonkeyHit && powerUpModel.multiplier == PowerUpMultiplier.Single) {
+        if(audioType == AudioType.MonkeyHit && powerUpModel.multiplier == PowerUpInUse.InUse) {
             audioType = AudioType.MultiplierPowerUpHit;
             PlayAudio();
         }

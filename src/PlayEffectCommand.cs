@@ -48,12 +48,12 @@ public class PlayEffectCommand : ICommand
 	
 	private bool PlayEffect()
 	{
-		// While the area skip power-up is active, enemy disappear, rock hit, exploding barrel and
-		// None effects are suppressed.
+		// While the area skip power-up is active, enemy disappear, rock hit and exploding barrel
+		// effects are suppressed.
 		if(powerUpModel.areaSkip == PowerUpInUse.InUse)
 		{
 			if(effectDetails.effectType == EffectType.EnemyDisappear || effectDetails.effectType == EffectType.RockHitEffect
-			   || effectDetails.effectType == EffectType.None || effectDetails.effectType == EffectType.ExplodingBarrel)
+			   || effectDetails.effectType == EffectType.ExplodingBarrel)
 			{
 				return false;
 			}

@@ -221,7 +221,7 @@ public class PlayerCharacterAnimationCommand : ICommand
 		AudioType audiotype = AudioType.CutlassSwipe;
 
 		// The power blade plays its own sound.
-		if(powerUpModel.cutlass == PlayerCutlassType.Power)
+		if(powerUpModel.cutlass == PowerUpInUse.InUse)
 		{
 			audiotype = AudioType.CutlassPowerUp;
 		}
@@ -252,7 +252,7 @@ public class PlayerCharacterAnimationCommand : ICommand
 	/// </summary>
 	private void FinishedMovement()
 	{
-		if(powerUpModel.cutlass == PlayerCutlassType.Power)
+		if(powerUpModel.cutlass == PowerUpInUse.InUse)
 		{
 			GameSlash();
 		}

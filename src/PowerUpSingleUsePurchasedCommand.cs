@@ -20,6 +20,6 @@ public class PowerUpSingleUsePurchasedCommand : ICommand
 		// before the broadcast or the analytics event.
 		PowerUpSingleUse powerUpSingleUse = (PowerUpSingleUse)paymentDetails.data;
 		Messenger.Broadcast(MessengerEvents.POWER_UP_SINGLE_USE_INCREASE, powerUpSingleUse);
-		analytics.LogEventWihParams(AnalyticEvents.POWER_UP_SINGLE_USE_PURCHASED, powerUpSingleUse.ToString());
+		analytics.LogEventWihParams(AnalyticsTypes.POWER_UP_SINGLE_USE_PURCHASED, powerUpSingleUse.ToString());
 	}
 }

@@ -18,6 +18,6 @@ public class PowerUpUpgradePurchasedCommand : ICommand
 		// broadcast or logged.
 		PowerUp powerUp = (PowerUp)paymentDetails.data;
 		Messenger.Broadcast(MessengerEvents.POWER_UP_UPGRADE, powerUp);
-		analytics.LogEventWihParams(AnalyticEvents.POWER_UP_UPGRADE_PURCHASED, powerUp.ToString());
+		analytics.LogEventWihParams(AnalyticsTypes.POWER_UP_UPGRADE_PURCHASED, powerUp.ToString());
 	}
 }

@@ -46,7 +46,7 @@ public class ScoreOverActorCommand : Command.ICommand
 		{
 			textColor = PopUpTextColor.Red;
 		}
-		else if (powerUpModel.multiplier == Multiplier.None)
+		else if (powerUpModel.multiplier == PowerUpInUse.NotInUse)
 		{
 			textColor = PopUpTextColor.Green;
 		}

@@ -75,7 +75,7 @@ public class ScreenMediator : MonoBehaviour
 		model.rateAppScreen = rateAppScreen;
 		
 		// Sent only after all assignments, so any listener can read every screen from the model.
-		Messenger.Broadcast (Messages.SCREENS_SET);
+		Messenger.Broadcast (UIMessages.SCREENS_SET);
 		
 		Destroy (this);
 	}

@@ -81,8 +81,8 @@ public class SettingsScreenView : MonoBehaviour
 	
 	void BackButton()
 	{
-		// Only Menu and Game are handled. Any other scene makes the back button do nothing.
-		if(scene == GameScenes.Menu)
+		// Only Title and Game are handled. Any other scene makes the back button do nothing.
+		if(scene == GameScenes.Title)
 		{
 			Messenger.Broadcast("TITLE_SCREEN");
 		}

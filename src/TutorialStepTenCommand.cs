@@ -10,7 +10,7 @@ public class TutorialStepTenCommand : TutorialStepBaseCommand
     public ActorModel actorModel { private get; set; }
 
     [Inject]
-    public InGamePowerUpFactory powerUpFactory { private get; set; }
+    public IPowerUpFactory powerUpFactory { private get; set; }
 
     private int actorsDestroyedInSession;
 

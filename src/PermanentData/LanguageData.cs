@@ -14,7 +14,7 @@ namespace PermanentData {
 		/// </summary>
 		public LanguageType language {
 			get {
-				if(_language == LanguageType.English) {
+				if(_language == LanguageType.undefined) {
 					_language = (LanguageType)storeDataService.GetInt(LANGUAGE);
 				} 
 				return _language; 

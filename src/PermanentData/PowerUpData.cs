@@ -68,9 +68,9 @@ namespace PermanentData
 				return powerUpSingleUse[powerUpSingleUseKey];
 			}
 			int powerUpSingleUseAmount;
-			// POTION_OF_INVULNERABILITY starts at 3 when nothing is stored; every other single-use
-			// starts at the store's default.
-			if (singleUse == PowerUpSingleUse.POTION_OF_INVULNERABILITY)
+			// The cutlass starts at 3 when nothing is stored; every other single-use starts at the
+			// store's default.
+			if (singleUse == PowerUpSingleUse.Cutlas)
 			{
 				powerUpSingleUseAmount = storeDataService.GetInt(powerUpSingleUseKey, 3);
 			}

@@ -4,13 +4,13 @@ using System.IO;
 using System.Text;
 using System.Security.Cryptography;
 
-public class StoreDataService  {
+public class EncryptedPlayerPrefs : IStoreDataService {
 
 	private string PasswordHash;
 	private readonly string SaltKey = "SALT_PLACEHOLDER";
 	private readonly string VIKey = "IV_PLACEHOLDER16";
 
-	public StoreDataService()
+	public EncryptedPlayerPrefs()
 	{
 		string deviceId = SystemInfo.deviceUniqueIdentifier;
 		PasswordHash = "PASSWORD_PLACEHOLDER" + deviceId;
@@ -27,6 +27,12 @@ public class StoreDataService  {
 		return count;
 	}
 
+	public int GetInt(string key, int defaultValue)
+	{
+		string value = GetValue(key);
+		return value == null ? defaultValue : int.Parse(value);
+	}
+
 	public void SetInt(string key, int valueToAdd)
 	{
 		SetValue(key, valueToAdd.ToString());
@@ -37,21 +43,47 @@ public class StoreDataService  {
 		return GetValue(key);
 	}
 
+	public string GetString(string key, string defaultValue)
+	{
+		return GetValue(key) ?? defaultValue;
+	}
+
 	public void SetString(string key, string valueToAdd)
 	{
 		SetValue(key, valueToAdd);
 	}
 
+	public float GetFloat(string key)
+	{
+		return GetFloat(key, 0f);
+	}
+
+	public float GetFloat(string key, float defaultValue)
+	{
+		string value = GetValue(key);
+		return value == null ? defaultValue : float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	public void SetFloat(string key, float valueToAdd)
+	{
+		SetValue(key, valueToAdd.ToString(System.Globalization.CultureInfo.InvariantCulture));
+	}
+
+	public void Save()
+	{
+		PreviewLabs.PlayerPrefs.Flush();
+	}
+
 	private void SetValue(string key, string valueToAdd)
 	{
 		string securedValueToAdd = Encrypt(valueToAdd);
-		PlayerPrefs.SetString(key, securedValueToAdd);
+		PreviewLabs.PlayerPrefs.SetString(key, securedValueToAdd);
 		Debug.Log("set key " + key + " value " + securedValueToAdd);
 	}
 
 	private string GetValue(string key)
 	{
-		string valueToGet = PlayerPrefs.GetString(key);
+		string valueToGet = PreviewLabs.PlayerPrefs.GetString(key);
 		if ( valueToGet.Length > 0 )
 		{
 			Debug.Log("get key " + key + " valueToGet " + valueToGet);

@@ -1,0 +1,10 @@
+// Stand-in for NGUI's UIPanel: keeps its clipping rectangle (centre x, y, width, height).
+using UnityEngine;
+
+public class UIPanel : MonoBehaviour
+{
+	public Vector4 clipRange;
+
+	/// <summary>NGUI rebuilds the panel's draw calls here; nothing is drawn in this stand-in.</summary>
+	public void Refresh() { }
+}

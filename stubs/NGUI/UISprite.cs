@@ -1,0 +1,6 @@
+// Stand-in for NGUI's UISprite: keeps the atlas and the name of the sprite it shows.
+public class UISprite : UIWidget
+{
+	public UIAtlas atlas;
+	public string spriteName;
+}

@@ -1,0 +1,35 @@
+// Stand-in for UnityEngine.Resources: there is no art, so Load gives a blank placeholder asset named
+// after the path's last part (a GameObject, or a component or object of the asked type), the same
+// one for the same path and type.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class Resources
+	{
+		static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
+
+		public static Object Load(string path) { return Load(path, typeof(GameObject)); }
+
+		public static Object Load(string path, Type type)
+		{
+			string key = type.FullName + ":" + path;
+			Object asset;
+			if (assets.TryGetValue(key, out asset) && asset != null) return asset;
+			string name = path.Substring(path.LastIndexOf('/') + 1);
+			if (type == typeof(GameObject) || type == typeof(Object)) {
+				asset = new GameObject(name, true);
+			} else if (typeof(Component).IsAssignableFrom(type)) {
+				asset = new GameObject(name, true).AddComponent(type);
+			} else {
+				asset = (Object)Activator.CreateInstance(type);
+				asset.name = name;
+			}
+			assets[key] = asset;
+			return asset;
+		}
+
+		public static void UnloadUnusedAssets() { }
+	}
+}
