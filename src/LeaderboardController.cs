@@ -20,7 +20,7 @@ public class LeaderboardController : IInitialize
 	public void OnInject()
 	{
 		Messenger.AddListener("END_GAME", AddLeaderboardScore);
-		Messenger.AddListener("LEADERBOARD_LOADED", FindPlayerWithNextHighestScore);
+		Messenger.AddListener("LEADERBOARD_LOADED", LeaderboardLoaded);
 		Messenger.AddListener<int>("SCORE_UPDATE", ScoreUpdate);
 	}
 
@@ -33,17 +33,22 @@ public class LeaderboardController : IInitialize
 		Messenger.Broadcast<int>("ADD_LEADBOARD_SCORE", scoreModel.bestScore);
 	}
 
+	private void LeaderboardLoaded()
+	{
+		FindPlayerWithNextHighestScore(scoreModel.score);
+	}
+
 	/// <summary>
 	/// The leaderboard is sorted highest first, so the last other player above the score is the
 	/// closest one.
 	/// </summary>
-	private void FindPlayerWithNextHighestScore()
+	private void FindPlayerWithNextHighestScore(int score)
 	{
 		playerAbove = false;
 		List<LeaderBoardData> leaderBoardData = leaderboardModel.leaderBoardData;
 		for (int i = 0; i < leaderBoardData.Count; i++)
 		{
-			if (leaderBoardData[i].id != leaderboardModel.userId && leaderBoardData[i].score > scoreModel.score)
+			if (leaderBoardData[i].id != leaderboardModel.userId && leaderBoardData[i].score > score)
 			{
 				leaderboardModel.playerWithNextHighestScore = leaderBoardData[i];
 				playerAbove = true;
@@ -66,7 +71,7 @@ public class LeaderboardController : IInitialize
 		{
 			if (score >= leaderboardModel.playerWithNextHighestScore.score)
 			{
-				FindPlayerWithNextHighestScore();
+				FindPlayerWithNextHighestScore(score);
 			}
 			else
 			{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -33,6 +34,9 @@ public static class Runner
 	static TestItem Run(Type fixture, MethodInfo test)
 	{
 		TestItem item = new TestItem { Name = fixture.Name + "." + test.Name };
+		// What the game logs during the test is shown only when the test fails.
+		TextWriter console = Console.Out, log = new StringWriter();
+		Console.SetOut(log);
 		ExpectedException expected = (ExpectedException)test.GetCustomAttribute(typeof(ExpectedException));
 		object instance = Activator.CreateInstance(fixture);
 		Assert.awaited.Clear();
@@ -51,6 +55,8 @@ public static class Runner
 			item.Success = false;
 			item.Message = e.ToString();
 		}
+		Console.SetOut(console);
+		if (item.Success != true) Console.Write(log);
 		Console.WriteLine((item.Success == true ? "PASS " : "FAIL ") + item.Name + (item.Message == null ? "" : "\n" + item.Message));
 		return item;
 	}

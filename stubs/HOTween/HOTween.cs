@@ -1,5 +1,5 @@
 // Stand-in for HOTween's Holoville.HOTween.HOTween: starts tweens and runs them each frame on
-// game time (so they freeze while Time.timeScale is 0) from a hidden object named "HOTween",
+// game time (so they freeze while Time.timeScale is 0) from an object named "HOTween",
 // made on first use and kept across scene loads when Init asks for a permanent instance.
 using System.Collections.Generic;
 using UnityEngine;

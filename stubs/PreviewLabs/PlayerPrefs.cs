@@ -11,17 +11,19 @@ namespace PreviewLabs
 	{
 		static Dictionary<string, string> values;
 		static string loadedFrom;
+		static int loadedAtStart;
 
 		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "playerprefs.json"); } }
 
-		/// <summary>The values of the current data folder, read from its file the first time.</summary>
+		/// <summary>The values of the current data folder, read from its file at the application's start.</summary>
 		static Dictionary<string, string> Values
 		{
 			get
 			{
 				string path = FilePath;
-				if (values == null || loadedFrom != path) {
+				if (values == null || loadedFrom != path || loadedAtStart != EngineLoop.starts) {
 					loadedFrom = path;
+					loadedAtStart = EngineLoop.starts;
 					values = File.Exists(path) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(path)) : new Dictionary<string, string>();
 				}
 				return values;

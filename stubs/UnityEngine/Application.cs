@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static int targetFrameRate { get; set; }
 		public static bool isEditor { get { return false; } }
 		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static string loadedLevelName { get; internal set; }
 
 		/// <summary>The language of the machine's UI culture; Unknown when it is none of SystemLanguage's.</summary>
 		public static SystemLanguage systemLanguage

@@ -19,6 +19,8 @@ namespace UnityEngine
 		static readonly List<Invocation> invocations = new List<Invocation>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static int sceneId;
+		/// <summary>Counts the application's starts (Reset), so that stored values are read anew.</summary>
+		internal static int starts;
 
 		/// <summary>The scene that Application.LoadLevel asked for, taken by the host.</summary>
 		public static string requestedLevel;
@@ -73,6 +75,7 @@ namespace UnityEngine
 			requestedLevel = null;
 			quitRequested = false;
 			sceneId++;
+			starts++;
 		}
 
 		/// <summary>Sends a message such as OnApplicationPause(true) to every active script.</summary>
