@@ -146,7 +146,7 @@ public class Host
 		return false;
 	}
 
-	/// <summary>click Type.field or Type[key].field: an NGUI click on that object of the scene.</summary>
+	/// <summary>click Type.field or Type[key].field (or Type.field/child): an NGUI click on that object of the scene.</summary>
 	bool Click(string target)
 	{
 		int dot = target.LastIndexOf('.');
@@ -157,8 +157,11 @@ public class Host
 			typeName = typeName.Substring(0, bracket);
 		}
 		MonoBehaviour script = Find(typeName, key);
-		object field = script == null || dot < 0 ? null : script.GetType().GetField(target.Substring(dot + 1))?.GetValue(script);
+		string[] path = target.Substring(dot + 1).Split('/');
+		object field = script == null || dot < 0 ? null : script.GetType().GetField(path[0])?.GetValue(script);
 		GameObject go = field is Component ? ((Component)field).gameObject : field as GameObject;
+		// Type.field/child: an object the code made at run time under that object (a carousel cell).
+		for (int i = 1; i < path.Length && go != null; i++) go = go.transform.Find(path[i]) == null ? null : go.transform.Find(path[i]).gameObject;
 		bool delivered = UICamera.Click(go);
 		Debug.Log("Host: click " + target + (delivered ? "" : " (no such active object)"));
 		Frame();

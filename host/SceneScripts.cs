@@ -92,7 +92,9 @@ public static class SceneScripts
 			// Before the context: CameraMoveCommand reads Camera.main while GameContext builds Main.
 			new ScriptSpec(typeof(Camera)) { name = "Main Camera" },
 			new ScriptSpec(typeof(GameContext)),
-			new ScriptSpec(typeof(ScreenMediator)),
+			// The game scene's file sets only its own screens: the others (title, menu, ...) stay null,
+			// so at the start of a run, when no screen is current yet, back pauses (BackButtonManager: null is the title screen).
+			new ScriptSpec(typeof(ScreenMediator)) { setUp = script => { foreach (FieldInfo f in typeof(ScreenMediator).GetFields()) if (f.FieldType == typeof(GameObject)) f.SetValue(script, null); } },
 			Missions(),
 			new ScriptSpec(typeof(CameraMediator)),
 			// The intro area's IntroAreaMediator sends GENERATE_INTRO_AREA, which places the player and

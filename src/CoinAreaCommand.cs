@@ -42,7 +42,7 @@ public class CoinAreaCommand : ICommand{
 	
 	public void Execute ()
 	{
-		if(powerUpModel.coinArea == PowerUpInUse.NotInUse)
+		if(powerUpModel.coinArea == PowerUpInUse.InUse)
 		{
 			// && binds tighter than ||, so a count of 0 passes even while another area is being
 			// created or moving.

@@ -3,7 +3,7 @@ using IoC;
 using Command;
 
 /// <summary>
-/// Queues a small coin worth 1 in the combo model instead of spawning it straight away.
+/// Queues a small coin worth 1 in the combo model and hands it on to be made (CREATE_COIN).
 /// </summary>
 public class CoinToCreateCommand : ICommand
 {
@@ -20,5 +20,7 @@ public class CoinToCreateCommand : ICommand
 		coinToCreate.coinValue = 1;
 
 		coinComboModel.AddCoinToCreate(coinToCreate);
+		Messenger.Broadcast("CREATE_COIN", coinToCreate);
+		coinComboModel.RemoveCoinToCreate(coinToCreate);
 	}	
 }

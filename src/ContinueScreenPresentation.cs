@@ -88,6 +88,7 @@ public class ContinueScreenPresentation : AbstractPresentation, IInitialize
 		Messenger.Broadcast(GlobalMessages.CHECK_IF_AREA_COMPLETE);
 		
 		HideScreen();
+		screenModel.SetCurrentScreenActive(screenModel.gameScreen);
 	}
 	
 	private void PremiumCurrencyUpdate(int value)

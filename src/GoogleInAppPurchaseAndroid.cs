@@ -30,6 +30,7 @@ public class GoogleInAppPurchaseAndroid : IInitialize, IExternalStorePurchase
 	{
 		GoogleIAB.init(KEY);
 		GoogleIABManager.queryInventorySucceededEvent += InventoryRecieved;
+		GoogleIABManager.queryInventoryFailedEvent += InventoryFailed;
 		GoogleIABManager.purchaseCompleteAwaitingVerificationEvent += PurchaseCompleteAwaitingVerification;
 		GoogleIABManager.purchaseFailedEvent += PurchaseFailed;
 		Messenger.AddListener("SCENE_CHANGE", CleanListeners);
@@ -76,6 +77,11 @@ public class GoogleInAppPurchaseAndroid : IInitialize, IExternalStorePurchase
 				PurchaseCompleteAwaitingVerification(purchase.originalJson, purchase.signature);
 			}
 		}	
+	}
+	
+	private void InventoryFailed(string error)
+	{
+		Messenger.Broadcast("EXTERNAL_STORE_ITEMS_FAIL");
 	}
 	
 	public void PurchaseProduct(string externalStoreItemID)
@@ -150,6 +156,7 @@ public class GoogleInAppPurchaseAndroid : IInitialize, IExternalStorePurchase
 	private void CleanListeners()
 	{
 		GoogleIABManager.queryInventorySucceededEvent -= InventoryRecieved;
+		GoogleIABManager.queryInventoryFailedEvent -= InventoryFailed;
 		GoogleIABManager.purchaseCompleteAwaitingVerificationEvent -= PurchaseCompleteAwaitingVerification;
 		GoogleIABManager.purchaseFailedEvent -= PurchaseFailed;
 	}

@@ -1,7 +1,7 @@
 // Stands in for Prime31's Facebook Android plugin (FacebookAndroid, FacebookManager,
 // FacebookSessionDefaultAudience, Prime31.Facebook, Prime31.HTTPVerb). It answers not signed in: no
-// session is ever valid, a login fails through loginFailedEvent, and every Graph request answers with
-// an error and no result, without reaching any host. Dialogs are logged.
+// session is ever valid, a login fails through loginFailedEvent on the next frame, and every Graph
+// request answers with an error and no result, without reaching any host. Dialogs are logged.
 using System;
 using System.Collections.Generic;
 using Prime31;
@@ -32,6 +32,13 @@ public static class FacebookAndroid
 	public static void loginWithReadPermissions(string[] permissions)
 	{
 		Debug.Log("Facebook: login asked for " + string.Join(", ", permissions) + ": not signed in");
+		Coroutiner.StartCoroutine(FailLogin());
+	}
+
+	// The plugin's answer comes back from the native side on a later frame.
+	static System.Collections.IEnumerator FailLogin()
+	{
+		yield return null;
 		FacebookManager.loginFailed(new P31Error("Facebook login failed: not signed in"));
 	}
 

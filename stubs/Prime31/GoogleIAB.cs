@@ -1,5 +1,6 @@
 // Stands in for Prime31's Google Play in-app billing plugin (GoogleIAB, GoogleIABManager, GooglePurchase,
-// GoogleSkuInfo). It answers unpaid: no product is for sale and every purchase fails through
+// GoogleSkuInfo). It answers unpaid: billing is unavailable, so the inventory query fails through
+// queryInventoryFailedEvent, no product is for sale and every purchase fails through
 // purchaseFailedEvent. Only a test's own call to GoogleIAB.TestAnswerPaid puts products up for sale;
 // their purchases then succeed with a receipt that ReceiptValidationServer (started by that call) accepts.
 using System;
@@ -11,6 +12,7 @@ public static class GoogleIAB
 {
 	private static List<GoogleSkuInfo> forSale = new List<GoogleSkuInfo>();
 	private static List<GooglePurchase> owned = new List<GooglePurchase>();
+	private static int started = -1;
 
 	/// <summary>
 	/// Test switch, for tests only (nothing in the game or host calls it): puts these products up for
@@ -27,11 +29,23 @@ public static class GoogleIAB
 
 	public static void init(string publicKey)
 	{
+		// A new start of the application: the listeners of the last run went with its process.
+		if(started != EngineLoop.starts)
+		{
+			started = EngineLoop.starts;
+			GoogleIABManager.RemoveListeners();
+		}
 		Debug.Log("GoogleIAB: billing started");
 	}
 
 	public static void queryInventory(string[] skus)
 	{
+		if(forSale.Count == 0)
+		{
+			Debug.Log("GoogleIAB: inventory query failed: billing unavailable");
+			GoogleIABManager.queryInventoryFailed("Billing unavailable");
+			return;
+		}
 		List<GoogleSkuInfo> found = forSale.FindAll(p => Array.IndexOf(skus, p.productId) >= 0);
 		Debug.Log("GoogleIAB: " + found.Count + " of " + skus.Length + " products for sale, " + owned.Count + " owned");
 		GoogleIABManager.queryInventorySucceeded(new List<GooglePurchase>(owned), found);
@@ -72,6 +86,21 @@ public static class GoogleIABManager
 	public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
 	public static event Action<string, string> purchaseCompleteAwaitingVerificationEvent;
 	public static event Action<string> purchaseFailedEvent;
+	public static event Action<string> queryInventoryFailedEvent;
+
+	internal static void RemoveListeners()
+	{
+		queryInventorySucceededEvent = null;
+		purchaseCompleteAwaitingVerificationEvent = null;
+		purchaseFailedEvent = null;
+		queryInventoryFailedEvent = null;
+	}
+
+	internal static void queryInventoryFailed(string error)
+	{
+		if(queryInventoryFailedEvent != null)
+			queryInventoryFailedEvent(error);
+	}
 
 	internal static void queryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
 	{

@@ -1,0 +1,148 @@
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// The game scene's play jobs (J26, J27, J28, J23, J33), on a small level that LevelBuilder makes:
+/// two areas of the rotation, each with two one-hit enemies and a bomb, and two kills to end it.
+/// </summary>
+[TestFixture]
+public class GamePlayJobsTest : JobTestBase
+{
+	IGenerateAreaModel areas;
+
+	/// <summary>From the title to a run, past its intro area: one of the two areas is current.</summary>
+	void Play(System.Action level = null, bool firstRun = false)
+	{
+		if (!firstRun) Seed("PLAY_TUTORIAL", 1);
+		Start("wait 4", "click TitleScreenView.startButton", "wait 20");
+		LevelBuilder.Prefabs();
+		Run("click MenuScreenView.startGameButton");
+		while (host.scene != "GameScene") host.Frame();
+		Random.seed = 1;
+		LevelBuilder.Area(host, 2, ActorType.Static, ActorType.Static, ActorType.Bomb);
+		LevelBuilder.Area(host, 2, ActorType.Static, ActorType.Static, ActorType.Bomb);
+		if (level != null) level();
+		host.Wait(6);
+		areas = LevelBuilder.Get<IGenerateAreaModel>();
+	}
+
+	GameObject[] Actors<T>() where T : Component
+	{
+		return areas.currentArea.GetComponentsInChildren<T>().Select(c => c.gameObject).ToArray();
+	}
+
+	/// <summary>Touches the current area's two enemies in one stroke and waits for the shots.</summary>
+	void KillEnemies()
+	{
+		LevelBuilder.Touch(host, Actors<EnemyStatic>());
+		host.Wait(0.5f);
+	}
+
+	[Test]
+	public void J26_TouchedEnemiesAreShotScoredWithComboDropCoinsAndEndTheArea()
+	{
+		Seed("BEST_SCORE", 5);
+		Play();
+		Transform first = areas.currentArea;
+		int multiplier = LevelBuilder.Get<ScoreModel>().GetScoreMultiplier();
+		KillEnemies();
+		// A one-hit enemy scores 1 and a combo of two 20, each times the multiplier.
+		Assert.IsTrue(LevelBuilder.Get<ScoreModel>().score == 22 * multiplier && store.GetInt("BEST_SCORE") == 22 * multiplier);
+		GameObject coin = Actors<CoinTouchObject>().First(c => c.name == "SmallCoin");
+		LevelBuilder.Touch(host, coin);
+		host.Wait(3);
+		Assert.IsTrue(store.GetInt("PlayerCoinsValue") == 1);
+		Assert.IsTrue(areas.currentArea != first && Actors<EnemyStatic>().Length == 2);
+	}
+
+	[Test]
+	public void J27_MultiplierPickUpDoublesScoreForItsGradedTimeAndIsCounted()
+	{
+		store.SetString("POWER_UP_UPGRADES_Multiplier", "Grade1");
+		store.Save();
+		Play();
+		// The roll for the next area (WorkOutPowerUpForNextAreaCommand) gives the multiplier.
+		LevelBuilder.Get<PowerUpModel>().nextAreaPowerUp = InGamePowerUpType.Mulitplier;
+		KillEnemies();
+		host.Wait(5);
+		ScoreModel score = LevelBuilder.Get<ScoreModel>();
+		int before = score.score, multiplier = score.GetScoreMultiplier();
+		LevelBuilder.Touch(host, Actors<InGamePowerUp>());
+		KillEnemies();
+		PowerUpModel powerUps = LevelBuilder.Get<PowerUpModel>();
+		Assert.IsTrue(score.score - before == 2 * 22 * multiplier && powerUps.multiplier == PowerUpInUse.InUse && powerUps.powerUpLengthInSeconds == 12);
+		host.Wait(20);
+		Assert.IsTrue(powerUps.multiplier == PowerUpInUse.NotInUse && store.GetInt("POWER_UP_COLLECTED_Mulitplier") == 1);
+	}
+
+	[Test]
+	public void J28_BoostButtonsUseOneOfTheStoredBoosts()
+	{
+		Seed("POWER_UP_SINGLE_USE_ScoreBonus", 1);
+		Seed("POWER_UP_SINGLE_USE_AreaSkip", 1);
+		Play();
+		int multiplier = LevelBuilder.Get<ScoreModel>().GetScoreMultiplier();
+		Run("click PowerUpSingleUseView.scoreBonusButton");
+		// Score bonus and area skip are offered together: using one takes both off the screen.
+		Assert.IsTrue(store.GetInt("POWER_UP_SINGLE_USE_ScoreBonus") == 0 && !host.Find<PowerUpSingleUseView>(null).areaSkipHolder.activeSelf);
+		LevelBuilder.Touch(host, Actors<EnemyStatic>()[0]);
+		host.Wait(0.5f);
+		Assert.IsTrue(LevelBuilder.Get<ScoreModel>().score == multiplier + 6);
+		// The cutlass comes with three.
+		Run("click PowerUpSingleUseView.cutlassButton");
+		Assert.IsTrue(store.GetInt("POWER_UP_SINGLE_USE_Cutlas") == 2 && LevelBuilder.Get<PowerUpModel>().cutlass == PowerUpInUse.InUse);
+	}
+
+	[Test]
+	public void J23_MetGoalsCompleteOnceThenTheSetLevelsUpWithItsReward()
+	{
+		MissionGoal score = new MissionGoal { goal = MissionTypes.ScoreInSession, amount = 10 };
+		MissionGoal kills = new MissionGoal { goal = MissionTypes.ActorTypeInSession, actorType = ActorType.Static, amount = 2 };
+		MissionGoal areasCleared = new MissionGoal { goal = MissionTypes.ClearAreasInSession, amount = 2 };
+		Play(() => host.Find<MissionMediator>(null).missionMediatorData.missionGoals.AddRange(new[] {
+			new MissionGoals { firstGoal = score, secondGoal = kills, thridGoal = areasCleared, missionReward = MissionReward.Coins250 },
+			new MissionGoals { firstGoal = score, secondGoal = kills, thridGoal = new MissionGoal { goal = MissionTypes.ScoreInSession, amount = 100000 } } }));
+		KillEnemies();
+		host.Wait(5);
+		// Met goals are checked again on each event; each set completes once.
+		Assert.IsTrue(store.GetInt("MissionSetPosition") == 1);
+		// The level-up comes at the end of the run: a bomb, and no continue.
+		LevelBuilder.Touch(host, Actors<EnemyBomb>());
+		LevelUpScreenView levelUp = host.Find<LevelUpScreenView>(null);
+		UILabel reward = levelUp.coinsText.GetComponent<UILabel>();
+		for (int i = 0; i < 1200 && reward.text != "250"; i++) host.Frame();
+		Assert.IsTrue(reward.text == "250" && levelUp.levelUpHolder.activeSelf && store.GetInt("PlayerCoinsValue") == 250);
+	}
+
+	[Test]
+	public void J33_FirstRunPlaysTheTutorialStepsThenSettingsReplayIt()
+	{
+		Play(() => LevelBuilder.TutorialArea(host), true);
+		TutorialScreenView tutorial = host.Find<TutorialScreenView>(null);
+		// Step one: three targets, one at a time, each pointed at by the hand.
+		for (int i = 0; i < 3; i++) {
+			Assert.IsTrue(tutorial.popUp.activeSelf && tutorial.popUpText.GetComponent<UILabel>().text == "tutorialStepOne" && LevelBuilder.Get<TutorialModel>().pointer.activeSelf);
+			LevelBuilder.Touch(host, Actors<EnemyStatic>());
+			host.Wait(1);
+		}
+		host.Wait(3);
+		Assert.IsTrue(store.GetInt("PLAY_TUTORIAL") == 1 && !areas.tutorialAreas.Contains(areas.currentArea.gameObject) && Actors<EnemyStatic>().Length == 2);
+		Start("wait 4", "click TitleScreenView.settingsButton", "click SettingsScreenView.tutorialButton");
+		Assert.IsTrue(store.GetInt("PLAY_TUTORIAL") == 0 && host.scene == "IntroScene");
+	}
+
+	[Test]
+	public void CoinAreaPickUp_MakesCoinAreasUntilItEnds()
+	{
+		Play();
+		LevelBuilder.Get<PowerUpModel>().nextAreaPowerUp = InGamePowerUpType.CoinAreas;
+		KillEnemies();
+		host.Wait(5);
+		LevelBuilder.Touch(host, Actors<InGamePowerUp>());
+		host.Wait(3);
+		// A coin area is a bare ground template filled with coins.
+		Assert.IsTrue(Actors<CoinTouchObject>().Length == 28 && Actors<EnemyStatic>().Length == 0);
+		host.Wait(15);
+		Assert.IsTrue(Actors<EnemyStatic>().Length == 2);
+	}
+}
