@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -9,21 +8,6 @@ using UnityEngine;
 [TestFixture]
 public class FacebookJobsTest : JobTestBase
 {
-	/// <summary>Runs the lines and gives what was logged meanwhile (still passed on to the runner's log).</summary>
-	string Logged(params string[] lines)
-	{
-		TextWriter runnerLog = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try {
-			Run(lines);
-		} finally {
-			Console.SetOut(runnerLog);
-			runnerLog.Write(log);
-		}
-		return log.ToString();
-	}
-
 	// J11
 	[Test]
 	public void givenNotSignedIn_whenConnectOnFriendsLeaderboard_thenNotLoadedPathAndBackToTitle() {

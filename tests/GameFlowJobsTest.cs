@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -10,18 +8,8 @@ using UnityEngine;
 [TestFixture]
 public class GameFlowJobsTest : JobTestBase
 {
-	[TearDown]
-	public override void TearDown()
-	{
-		// Billing unpaid again, and the store's products not yet asked for, as at a new start.
-		GoogleIAB.TestAnswerPaid();
-		new GoogleInAppPurchaseAndroid().productListLoaded = false;
-		((IDictionary<ExternalStoreItemID, ExternalStoreItem>)typeof(PaymentModel).GetField("externalStoreItems", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-		base.TearDown();
-	}
-
-	static GameStateModel game { get { return LevelBuilder.Get<GameStateModel>(); } }
-	static ScreenModel screens { get { return LevelBuilder.Get<ScreenModel>(); } }
+	static GameStateModel game { get { return Get<GameStateModel>(); } }
+	static ScreenModel screens { get { return Get<ScreenModel>(); } }
 
 	/// <summary>From the title (after its lines) through the menu to a running game.</summary>
 	void StartRun(params string[] title)
@@ -122,7 +110,7 @@ public class GameFlowJobsTest : JobTestBase
 		Assert.IsTrue(game.state == GameState.Finished && screens.currentScreen == screens.mysteryBoxScreen && store.GetInt("POWER_UP_SINGLE_USE_MysteryBox") == 0);
 		Run("wait 2", "click MysteryBoxScreenView.continueButton", "wait 3");
 		GameOverScreenView view = host.Find<GameOverScreenView>(null);
-		Assert.IsTrue(screens.currentScreen == screens.gameOverScreen && view.score.GetComponent<UILabel>().text == LevelBuilder.Get<ScoreModel>().score.ToString()
+		Assert.IsTrue(screens.currentScreen == screens.gameOverScreen && view.score.GetComponent<UILabel>().text == Get<ScoreModel>().score.ToString()
 			&& view.bestScore.GetComponent<UILabel>().text == store.GetInt("BEST_SCORE").ToString() && view.coinsTotal.GetComponent<UILabel>().text == store.GetInt("PlayerCoinsValue").ToString());
 		Run("click GameOverScreenView.playButton", "wait 4");
 		Assert.IsTrue(host.scene == "GameScene" && game.state == GameState.Running);

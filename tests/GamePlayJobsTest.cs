@@ -23,7 +23,7 @@ public class GamePlayJobsTest : JobTestBase
 		LevelBuilder.Area(host, 2, ActorType.Static, ActorType.Static, ActorType.Bomb);
 		if (level != null) level();
 		host.Wait(6);
-		areas = LevelBuilder.Get<IGenerateAreaModel>();
+		areas = Get<IGenerateAreaModel>();
 	}
 
 	GameObject[] Actors<T>() where T : Component
@@ -44,10 +44,10 @@ public class GamePlayJobsTest : JobTestBase
 		Seed("BEST_SCORE", 5);
 		Play();
 		Transform first = areas.currentArea;
-		int multiplier = LevelBuilder.Get<ScoreModel>().GetScoreMultiplier();
+		int multiplier = Get<ScoreModel>().GetScoreMultiplier();
 		KillEnemies();
 		// A one-hit enemy scores 1 and a combo of two 20, each times the multiplier.
-		Assert.IsTrue(LevelBuilder.Get<ScoreModel>().score == 22 * multiplier && store.GetInt("BEST_SCORE") == 22 * multiplier);
+		Assert.IsTrue(Get<ScoreModel>().score == 22 * multiplier && store.GetInt("BEST_SCORE") == 22 * multiplier);
 		GameObject coin = Actors<CoinTouchObject>().First(c => c.name == "SmallCoin");
 		LevelBuilder.Touch(host, coin);
 		host.Wait(3);
@@ -62,14 +62,14 @@ public class GamePlayJobsTest : JobTestBase
 		store.Save();
 		Play();
 		// The roll for the next area (WorkOutPowerUpForNextAreaCommand) gives the multiplier.
-		LevelBuilder.Get<PowerUpModel>().nextAreaPowerUp = InGamePowerUpType.Mulitplier;
+		Get<PowerUpModel>().nextAreaPowerUp = InGamePowerUpType.Mulitplier;
 		KillEnemies();
 		host.Wait(5);
-		ScoreModel score = LevelBuilder.Get<ScoreModel>();
+		ScoreModel score = Get<ScoreModel>();
 		int before = score.score, multiplier = score.GetScoreMultiplier();
 		LevelBuilder.Touch(host, Actors<InGamePowerUp>());
 		KillEnemies();
-		PowerUpModel powerUps = LevelBuilder.Get<PowerUpModel>();
+		PowerUpModel powerUps = Get<PowerUpModel>();
 		Assert.IsTrue(score.score - before == 2 * 22 * multiplier && powerUps.multiplier == PowerUpInUse.InUse && powerUps.powerUpLengthInSeconds == 12);
 		host.Wait(20);
 		Assert.IsTrue(powerUps.multiplier == PowerUpInUse.NotInUse && store.GetInt("POWER_UP_COLLECTED_Mulitplier") == 1);
@@ -81,16 +81,16 @@ public class GamePlayJobsTest : JobTestBase
 		Seed("POWER_UP_SINGLE_USE_ScoreBonus", 1);
 		Seed("POWER_UP_SINGLE_USE_AreaSkip", 1);
 		Play();
-		int multiplier = LevelBuilder.Get<ScoreModel>().GetScoreMultiplier();
+		int multiplier = Get<ScoreModel>().GetScoreMultiplier();
 		Run("click PowerUpSingleUseView.scoreBonusButton");
 		// Score bonus and area skip are offered together: using one takes both off the screen.
 		Assert.IsTrue(store.GetInt("POWER_UP_SINGLE_USE_ScoreBonus") == 0 && !host.Find<PowerUpSingleUseView>(null).areaSkipHolder.activeSelf);
 		LevelBuilder.Touch(host, Actors<EnemyStatic>()[0]);
 		host.Wait(0.5f);
-		Assert.IsTrue(LevelBuilder.Get<ScoreModel>().score == multiplier + 6);
+		Assert.IsTrue(Get<ScoreModel>().score == multiplier + 6);
 		// The cutlass comes with three.
 		Run("click PowerUpSingleUseView.cutlassButton");
-		Assert.IsTrue(store.GetInt("POWER_UP_SINGLE_USE_Cutlas") == 2 && LevelBuilder.Get<PowerUpModel>().cutlass == PowerUpInUse.InUse);
+		Assert.IsTrue(store.GetInt("POWER_UP_SINGLE_USE_Cutlas") == 2 && Get<PowerUpModel>().cutlass == PowerUpInUse.InUse);
 	}
 
 	[Test]
@@ -121,7 +121,7 @@ public class GamePlayJobsTest : JobTestBase
 		TutorialScreenView tutorial = host.Find<TutorialScreenView>(null);
 		// Step one: three targets, one at a time, each pointed at by the hand.
 		for (int i = 0; i < 3; i++) {
-			Assert.IsTrue(tutorial.popUp.activeSelf && tutorial.popUpText.GetComponent<UILabel>().text == "tutorialStepOne" && LevelBuilder.Get<TutorialModel>().pointer.activeSelf);
+			Assert.IsTrue(tutorial.popUp.activeSelf && tutorial.popUpText.GetComponent<UILabel>().text == "tutorialStepOne" && Get<TutorialModel>().pointer.activeSelf);
 			LevelBuilder.Touch(host, Actors<EnemyStatic>());
 			host.Wait(1);
 		}
@@ -135,7 +135,7 @@ public class GamePlayJobsTest : JobTestBase
 	public void CoinAreaPickUp_MakesCoinAreasUntilItEnds()
 	{
 		Play();
-		LevelBuilder.Get<PowerUpModel>().nextAreaPowerUp = InGamePowerUpType.CoinAreas;
+		Get<PowerUpModel>().nextAreaPowerUp = InGamePowerUpType.CoinAreas;
 		KillEnemies();
 		host.Wait(5);
 		LevelBuilder.Touch(host, Actors<InGamePowerUp>());

@@ -97,18 +97,4 @@ public static class LevelBuilder
 		}
 		Input.SetTouches();
 	}
-
-	/// <summary>The game scene's instance of T, from Main's container.</summary>
-	public static T Get<T>()
-	{
-		Probe probe = new GameObject("Probe").AddComponent<Probe>();
-		probe.Inject();
-		Object.Destroy(probe.gameObject);
-		return probe.container.Build<T>();
-	}
-
-	class Probe : MonoBehaviour
-	{
-		[IoC.Inject] public IoC.IContainer container { get; set; }
-	}
 }

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using UnityEngine;
 
@@ -12,27 +10,11 @@ using UnityEngine;
 [TestFixture]
 public class MenuJobsTest : JobTestBase
 {
-	[TearDown]
-	public override void TearDown()
-	{
-		GoogleIAB.TestAnswerPaid();
-		NewProcess();
-		base.TearDown();
-	}
-
-	/// <summary>The store's products not asked for yet, as in a new process.</summary>
-	static void NewProcess()
-	{
-		new GoogleInAppPurchaseAndroid().productListLoaded = false;
-		((IDictionary<ExternalStoreItemID, ExternalStoreItem>)typeof(PaymentModel).GetField("externalStoreItems", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
-	}
-
 	/// <summary>A new start straight into the menu scene (its first frame not run yet).</summary>
 	void Menu()
 	{
-		NewProcess();
 		Seed("PLAY_TUTORIAL", 1);
-		host = new Host(dataPath);
+		Start();
 		host.Load("MenuScene");
 	}
 
@@ -40,16 +22,6 @@ public class MenuJobsTest : JobTestBase
 	static void Sell(params string[] skus)
 	{
 		GoogleIAB.TestAnswerPaid(Array.ConvertAll(skus, sku => new GoogleSkuInfo { productId = "com.tikimonkeys." + sku, price = "0.99" }));
-	}
-
-	/// <summary>Runs the lines and gives what the game logged meanwhile (still shown when the test fails).</summary>
-	string Logged(params string[] lines)
-	{
-		TextWriter output = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try { Run(lines); } finally { Console.SetOut(output); output.Write(log); }
-		return log.ToString();
 	}
 
 	/// <summary>Frames until the receipt check over HTTP has answered and done is true (3 s at most).</summary>
@@ -62,20 +34,6 @@ public class MenuJobsTest : JobTestBase
 	static int Coins { get { return store.GetInt("PlayerCoinsValue"); } }
 
 	static string Label(GameObject holder) { return holder.GetComponent<UILabel>().text; }
-
-	/// <summary>The menu scene's instance of T, from MenuMain's container.</summary>
-	static T Get<T>()
-	{
-		Probe probe = new GameObject("Probe").AddComponent<Probe>();
-		probe.Inject();
-		UnityEngine.Object.Destroy(probe.gameObject);
-		return probe.container.Build<T>();
-	}
-
-	class Probe : MonoBehaviour
-	{
-		[IoC.Inject] public IoC.IContainer container { get; set; }
-	}
 
 	static ScreenModel screens { get { return Get<ScreenModel>(); } }
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 
 /// <summary>
 /// The jobs of the splash and title scenes (J1, J2, J5 to J10, J34), run from the start.
@@ -8,16 +7,6 @@ using System.Reflection;
 [TestFixture]
 public class TitleJobsTest : JobTestBase
 {
-	/// <summary>Runs act and gives what the game logged meanwhile (still shown when the test fails).</summary>
-	string Logged(Action act)
-	{
-		TextWriter output = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try { act(); } finally { Console.SetOut(output); output.Write(log); }
-		return log.ToString();
-	}
-
 	bool Shown<T>() where T : UnityEngine.MonoBehaviour { return host.Find<T>(null).gameObject.activeSelf; }
 
 	string Flushed { get { return File.ReadAllText(Path.Combine(dataPath, "playerprefs.json")); } }
@@ -27,8 +16,6 @@ public class TitleJobsTest : JobTestBase
 	[Test]
 	public void J1_launch_splashThenTitleAfter3s_analyticsSessionAndMenuMusic()
 	{
-		// A new process: the analytics plug-in connects once per application run.
-		typeof(FlurryAnalyticsAndroid).GetField("connected", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		string log = Logged(() => Start("wait 2.9"));
 		Assert.IsTrue(host.scene == "SplashScene" && log.Contains("Flurry: session started"));
 		Run("wait 0.3");

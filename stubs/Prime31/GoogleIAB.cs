@@ -12,7 +12,6 @@ public static class GoogleIAB
 {
 	private static List<GoogleSkuInfo> forSale = new List<GoogleSkuInfo>();
 	private static List<GooglePurchase> owned = new List<GooglePurchase>();
-	private static int started = -1;
 
 	/// <summary>
 	/// Test switch, for tests only (nothing in the game or host calls it): puts these products up for
@@ -29,12 +28,6 @@ public static class GoogleIAB
 
 	public static void init(string publicKey)
 	{
-		// A new start of the application: the listeners of the last run went with its process.
-		if(started != EngineLoop.starts)
-		{
-			started = EngineLoop.starts;
-			GoogleIABManager.RemoveListeners();
-		}
 		Debug.Log("GoogleIAB: billing started");
 	}
 
@@ -87,14 +80,6 @@ public static class GoogleIABManager
 	public static event Action<string, string> purchaseCompleteAwaitingVerificationEvent;
 	public static event Action<string> purchaseFailedEvent;
 	public static event Action<string> queryInventoryFailedEvent;
-
-	internal static void RemoveListeners()
-	{
-		queryInventorySucceededEvent = null;
-		purchaseCompleteAwaitingVerificationEvent = null;
-		purchaseFailedEvent = null;
-		queryInventoryFailedEvent = null;
-	}
 
 	internal static void queryInventoryFailed(string error)
 	{

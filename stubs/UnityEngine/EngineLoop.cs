@@ -72,6 +72,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parent == null) DestroyNow(go);
 			startQueue.Clear(); coroutines.Clear(); destroyQueue.Clear(); invocations.Clear();
+			Resources.Clear();
 			requestedLevel = null;
 			quitRequested = false;
 			sceneId++;

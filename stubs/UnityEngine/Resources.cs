@@ -38,5 +38,8 @@ namespace UnityEngine
 		}
 
 		public static void UnloadUnusedAssets() { }
+
+		/// <summary>A new start of the application loads its assets anew.</summary>
+		internal static void Clear() { assets.Clear(); }
 	}
 }
