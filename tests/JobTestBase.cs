@@ -95,6 +95,8 @@ public class JobTestBase : TestBase
 	/// <summary>Starts the game (the splash scene) and runs the lines; each must be one the host knows.</summary>
 	protected void Start(params string[] lines)
 	{
+		// The last process ends (its objects go) before the new one starts.
+		UnityEngine.EngineLoop.Reset();
 		NewProcess();
 		host = new Host(dataPath);
 		Run(lines);

@@ -56,7 +56,7 @@ public static class Runner
 			item.Message = e.ToString();
 		}
 		Console.SetOut(console);
-		if (item.Success != true) Console.Write(log);
+		if (item.Success != true || Environment.GetEnvironmentVariable("TEST_LOG") != null) Console.Write(log);
 		Console.WriteLine((item.Success == true ? "PASS " : "FAIL ") + item.Name + (item.Message == null ? "" : "\n" + item.Message));
 		return item;
 	}

@@ -32,8 +32,10 @@ namespace UnityEngine
 		public static void Frame(float dt)
 		{
 			Time.Advance(dt);
-			foreach (MonoBehaviour mb in startQueue.ToArray()) {
-				startQueue.Remove(mb);
+			// Scripts enabled by a Start get theirs in the same pass, before any Update.
+			while (startQueue.Count > 0) {
+				MonoBehaviour mb = startQueue[0];
+				startQueue.RemoveAt(0);
 				mb.startScheduled = false;
 				if (mb.started || mb.destroyed || !mb.enabledValue || !mb.go.activeInHierarchy) continue;
 				mb.started = true;
@@ -61,16 +63,14 @@ namespace UnityEngine
 		/// <summary>Destroys every object of the scene but those kept with DontDestroyOnLoad.</summary>
 		public static void UnloadScene()
 		{
-			foreach (GameObject go in objects.ToArray())
-				if (go.transform.parent == null && !go.keepOnLoad) DestroyNow(go);
+			DestroyNow(objects.FindAll(go => go.transform.parent == null && !go.keepOnLoad));
 			sceneId++;
 		}
 
 		/// <summary>Destroys everything, kept objects too, and clears the loop (between tests).</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in objects.ToArray())
-				if (go.transform.parent == null) DestroyNow(go);
+			DestroyNow(objects.FindAll(go => go.transform.parent == null));
 			startQueue.Clear(); coroutines.Clear(); destroyQueue.Clear(); invocations.Clear();
 			Resources.Clear();
 			requestedLevel = null;
@@ -151,22 +151,10 @@ namespace UnityEngine
 			if (obj == null) return;
 			GameObject go = obj as GameObject;
 			Component component = obj as Component;
-			if (go != null) {
-				List<GameObject> all = Subtree(go);
-				foreach (GameObject g in all)
-					if (g.activeInHierarchy) foreach (Component c in g.components.ToArray()) Deactivate(c);
-				foreach (GameObject g in all)
-					foreach (Component c in g.components.ToArray())
-						if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Send((MonoBehaviour)c, "OnDestroy", null);
-				foreach (GameObject g in all) {
-					foreach (Component c in g.components) { c.destroyed = true; if (c is MonoBehaviour) behaviours.Remove((MonoBehaviour)c); }
-					g.destroyed = true;
-					objects.Remove(g);
-				}
-				if (go.transform.parentValue != null) go.transform.parentValue.children.Remove(go.transform);
-			} else if (component is Transform) {
+			if (go != null) DestroyNow(new List<GameObject> { go });
+			else if (component is Transform)
 				Debug.LogError("Destroying the transform component is not permitted.");
-			} else if (component != null) {
+			else if (component != null) {
 				if (component.go.activeInHierarchy) Deactivate(component);
 				if (component is MonoBehaviour && ((MonoBehaviour)component).awoken) Send((MonoBehaviour)component, "OnDestroy", null);
 				component.destroyed = true;
@@ -175,6 +163,26 @@ namespace UnityEngine
 			} else {
 				obj.destroyed = true;
 			}
+		}
+
+		/// <summary>Destroys the objects with their children: every script is disabled first, then
+		/// every one gets OnDestroy, and only then are they gone (as a scene unloads).</summary>
+		static void DestroyNow(List<GameObject> roots)
+		{
+			List<GameObject> all = new List<GameObject>();
+			foreach (GameObject root in roots) if (!root.destroyed) all.AddRange(Subtree(root));
+			foreach (GameObject g in all)
+				if (g.activeInHierarchy) foreach (Component c in g.components.ToArray()) Deactivate(c);
+			foreach (GameObject g in all)
+				foreach (Component c in g.components.ToArray())
+					if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Send((MonoBehaviour)c, "OnDestroy", null);
+			foreach (GameObject g in all) {
+				foreach (Component c in g.components) { c.destroyed = true; if (c is MonoBehaviour) behaviours.Remove((MonoBehaviour)c); }
+				g.destroyed = true;
+				objects.Remove(g);
+			}
+			foreach (GameObject root in roots)
+				if (root.transform.parentValue != null) root.transform.parentValue.children.Remove(root.transform);
 		}
 
 		/// <summary>Instantiate: clones a GameObject hierarchy with its components' field values;
