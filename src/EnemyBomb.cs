@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// Bomb: touching it ends the game unless the destroy-bombs-and-shields power-up is in use, when
@@ -7,6 +8,11 @@ using UnityEngine;
 public class EnemyBomb : EnemyBase
 {
 	public PowerUpModel powerUpModel { protected get; set; }
+
+	// The moving bombs' speed, from speedList by difficulty.
+	public List<float> speedList;
+	public DifficultyModel difficultyModel { private get; set; }
+	protected float speed;
 
 	public override void Touched(Vector3 hitPoint)
 	{
@@ -25,6 +31,20 @@ public class EnemyBomb : EnemyBase
 
 	public override void ProjectileHit()
 	{
+	}
+
+	protected void WorkOutSpeed()
+	{
+		// Same clamp as the spiked block: difficulty counts from 1 and higher levels take the last
+		// entry.
+		if (speedList.Count > 0)
+		{
+			int lastIndex = speedList.Count - 1;
+			int p = difficultyModel.difficulty - 1;
+
+			if (p < lastIndex) speed = speedList[p];
+			else speed = speedList[lastIndex];
+		}
 	}
 
 	protected void GameOver()

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Bomb that circles orbitTransform at radius, at a speed from speedList by difficulty. In the
@@ -7,12 +6,8 @@ using System.Collections.Generic;
 /// </summary>
 public class EnemyBombOrbit : EnemyBomb
 {
-	private float speed;
 	private Vector3 axis;
 
-	public List<float> speedList;
-
-	public DifficultyModel difficultyModel { private get; set; }
 	public TutorialModel tutorialModel { private get; set; }
 
 	public Transform orbitTransform { private get; set; }
@@ -35,20 +30,6 @@ public class EnemyBombOrbit : EnemyBomb
 
 		Vector3 centre = orbitTransform.position;
 		transform.position = (transform.position - centre).normalized * radius + centre;
-	}
-
-	private void WorkOutSpeed()
-	{
-		// Same clamp as the spiked block: difficulty counts from 1 and higher levels take the last
-		// entry.
-		if (speedList.Count > 0)
-		{
-			int lastIndex = speedList.Count - 1;
-			int p = difficultyModel.difficulty - 1;
-
-			if (p < lastIndex) speed = speedList[p];
-			else speed = speedList[lastIndex];
-		}
 	}
 
 	public void Update()

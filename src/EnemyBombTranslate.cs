@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Bomb that moves back and forth between startPosition and endPosition, at a speed from
@@ -7,12 +6,7 @@ using System.Collections.Generic;
 /// </summary>
 public class EnemyBombTranslate : EnemyBomb
 {
-	private float speed;
 	private Vector3 target;
-
-	public List<float> speedList;
-
-	public DifficultyModel difficultyModel { private get; set; }
 
 	public Vector3 startPosition { private get; set; }
 	public Vector3 endPosition { private get; set; }
@@ -24,20 +18,6 @@ public class EnemyBombTranslate : EnemyBomb
 		transform.localPosition = startPosition;
 		target = endPosition;
 		base.Init();
-	}
-
-	private void WorkOutSpeed()
-	{
-		// Same clamp as the spiked block: difficulty counts from 1 and higher levels take the last
-		// entry.
-		if (speedList.Count > 0)
-		{
-			int lastIndex = speedList.Count - 1;
-			int p = difficultyModel.difficulty - 1;
-
-			if (p < lastIndex) speed = speedList[p];
-			else speed = speedList[lastIndex];
-		}
 	}
 
 	public void Update()
