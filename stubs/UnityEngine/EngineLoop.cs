@@ -1,5 +1,5 @@
 // The engine's own loop, which Unity runs and this stand-in exposes to the host: the frame (Start,
-// Update, Invoke, coroutines, LateUpdate, end of frame, destruction), the lifecycle calls, scene
+// Update, coroutines, LateUpdate, end of frame, destruction), the lifecycle calls, scene
 // unloading and the application messages. An exception in a script's message is logged and the
 // frame goes on.
 using System;
@@ -16,7 +16,6 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> startQueue = new List<MonoBehaviour>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
-		static readonly List<Invocation> invocations = new List<Invocation>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 		internal static int sceneId;
 		/// <summary>Counts the application's starts (Reset), so that stored values are read anew.</summary>
@@ -25,8 +24,6 @@ namespace UnityEngine
 		/// <summary>The scene that Application.LoadLevel asked for, taken by the host.</summary>
 		public static string requestedLevel;
 		public static bool quitRequested;
-
-		class Invocation { public MonoBehaviour owner; public string method; public float time, repeat; }
 
 		/// <summary>Runs one frame of dt seconds of real time.</summary>
 		public static void Frame(float dt)
@@ -43,12 +40,6 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (Running(mb)) Send(mb, "Update", null);
-			foreach (Invocation inv in invocations.ToArray()) {
-				if (inv.owner.destroyed) { invocations.Remove(inv); continue; }
-				if (Time.time < inv.time) continue;
-				if (inv.repeat < 0f) invocations.Remove(inv); else inv.time += Math.Max(inv.repeat, 0.0001f);
-				Call(inv.owner, inv.method, null);
-			}
 			RunCoroutines(false);
 			foreach (MonoBehaviour mb in behaviours.ToArray())
 				if (Running(mb)) Send(mb, "LateUpdate", null);
@@ -71,7 +62,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			DestroyNow(objects.FindAll(go => go.transform.parent == null));
-			startQueue.Clear(); coroutines.Clear(); destroyQueue.Clear(); invocations.Clear();
+			startQueue.Clear(); coroutines.Clear(); destroyQueue.Clear();
 			Resources.Clear();
 			requestedLevel = null;
 			quitRequested = false;
@@ -307,27 +298,6 @@ namespace UnityEngine
 				if (ready) Step(co);
 			}
 			coroutines.RemoveAll(co => co.done);
-		}
-
-		internal static void StopCoroutines(MonoBehaviour owner, IEnumerator routine)
-		{
-			foreach (Coroutine co in coroutines)
-				if (co.owner == owner && (routine == null || co.routine == routine)) co.done = true;
-		}
-
-		internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
-		{
-			invocations.Add(new Invocation { owner = owner, method = method, time = Time.time + time, repeat = repeat });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
-		{
-			invocations.RemoveAll(inv => inv.owner == owner && (method == null || inv.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invocations.Exists(inv => inv.owner == owner && inv.method == method);
 		}
 
 		/// <summary>A message as Unity sends it: a coroutine when the method returns one.</summary>

@@ -78,13 +78,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components)
-				if (c.GetType().Name == type && !c.destroyed) return c;
-			return null;
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			T found = GetComponent<T>();
@@ -113,25 +106,10 @@ namespace UnityEngine
 			foreach (Transform child in transformValue) child.gameObject.CollectComponents(list, includeInactive);
 		}
 
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			foreach (Component c in components.ToArray())
-				if (c is MonoBehaviour) EngineLoop.Call((MonoBehaviour)c, methodName, value);
-		}
-
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in EngineLoop.objects.ToArray())
 				if (go.name == name && go.activeInHierarchy) return go;
-			return null;
-		}
-
-		public static GameObject FindWithTag(string tag)
-		{
-			foreach (GameObject go in EngineLoop.objects.ToArray())
-				if (go.tag == tag && go.activeInHierarchy) return go;
 			return null;
 		}
 

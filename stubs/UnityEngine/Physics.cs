@@ -24,7 +24,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 
 		internal virtual bool Raycast(Ray ray, out float distance) { distance = 0f; return false; }
 		internal virtual bool Overlaps(Vector3 centre, float radius) { return false; }
