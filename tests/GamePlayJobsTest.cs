@@ -17,7 +17,7 @@ public class GamePlayJobsTest : JobTestBase
 		Start("wait 4", "click TitleScreenView.startButton", "wait 20");
 		LevelBuilder.Prefabs();
 		Run("click MenuScreenView.startGameButton");
-		while (host.scene != "GameScene") host.Frame();
+		for (int i = 0; i < 600 && host.scene != "GameScene"; i++) host.Frame();
 		Random.seed = 1;
 		LevelBuilder.Area(host, 2, ActorType.Static, ActorType.Static, ActorType.Bomb);
 		LevelBuilder.Area(host, 2, ActorType.Static, ActorType.Static, ActorType.Bomb);

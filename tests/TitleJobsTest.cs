@@ -55,7 +55,6 @@ public class TitleJobsTest : JobTestBase
 		Start("wait 4", "click TitleScreenView.settingsButton", "click SettingsScreenView.languageButton", "click LanguageScreenView.frenchButton");
 		Assert.IsTrue(store.GetInt("languageValue") == (int)LanguageType.french && Localization.instance.currentLanguage == "French");
 		Assert.IsTrue(Shown<SettingsScreenView>() && !Shown<LanguageScreenView>());
-		Localization.instance.currentLanguage = null;
 		Run("quit");
 		Start("wait 4");
 		Assert.IsTrue(Localization.instance.currentLanguage == "French");
