@@ -49,11 +49,7 @@ public abstract class ActorBase : MonoBehaviour, IActor
 
 	public virtual void ProjectileHit()
 	{
-		if (!destroy)
-		{
-			AddScore();
-			PlayerDestroyedActor();
-		}
+		HitAndScore();
 	}
 
 	/// <summary>

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Hazard: hitting it costs score (CalculateScoreCommand gives it a negative amount).
+/// Hazard: its negative score (CalculateScoreCommand) counts only during an area skip.
 /// </summary>
 public class ActorShakingCactus : ActorBase
 {

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Hazard: hitting it costs score and splats the screen.
+/// Hazard: hitting it splats the screen; like the cactus, its negative score counts only during an
+/// area skip.
 /// </summary>
 public class ActorSplat : ActorBase
 {
