@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -66,30 +63,23 @@ public class Host
 		foreach (KeyValuePair<GameObject, bool> root in roots) root.Key.SetActive(root.Value);
 	}
 
-	/// <summary>Gives the fields that Unity's editor would have set a blank placeholder: a GameObject a
-	/// blank child, a component a child holding it, a list or array an empty one, a serializable class a
-	/// new instance, a string an empty one.</summary>
+	/// <summary>Gives the references that Unity's editor would have set a blank placeholder: a GameObject
+	/// a blank child, a component a child holding it, an asset a new one.</summary>
 	static void Fill(Component script)
 	{
 		for (Type t = script.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly)) {
-				if (f.IsInitOnly || f.IsNotSerialized || f.GetValue(script) != null) continue;
 				Type type = f.FieldType;
-				object value = null;
+				if (f.IsInitOnly || f.IsNotSerialized || f.GetValue(script) != null || !typeof(UnityEngine.Object).IsAssignableFrom(type)) continue;
+				object value;
 				if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) {
 					GameObject child = new GameObject(f.Name);
 					child.transform.parent = script.transform;
 					value = type == typeof(GameObject) ? (object)child : type == typeof(Transform) ? child.transform : child.AddComponent(type);
-				} else if (type == typeof(string)) {
-					value = "";
-				} else if (type.IsArray) {
-					value = Array.CreateInstance(type.GetElementType(), 0);
-				} else if (typeof(UnityEngine.Object).IsAssignableFrom(type) || (type.IsClass && type.IsSerializable && !type.IsAbstract)) {
-					value = Activator.CreateInstance(type);
-				} else if (typeof(IList).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface) {
+				} else {
 					value = Activator.CreateInstance(type);
 				}
-				if (value != null) f.SetValue(script, value);
+				f.SetValue(script, value);
 			}
 	}
 

@@ -236,6 +236,21 @@ namespace UnityEngine
 					if (!f.IsInitOnly && !f.IsNotSerialized && (all || f.IsPublic || f.IsDefined(typeof(SerializeField), false))) yield return f;
 		}
 
+		/// <summary>What Unity's serializer gives a new script: its serialized strings, arrays, lists and
+		/// serializable classes are never null.</summary>
+		internal static void Deserialize(Component c)
+		{
+			if (!(c is MonoBehaviour)) return;
+			foreach (FieldInfo f in Fields(c.GetType(), false)) {
+				Type type = f.FieldType;
+				if (f.GetValue(c) != null || typeof(Object).IsAssignableFrom(type)) continue;
+				if (type == typeof(string)) f.SetValue(c, "");
+				else if (type.IsArray) f.SetValue(c, Array.CreateInstance(type.GetElementType(), 0));
+				else if (type.IsClass && !type.IsAbstract && (type.IsSerializable || typeof(IList).IsAssignableFrom(type)) && type.GetConstructor(Type.EmptyTypes) != null)
+					f.SetValue(c, Activator.CreateInstance(type));
+			}
+		}
+
 		static object Remap(object value, Dictionary<Object, Object> map)
 		{
 			Object o = value as Object;

@@ -58,6 +58,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			Component c = (Component)Activator.CreateInstance(type);
+			EngineLoop.Deserialize(c);
 			c.go = this;
 			components.Add(c);
 			if (activeInHierarchy) EngineLoop.Activate(c);
