@@ -22,6 +22,10 @@ public class Host
 		Resources.contents["Prefabs/Audio/"] = new[] { typeof(AudioSource) };
 		Resources.contents["Prefabs/UI/TouchCursor"] = new[] { typeof(ParticleSystem) };
 		Resources.contents["Prefabs/PlayerCharacters/"] = new[] { typeof(Animation) };
+		// The first run's tutorial places one-hit enemies to touch; a run's other actors come with its areas.
+		Resources.contents["Prefabs/Actors/Enemies/EnemyStatic"] = new[] { typeof(BoxCollider), typeof(EnemyStatic) };
+		// CreateGroundTemplatesCommand combines each template's meshes.
+		Resources.contents["Prefabs/GroundTemplates/"] = new[] { typeof(CombineChildrenExtended) };
 	}
 
 	/// <summary>A new start of the application, with its data in dataPath (GAME_DATA_PATH when null).</summary>

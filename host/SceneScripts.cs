@@ -12,11 +12,14 @@ using UnityEngine;
 /// scene; the game screen is up from the start). Panels sit under their screen, one per item, named
 /// "Type Item". setUp gives only what the flow needs: the scene a loading view loads, each panel's item,
 /// and the widget a view's code reads from an object (a label's UILabel, a grid's UIGrid), without which
-/// its Start stops at a null. No level data, art or layout: areas, actors and mission sets are content.
+/// its Start stops at a null. No level data, art or layout: areas, actors and mission sets are content
+/// (the game scene's rotation holds blank placeholder areas).
 /// </summary>
 public static class SceneScripts
 {
 	public const string First = "SplashScene";
+	/// <summary>The blank ground template of the game scene's placeholder areas.</summary>
+	public const string Ground = "Prefabs/GroundTemplates/BlankGround";
 
 	public static readonly Dictionary<string, ScriptSpec[]> all = new Dictionary<string, ScriptSpec[]> {
 		{ "SplashScene", Of(
@@ -97,9 +100,7 @@ public static class SceneScripts
 			new ScriptSpec(typeof(ScreenMediator)) { setUp = script => { foreach (FieldInfo f in typeof(ScreenMediator).GetFields()) if (f.FieldType == typeof(GameObject)) f.SetValue(script, null); } },
 			Missions(),
 			new ScriptSpec(typeof(CameraMediator)),
-			// The intro area's IntroAreaMediator sends GENERATE_INTRO_AREA, which places the player and
-			// starts the countdown; the other areas, their actors and ground templates are level content.
-			new ScriptSpec(typeof(GenerateRandomAreaMediator)) { setUp = With<IntroAreaMediator>("introArea") },
+			Areas(),
 			UiRoot(),
 			new ScriptSpec(typeof(GameScreenView)) { screen = "gameScreen", setUp = Labels("coins", "score", "highScore", "multiplier", "areaCounterText") },
 			new ScriptSpec(typeof(PauseScreenView)) { screen = "pauseScreen", active = false, setUp = Labels("score", "missionGoalTitle", "currentMultipler", "nextMultipler") },
@@ -133,6 +134,29 @@ public static class SceneScripts
 			new ScriptSpec(typeof(TutorialScreenView)) { setUp = Labels("popUpText") },
 			new ScriptSpec(typeof(GameLeaderBoardScreenView)) { setUp = Labels("playerScore") }) },
 	};
+
+	/// <summary>
+	/// The area generator. The intro area's IntroAreaMediator sends GENERATE_INTRO_AREA, which places the
+	/// player and starts the countdown; after it the rotation holds one blank placeholder area and one
+	/// blank siege area, with their default values, on a blank ground template: no actors, no art. The
+	/// level designer's areas, their actors and ground templates are content.
+	/// </summary>
+	static ScriptSpec Areas()
+	{
+		return new ScriptSpec(typeof(GenerateRandomAreaMediator)) { setUp = With<IntroAreaMediator>("introArea") + Set<GenerateRandomAreaMediator>(generator => {
+			GameObject ground = (GameObject)Resources.Load(Ground);
+			generator.groundTemplates.Add(ground);
+			Area<AreaMediator>(generator.areas).groundTemplate = ground;
+			Area<SiegeAreaMediator>(generator.siegeAreas).groundTemplate = ground;
+		}) };
+	}
+
+	static T Area<T>(GameObject holder) where T : MonoBehaviour
+	{
+		GameObject area = new GameObject("Blank" + typeof(T).Name.Replace("Mediator", ""));
+		area.transform.parent = holder.transform;
+		return area.AddComponent<T>();
+	}
 
 	/// <summary>The UI root: UiSettingsMediator reads the UIRoot on its own object.</summary>
 	static ScriptSpec UiRoot()

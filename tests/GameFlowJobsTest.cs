@@ -44,6 +44,9 @@ public class GameFlowJobsTest : JobTestBase
 		Assert.IsTrue(host.scene == "GameScene" && game.state == GameState.Intro);
 		Run("wait 3");
 		Assert.IsTrue(game.state == GameState.Running && Time.timeScale == 1f);
+		// Past the intro area the run goes on in the rotation's next area.
+		Run("wait 10");
+		Assert.IsTrue(game.state == GameState.Running && Get<IGenerateAreaModel>().areaCounter == 1 && !Get<AreaModel>().introArea);
 	}
 
 	[Test]

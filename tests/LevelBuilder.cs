@@ -3,18 +3,16 @@ using UnityEngine;
 
 /// <summary>
 /// The level content a game-scene test needs, which the game's scene would hold: the components of
-/// the prefabs that a run pools (actors, coins, the cork, the hero's pistol, a ground template), and
-/// areas with their actor markers under GenerateRandomAreaMediator.areas.
+/// the prefabs that a run pools (actors, coins, the cork, the hero's pistol), and areas with their
+/// actor markers under GenerateRandomAreaMediator.areas, the first in the host's blank placeholder
+/// area, on its blank ground template.
 /// </summary>
 public static class LevelBuilder
 {
-	public const string Ground = "TestGround";
-
 	/// <summary>Gives the prefabs their components; call before the game scene loads.</summary>
 	public static void Prefabs()
 	{
 		Prefab<ParticleSystem>("Prefabs/Effects/SmokeTrailEffect", false);
-		Prefab<EnemyStatic>("Prefabs/Actors/Enemies/EnemyStatic", true);
 		Prefab<EnemyBomb>("Prefabs/Actors/Enemies/Bombs/Bomb", true);
 		Prefab<CoinTouchObject>("Prefabs/Coins/SmallCoin", true);
 		Prefab<CoinTouchObject>("Prefabs/Coins/LargeCoin", true);
@@ -22,7 +20,6 @@ public static class LevelBuilder
 			Prefab<InGamePowerUp>("Prefabs/InGamePowerUps/PowerUp" + powerUp, true);
 		Prefab<Renderer>("Prefabs/Projectiles/Player/PlayerCorkProjectile", false);
 		Prefab<PlayerCorkProjectile>("Prefabs/Projectiles/Player/PlayerCorkProjectile", false);
-		Prefab<CombineChildrenExtended>("Prefabs/GroundTemplates/" + Ground, false);
 		// The default hero's pistol, cork and cutlass holders.
 		string hero = "Prefabs/PlayerCharacters/CH_HER_EricPirate";
 		PlayerCharacterObject player = Prefab<PlayerCharacterObject>(hero, false);
@@ -52,12 +49,13 @@ public static class LevelBuilder
 	public static GameObject Area(Host host, int kills, params ActorType[] actors)
 	{
 		GenerateRandomAreaMediator generator = host.Find<GenerateRandomAreaMediator>(null);
-		GameObject ground = (GameObject)Resources.Load("Prefabs/GroundTemplates/" + Ground);
-		if (!generator.groundTemplates.Contains(ground)) generator.groundTemplates.Add(ground);
-		GameObject area = new GameObject("Area" + generator.areas.transform.childCount);
+		// The first fills the host's blank placeholder area, which would hold a run with nothing to touch.
+		Transform blank = generator.areas.transform.Find("BlankArea");
+		GameObject area = blank != null ? blank.gameObject : new GameObject();
+		area.name = "Area" + generator.areas.transform.childCount;
 		area.transform.parent = generator.areas.transform;
-		AreaMediator mediator = area.AddComponent<AreaMediator>();
-		mediator.groundTemplate = ground;
+		AreaMediator mediator = area.GetComponent<AreaMediator>() ?? area.AddComponent<AreaMediator>();
+		mediator.groundTemplate = (GameObject)Resources.Load(SceneScripts.Ground);
 		mediator.killsNeededToEndArea = kills;
 		for (int i = 0; i < actors.Length; i++) {
 			GameObject marker = new GameObject("Actor" + i);
@@ -77,7 +75,7 @@ public static class LevelBuilder
 		GenerateRandomAreaMediator generator = host.Find<GenerateRandomAreaMediator>(null);
 		GameObject area = new GameObject("TutorialArea" + generator.tutorialAreas.Count);
 		area.transform.parent = generator.transform;
-		area.AddComponent<TutorialAreaMediator>().groundTemplate = (GameObject)Resources.Load("Prefabs/GroundTemplates/" + Ground);
+		area.AddComponent<TutorialAreaMediator>().groundTemplate = (GameObject)Resources.Load(SceneScripts.Ground);
 		generator.tutorialAreas.Add(area);
 		return area;
 	}
