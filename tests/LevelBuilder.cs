@@ -52,8 +52,8 @@ public static class LevelBuilder
 		// The first fills the host's blank placeholder area, which would hold a run with nothing to touch.
 		Transform blank = generator.areas.transform.Find("BlankArea");
 		GameObject area = blank != null ? blank.gameObject : new GameObject();
-		area.name = "Area" + generator.areas.transform.childCount;
 		area.transform.parent = generator.areas.transform;
+		area.name = "Area" + (generator.areas.transform.childCount - 1);
 		AreaMediator mediator = area.GetComponent<AreaMediator>() ?? area.AddComponent<AreaMediator>();
 		mediator.groundTemplate = (GameObject)Resources.Load(SceneScripts.Ground);
 		mediator.killsNeededToEndArea = kills;
