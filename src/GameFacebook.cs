@@ -86,7 +86,7 @@ public class GameFacebook
 			if (valid) {
 				GetMyScore();
 				Debug.Log (" nextAction: " + nextAction);
-				if(nextAction != NEXT_ACTION_NONE && nextAction != NEXT_ACTION_POST_TO_WALL)
+				if(nextAction != NEXT_ACTION_NONE)
 				{
 					OnNextAction();
 				}
@@ -140,6 +140,7 @@ public class GameFacebook
         Debug.Log("Facebook >> Logout");
         FacebookAndroid.logout();
 		currentPermissions = null;
+		loginSuccessBool = false;
     }
 	
 	public bool CheckPermissions (bool requestIfNeeded = true)
@@ -206,6 +207,7 @@ public class GameFacebook
 		if(!login) 
 		{
 			Debug.Log ("not logged in, time to login");
+			tempScore = score;
 			nextAction = NEXT_ACTION_POST_SCORE;
 			Login();
 			return;
@@ -336,16 +338,18 @@ public class GameFacebook
 		Debug.Log ("Facebook >> OnLeaderboardComplete");
 		if(!string.IsNullOrEmpty(error))
 		{
+			loadLeaderBoard = true;
 			dataNotLoaded.fire();
+			return;
 		}
 
 		Dictionary<string,object> dict = result as Dictionary<string,object>;
-		if(result != null)
+		if(dict != null && dict.ContainsKey("data"))
 		{
 			
 			List<object> listData = dict["data"] as List<object>;	
 	
-			leaderboardTotal = listData.Count;
+			leaderboardTotal = listData != null ? listData.Count : 0;
 			leaderboardCount = 0;
 			userData.Clear();
 			
@@ -410,6 +414,7 @@ public class GameFacebook
 		}
 		else
 		{
+			loadLeaderBoard = true;
 			dataNotLoaded.fire();
 			Logout();
 		}
