@@ -363,7 +363,7 @@ public class Main : IContextRoot
 
 		container.Build<SceneFactory>();
 
-		container.Build<PlayerProjectileFactory>();
+		container.Build<IPlayerProjectileFactory>();
 		container.Build<PlayerCorkProjetileFactory>();
 		container.Build<PlayerBombProjetileFactory>();
 		container.Build<PlayerOneHitProjetileFactory>();

@@ -49,6 +49,8 @@ public class NativeAlertAndroid : IoC.IInitialize, IShowAlert
 	
 	private void AlertCancelled()
 	{
+		inUse = false;
+		systemCallback = null;
 		Messenger.Broadcast("BACK_BUTTON_ALERT");
 	}
 	
