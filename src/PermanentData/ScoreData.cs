@@ -29,10 +29,10 @@ namespace PermanentData
 			}
 			set
 			{
-				// Only higher values are persisted, but the cache takes any value, so a lower set
-				// is lost on restart. Example: stored 500, set 300, cache shows 300, next launch
-				// shows 500.
-				if(value > _bestScore)
+				// Only values above the stored best are persisted, but the cache takes any value, so
+				// a lower set is lost on restart. Example: stored 500, set 300, cache shows 300, next
+				// launch shows 500.
+				if(value > storeDataService.GetInt(BEST_SCORE))
 				{
 					storeDataService.SetInt(BEST_SCORE, value);
 				}
@@ -52,7 +52,8 @@ namespace PermanentData
 			}
 			set
 			{
-				// Same rule as bestScore: the store only ever grows, the cache follows every set.
+				// Compared with the cache, which follows every set, so a total that ScoreModel.ResetScore
+				// lowered is persisted at the next higher set.
 				if(value>_totalEverScored)
 				{
 					storeDataService.SetInt(TOTAL_EVER_SCORED, value);
