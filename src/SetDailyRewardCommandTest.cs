@@ -77,7 +77,8 @@ public class SetDailyRewardCommandTest : TestBase {
 			Assert.IsTrue(dailyRewardModel.consecutiveLogins == 0);
 		});
 		int previousHour = 176400; //49 hours
-		dailyRewardModel.lastLoggedIn = previousHour;
+		int previousTime = dailyRewardModel.CurrentTime() - previousHour;
+		dailyRewardModel.lastLoggedIn = previousTime;
 		//When
 		setDailyRewardCommand.Execute();
 	}
