@@ -188,8 +188,7 @@ public class CharacterSelectScreenView : MonoBehaviour
             }
         }
 
-        // The tick plays on every call, including non-grid hits; DisplayClosestItem plays a second
-        // one when the cell changes.
+        // The tick plays on every call, including non-grid hits.
         Messenger.Broadcast("PLAY_AUDIO", AudioType.SelectTick);
 
         if (found)
@@ -264,9 +263,14 @@ public class CharacterSelectScreenView : MonoBehaviour
 
         if (previousClosestItem != closestItem)
         {
+            // GridPirateSelected plays the tick.
             GridPirateSelected(closestItem, speed, snap);
             previousClosestItem = closestItem;
-            Messenger.Broadcast("PLAY_AUDIO", AudioType.SelectTick);
+        }
+        else if (snap)
+        {
+            // The drag already selected this cell; the release still springs the panel to it.
+            PositionGridSetDefaultPirate(closestItem, speed, snap);
         }
     }
 

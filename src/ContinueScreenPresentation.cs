@@ -41,6 +41,8 @@ public class ContinueScreenPresentation : AbstractPresentation, IInitialize
 		Messenger.AddListener(GlobalMessages.SCREENS_SET, HideScreen);
 		
 		Messenger.AddListener(GlobalMessages.END_GAME, HideScreen);
+		// The offer is over once the game ends, however it ended.
+		Messenger.AddListener(GlobalMessages.END_GAME, () => displayView = false);
 		
 		Messenger.AddListener<InternalPaymentDetails>(GlobalMessages.CONTINUE_GAME, ContineGame);
 		

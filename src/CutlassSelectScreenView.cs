@@ -309,10 +309,14 @@ public class CutlassSelectScreenView : MonoBehaviour
 		
 		if( previousClosestItem != hit )
 		{
+			// GridCutlassSelected plays the tick.
 			GridCutlassSelected( hit , speed , snap );
 			previousClosestItem = hit;
-			
-			Messenger.Broadcast<AudioType>("PLAY_AUDIO" , AudioType.SelectTick);
+		}
+		else if( snap )
+		{
+			// The drag already selected this item; the release still springs the panel to it.
+			PositionGridSetDefaultCutlass( hit , speed , snap );
 		}
 	}
 	

@@ -37,11 +37,14 @@ public class GameLoadingScreenView : MonoBehaviour
 		var scene = Scene();
 		var loadingPercentage = Application.GetStreamProgressForLevel( scene );
 		
-		// Loads only when the level is fully streamed; otherwise nothing is retried.
-		if( loadingPercentage == 1.0f )
+		// Waits frame by frame until the level is fully streamed, then loads it.
+		while( loadingPercentage < 1.0f )
 		{
-			Application.LoadLevel( scene );
+			yield return null;
+			loadingPercentage = Application.GetStreamProgressForLevel( scene );
 		}
+		
+		Application.LoadLevel( scene );
 	}
 	
 	private void SetTipBar()

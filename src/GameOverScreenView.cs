@@ -193,8 +193,9 @@ public class GameOverScreenView : MonoBehaviour {
 			}
 		}
 		
-		// Clamps any float overshoot and shows the exact final total.
-		if(totalCoinsMinusSessionCoins >= coinsTotalCount)
+		// Clamps any float overshoot and shows the exact final total, also when the session count
+		// ran out first on the last frame.
+		if(totalCoinsMinusSessionCoins >= coinsTotalCount || coinsInSessionCount <= 0)
 		{
 			totalCoinsMinusSessionCoins =  coinsTotalCount;
 			coinsTotalLabel.text = totalCoinsMinusSessionCoins.ToString();

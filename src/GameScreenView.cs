@@ -41,6 +41,9 @@ public class GameScreenView : MonoBehaviour {
 	// Boolean for ending multiple tween calls.
 	private bool canScaleCoinSprite = true;
 
+	// The multiplier's own scale, which every pulse starts from and returns to.
+	private Vector3 multiplierScale;
+
 	// models
 	[Inject] public CoinsModel coinsModel {private get; set;}
 	[Inject] public ScoreModel scoreModel {private get; set;}
@@ -82,6 +85,7 @@ public class GameScreenView : MonoBehaviour {
 		BestScoreUpdate(scoreModel.bestScore);
 
 		multiplierLabel = multiplier.GetComponent<UILabel>();
+		multiplierScale = multiplier.transform.localScale;
 		MultiplierUpdate();
 
 		areaCounterLabel = areaCounterText.GetComponent<UILabel>();
@@ -206,7 +210,7 @@ public class GameScreenView : MonoBehaviour {
 			// Scale
 			float scale = 1.5f;
 			
-			Vector3 startScale = multiplier.transform.localScale;
+			Vector3 startScale = multiplierScale;
 			Vector3 maxScale = new Vector3(startScale.x * scale, startScale.y * scale, startScale.z);
 
 			string text = "x"+currentValue;
@@ -230,7 +234,7 @@ public class GameScreenView : MonoBehaviour {
 			// Scale
 			float scale = 1.5f;
 
-			Vector3 startScale = multiplier.transform.localScale;
+			Vector3 startScale = multiplierScale;
 			Vector3 maxScale = new Vector3(startScale.x * scale, startScale.y * scale, startScale.z);
 			
 			float time = 0.3f;

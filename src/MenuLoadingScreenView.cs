@@ -21,12 +21,13 @@ public class MenuLoadingScreenView : MonoBehaviour
         yield return new WaitForSeconds(2.0f);
         string scene = Scene();
         float loadingPercentage = Application.GetStreamProgressForLevel(scene);
-        // Loads only when streaming reports exactly 1.0; otherwise the coroutine ends after this
-        // single check and no load happens.
-        if (loadingPercentage == 1.0f)
+        // Waits frame by frame until the level is fully streamed, then loads it.
+        while (loadingPercentage < 1.0f)
         {
-            Application.LoadLevel(scene);
+            yield return null;
+            loadingPercentage = Application.GetStreamProgressForLevel(scene);
         }
+        Application.LoadLevel(scene);
     }
     
     private void SetTipBar()

@@ -93,8 +93,9 @@ public class MissionGoalsScreenView : MonoBehaviour
         string missionSet = Localization.instance.Get("menuScreenMissionSet");
         missionGoalTitleLabel.text = missionSet + " " + (missionModel.missionSetPosition + 1).ToString();
         currentMultiplerLabel.text = "x" + (missionModel.missionSetPosition + 1).ToString();
-        // Once every set is complete there is no next multiplier, so a dash is shown.
-        if (missionModel.missionSetPosition >= MissionData.GetMissionGoals().Count)
+        // Once every set is complete there is no next multiplier, so a dash is shown. The mission
+        // data may not be stored yet, as HolderToDisplay allows for too.
+        if (MissionData.GetMissionGoals() != null && missionModel.missionSetPosition >= MissionData.GetMissionGoals().Count)
         {
             nextMultiplerLabel.text = "-";
         }

@@ -99,6 +99,8 @@ public class GameFlowJobsTest : JobTestBase
 		Assert.IsTrue(EtceteraAndroid.answerAlert("notEnoughCurrencyCancel"));
 		Run("wait 1");
 		Assert.IsTrue(game.state == GameState.Finished && screens.currentScreen == screens.gameOverScreen);
+		// The offer is over: the app to the background and back does not end the game again.
+		Assert.IsTrue(!Logged("pause", "resume", "wait 1").Contains("GAME_OVER_SCREEN"));
 	}
 
 	[Test]
@@ -106,6 +108,8 @@ public class GameFlowJobsTest : JobTestBase
 	{
 		StartRun();
 		Score();
+		// Many coins count up on the game over screen in steps of more than one.
+		Messenger.Broadcast("INCREASE_COIN_AMOUNT", 1000);
 		// A touched mystery box pick-up; the continue countdown then runs out.
 		Messenger.Broadcast("POWER_UP_COLLECTED", InGamePowerUpType.MysteryBox);
 		Hit();

@@ -106,6 +106,11 @@ public class GamePlayJobsTest : JobTestBase
 		host.Wait(5);
 		// Met goals are checked again on each event; each set completes once.
 		Assert.IsTrue(store.GetInt("MissionSetPosition") == 1);
+		// The multiplier's pulse, restarted by the completions, still runs from its own scale.
+		Transform multiplier = host.Find<GameScreenView>(null).multiplier.transform;
+		float low = 2f, high = 0f;
+		for (int i = 0; i < 60; i++, host.Frame()) { low = System.Math.Min(low, multiplier.localScale.x); high = System.Math.Max(high, multiplier.localScale.x); }
+		Assert.IsTrue(low == 1f && high <= 1.5f);
 		// The level-up comes at the end of the run: a bomb, and no continue.
 		LevelBuilder.Touch(host, Actors<EnemyBomb>());
 		LevelUpScreenView levelUp = host.Find<LevelUpScreenView>(null);

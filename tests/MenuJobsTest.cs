@@ -89,6 +89,21 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
+	public void J14_pirates_dragSelectsTheCentredCell_releaseSpringsToIt()
+	{
+		Menu();
+		Run("wait 1", "click MenuScreenView.characterSelectButton");
+		CharacterSelectScreenView view = host.Find<CharacterSelectScreenView>(null);
+		UIEventListener input = UIEventListener.Get(UICamera.genericEventHandler);
+		// Dragged to just short of the third cell (200 apart), then released.
+		view.dragPanel.transform.localPosition = new Vector3(-390f, 0f, 0f);
+		input.onDrag(view.dragPanel, new Vector2(-10f, 0f));
+		input.onPress(view.dragPanel, false);
+		Run("wait 2");
+		Assert.IsTrue(view.dragPanel.transform.localPosition.x == -400f && view.grid.transform.Find("3_playerCharacter").localScale.x == 1f);
+	}
+
+	[Test]
 	public void J14_notEnoughCoins_offersCoinPack_cancelKeepsCoinsAndOwnership()
 	{
 		Sell("bagofcoins");
