@@ -65,7 +65,9 @@ public class GameLeaderBoardScreenView : MonoBehaviour
 		
 		if(playerTexture != null)
 		{
-			// Only one avatar widget exists at a time; the old one is destroyed on each change.
+			// Only one avatar widget exists at a time; the old one and its material are destroyed on
+			// each change.
+			Destroy(playerTexture.material);
 			Destroy(playerTexture.gameObject);
 		}
 

@@ -20,6 +20,8 @@ public class LeaderBoardPanel : MonoBehaviour
 
 	private LeaderBoardData _leaderBoardData;
 
+	private Material avatarMaterial;
+
 	private Vector3 gameScenePosition = new Vector3(-323f, 0f, 0f);
 
 	private Vector3 titleScenePosition = new Vector3(-257f, 0f, 0f);
@@ -66,10 +68,20 @@ public class LeaderBoardPanel : MonoBehaviour
 		// Each set adds another avatar widget to this row.
 		UITexture uITexture = NGUITools.AddWidget<UITexture>(base.gameObject);
 		uITexture.material = new Material(Shader.Find("Unlit/Transparent Colored"));
+		avatarMaterial = uITexture.material;
 		uITexture.material.mainTexture = _leaderBoardData.avatar;
 		uITexture.depth = 47;
 		// A scene value of 0 uses titleScenePosition; any other value uses gameScenePosition.
 		uITexture.transform.localPosition = ((scene == 0) ? titleScenePosition : gameScenePosition);
 		uITexture.transform.localScale = new Vector3(76.5f, 76.5f, 1f);
+	}
+
+	public void OnDestroy()
+	{
+		// The avatar's material was made for this row and goes with it.
+		if (avatarMaterial != null)
+		{
+			Destroy(avatarMaterial);
+		}
 	}
 }

@@ -51,6 +51,8 @@ public class PowerUpSingleUseView : MonoBehaviour
 
 	private float time = -1f;
 
+	private Vector3 gridPosition;
+
 	[IoC.Inject]
 	public PowerUpSingleUseModel powerUpSingleUseModel { private get; set; }
 
@@ -65,6 +67,7 @@ public class PowerUpSingleUseView : MonoBehaviour
 		Listeners();
 		SetUpLabels();
 		cutlassGreyOverlay.SetActive(false);
+		gridPosition = grid.transform.localPosition;
 		// Layout runs before the tutorial check, so the grid offset counts these buttons even when
 		// the tutorial then hides them.
 		AddToScreenAndPosition();
@@ -140,9 +143,8 @@ public class PowerUpSingleUseView : MonoBehaviour
 		// For example, a cellWidth of 100 with only the cutlass shown gives two hidden slots and a
 		// 200 shift.
 		float num2 = (float)component.cellWidth * (float)num;
-		Vector3 localPosition = grid.transform.localPosition;
-		// The shift adds to the current position, so each call moves the grid again by the count
-		// at that time.
+		// The shift is from the grid's position at Start, so a later layout replaces the earlier one.
+		Vector3 localPosition = gridPosition;
 		grid.transform.localPosition = new Vector3(localPosition.x + num2, localPosition.y, localPosition.z);
 		component.Reposition();
 	}

@@ -41,8 +41,7 @@ public class SiegeAreaScreenView : MonoBehaviour
 	
 	void SiegeArea()
 	{
-		// These listeners are added on every SIEGE_AREA. Only END_AREA_MOVEMENT removes itself, so
-		// the other two pile up with each siege.
+		// These listeners are added on every SIEGE_AREA; each removes itself when its siege is done.
 		Messenger.AddListener("END_AREA_MOVEMENT", DisplaySiegeAreaHolder);
 		Messenger.AddListener("AREA_KILLS_UPDATED", SiegeCounterUpdate);
 		Messenger.AddListener<AllowDropCoins>("CLEAN_UP_AREA", RemoveSiegeCounter);
@@ -97,6 +96,8 @@ public class SiegeAreaScreenView : MonoBehaviour
 	
 	void RemoveSiegeCounter(AllowDropCoins allowDropCoins)
 	{
+		Messenger.RemoveListener("AREA_KILLS_UPDATED", SiegeCounterUpdate);
+		Messenger.RemoveListener<AllowDropCoins>("CLEAN_UP_AREA", RemoveSiegeCounter);
 		Vector3 scaleTo = new Vector3(0.9f,0.9f,1f);
 		// The counter shrinks back to 0.9 scale and is deactivated only when the tween finishes.
 		TweenScale.Begin(siegeCounterHolder, 0.1f, scaleTo).onFinished = delegate(UITweener tween) 

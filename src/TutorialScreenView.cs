@@ -37,8 +37,8 @@ public class TutorialScreenView : MonoBehaviour {
 
 	void ChangeLanguage(LanguageType lang) {
 		// popUpLabel is null until Start has run. The pop-up is only refreshed while the tutorial
-		// is playing.
-		if(popUpLabel != null && tutorialModel.playTutorial) {
+		// is playing and the pop-up is shown.
+		if(popUpLabel != null && tutorialModel.playTutorial && popUp.activeSelf) {
 			Coroutiner.StartCoroutine(ChangeLanguage());
 		}
 	}
