@@ -76,7 +76,7 @@ public class AreaCompleteCommand : ICommand{
 
 			Coroutiner.StartCoroutine(EndArea());
 		}
-		else if(forceAreaComplete)
+		else if(forceAreaComplete && createNewArea)
 		{
 			generateAreaModel.movingArea = true; 
 			createNewArea = false;

@@ -44,10 +44,8 @@ public class CoinAreaCommand : ICommand{
 	{
 		if(powerUpModel.coinArea == PowerUpInUse.InUse)
 		{
-			// && binds tighter than ||, so a count of 0 passes even while another area is being
-			// created or moving.
-			if(coinsModel.coinsCollectedInCoinArea == 0 || 
-			   coinsModel.coinsCollectedInCoinArea >= areaModel.coinsNeededToEndCoinArea && createNewArea && !generateAreaModel.movingArea)
+			if((coinsModel.coinsCollectedInCoinArea == 0 || 
+			   coinsModel.coinsCollectedInCoinArea >= areaModel.coinsNeededToEndCoinArea) && createNewArea && !generateAreaModel.movingArea)
 			{	
 				generateAreaModel.movingArea = true; 
 				createNewArea = false;

@@ -150,4 +150,18 @@ public class GamePlayJobsTest : JobTestBase
 		host.Wait(15);
 		Assert.IsTrue(Actors<EnemyStatic>().Length == 2);
 	}
+
+	[Test]
+	public void CoinAreaPickUp_TappedWhileTheNextAreaMovesIn_LeavesThatAreaAlone()
+	{
+		Play();
+		Get<PowerUpModel>().nextAreaPowerUp = InGamePowerUpType.CoinAreas;
+		LevelBuilder.Touch(host, Actors<EnemyStatic>());
+		// The power-up is tapped as soon as the next area shows it, while that area moves in.
+		for (int i = 0; i < 300 && Actors<InGamePowerUp>().Length == 0; i++) host.Frame();
+		LevelBuilder.Touch(host, Actors<InGamePowerUp>());
+		host.Wait(3);
+		// No coin area starts over the move: the area that moved in keeps its enemies.
+		Assert.IsTrue(Actors<EnemyStatic>().Length == 2);
+	}
 }
