@@ -140,8 +140,9 @@ public class EnemyCurvingProjectile : EnemyProjectileBase
 
         if (tween != null)
         {
-            // Reset so the reused object does not keep moving along the old tween.
+            // Reset and stopped, so the reused object does not keep moving along the old tween.
             tween.Reset();
+            tween.enabled = false;
         }
 
         start = false;
@@ -156,7 +157,7 @@ public class EnemyCurvingProjectile : EnemyProjectileBase
 
     private TweenPosition MoveProjectile(Vector3 position, float duration)
 	{
-		var tween = gameObject.AddComponent<TweenPosition>();
+		var tween = this.tween != null ? this.tween : gameObject.AddComponent<TweenPosition>();
 		tween.ignoreTimeScale = false;
 		tween.from = _transform.localPosition;
 		tween.to = position;

@@ -11,6 +11,9 @@ public class EnemyCurvingRockFactory
 	[IoC.Inject]
 	public DifficultyModel difficultyModel { private get; set; }
 
+	[IoC.Inject]
+	public TutorialModel tutorialModel { private get; set; }
+
 	/// <summary>
 	/// Reuses the pooled "Coconut" object but aims a curving shot at the player's position at the
 	/// moment of creation.
@@ -22,6 +25,8 @@ public class EnemyCurvingRockFactory
 
 		EnemyCurvingProjectile enemyCurvingProjectile = coconut.GetComponent<EnemyCurvingProjectile>();
 		enemyCurvingProjectile.difficultyModel = difficultyModel;
+		enemyCurvingProjectile.tutorialModel = tutorialModel;
+		enemyCurvingProjectile.enemyProjectileType = enemyProjectileType;
 		enemyCurvingProjectile.startPosition = enemyPosition;
 		// Aimed at where the player is now, not where the player will be.
 		enemyCurvingProjectile.endPosition = playerModel.position;

@@ -56,6 +56,30 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
+	public void J26_ARockThrownAtThePlayer_HitsIt()
+	{
+		Play();
+		// What a projectile enemy sends when it throws a rock.
+		Messenger.Broadcast("ADD_ENEMY_PROJECTILE", EnemyProjectileType.CurvingRock, new Vector3(2, 0, 0));
+		host.Wait(5);
+		Assert.IsTrue(Get<GameStateModel>().state == GameState.Paused && Get<ScreenModel>().contineScreen.activeSelf);
+	}
+
+	[Test]
+	public void J26_ACoconutBackFromThePool_WaitsAtItsNewThrower()
+	{
+		Play();
+		// What a cannon sends when it fires: a coconut that slides out and flies at the player a second later.
+		Messenger.Broadcast("ADD_ENEMY_PROJECTILE", EnemyProjectileType.Coconut, new Vector3(-2, 0, 0));
+		host.Wait(1.5f);
+		GameObject coconut = Get<EnemyProjectilesModel>().GetAllProjectiles()[0];
+		LevelBuilder.Touch(host, coconut);
+		Messenger.Broadcast("ADD_ENEMY_PROJECTILE", EnemyProjectileType.Coconut, new Vector3(2, 0, 0));
+		host.Wait(0.5f);
+		Assert.IsTrue(coconut.activeSelf && coconut.transform.position.x == 2);
+	}
+
+	[Test]
 	public void J27_MultiplierPickUpDoublesScoreForItsGradedTimeAndIsCounted()
 	{
 		store.SetString("POWER_UP_UPGRADES_Multiplier", "Grade1");

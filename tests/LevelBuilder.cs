@@ -20,6 +20,8 @@ public static class LevelBuilder
 			Prefab<InGamePowerUp>("Prefabs/InGamePowerUps/PowerUp" + powerUp, true);
 		Prefab<Renderer>("Prefabs/Projectiles/Player/PlayerCorkProjectile", false);
 		Prefab<PlayerCorkProjectile>("Prefabs/Projectiles/Player/PlayerCorkProjectile", false);
+		// The enemies' coconut (the rock's too), two seconds in flight.
+		Prefab<EnemyCurvingProjectile>("Prefabs/Projectiles/Enemy/Coconut", true).speedList = new List<int> { 4 };
 		// The default hero's pistol, cork and cutlass holders.
 		string hero = "Prefabs/PlayerCharacters/CH_HER_EricPirate";
 		PlayerCharacterObject player = Prefab<PlayerCharacterObject>(hero, false);
