@@ -295,7 +295,7 @@ public class EnemyTrapDoor : EnemyProjectile
             Messenger.Broadcast<AudioType>(Events.PLAY_AUDIO, audioType);
 
             if(siegeArea && visible) CreateRandomEnemy();
-            else if(!siegeArea && visible) CreateActor(ActorType.Baboon, transform.parent, startPosition);
+            else if(!siegeArea && visible && trapDoorActor == null) CreateActor(ActorType.Baboon, transform.parent, startPosition);
 
             if(trapDoorActor != null)
             {
@@ -339,8 +339,12 @@ public class EnemyTrapDoor : EnemyProjectile
         if(alive && trapDoorActor != null)
         {
             trapDoorActor.canFire = visible;
-            // Once lowered the actor is destroyed; the next full opening creates a new one.
-            if(!visible) trapDoorActor.DestroyActor();
+            // Once lowered the actor is destroyed and let go; the next full opening creates a new one.
+            if(!visible)
+            {
+                trapDoorActor.DestroyActor();
+                trapDoorActor = null;
+            }
         }
     }
 
