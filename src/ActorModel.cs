@@ -152,11 +152,12 @@ public class ActorModel
     }
     
     /// <summary>
-    /// Clears only the per-type counts; the session total is not reset here.
+    /// Clears the per-type counts and the session total together.
     /// </summary>
     public void ClearSessionData()
     {
         actorTypeDestroyedCount.Clear();
+        _totalActorDestroyCountInSession = 0;
     }
 
     public int GetActorTypeDestroyedCount(ActorType actorType)

@@ -77,8 +77,9 @@ public class CameraMoveCommand : ICommand
 	
 	private TweenPosition MoveCamera(Vector3 position)
 	{
-		// Adds a new TweenPosition component for every leg of the move.
-		TweenPosition tweenCamera = cameraTransform.gameObject.AddComponent<TweenPosition>();
+		// One TweenPosition component, added on the first move and set again for every leg.
+		TweenPosition tweenCamera = cameraTransform.GetComponent<TweenPosition>();
+		if (tweenCamera == null) tweenCamera = cameraTransform.gameObject.AddComponent<TweenPosition>();
 
 		tweenCamera.ignoreTimeScale = false;
 		tweenCamera.from = cameraTransform.localPosition;

@@ -21,9 +21,8 @@ public class EnemyBombOnChainFactory : IActorFactory
 		objectForType.transform.localPosition = actorData.position;
 		GameObject objectForType2 = ObjectPoolModel.instance.GetObjectForType("BombBlock", false);
 		objectForType2.transform.parent = actorData.parent;
-		// Uses the orbit transform's world position as the block's local position, while the bomb
-		// gets the local one below.
-		objectForType2.transform.localPosition = actorData.bombData.orbitTransform.position;
+		// The block sits at the orbit transform's local position, the pivot the bomb gets below.
+		objectForType2.transform.localPosition = actorData.bombData.orbitTransform.localPosition;
 		EnemyBombOnChain component = objectForType.GetComponent<EnemyBombOnChain>();
 		component.actorType = actorData.actorType;
 		component.powerUpModel = this.powerUpModel;

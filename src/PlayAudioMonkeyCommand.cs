@@ -24,7 +24,7 @@ public class PlayAudioMonkeyCommand : ICommand
 		// Waits 10 seconds before every clip, so the first sound comes 10 seconds after Execute.
 		yield return new WaitForSeconds(10f);
 
-		int ran = UnityEngine.Random.Range(1, 6);
+		int ran = UnityEngine.Random.Range(1, 4);
 
 		GameObject audioObject = Audio(GetAudioName(ran));
 

@@ -133,6 +133,7 @@ public class TileGridModel
 			
 			tileGridData.gameObject = gameObject;
 			tileGridData.inUse = true;
+			tileGridData.exitSwitch = false;
 			tileGrid[x][z] = tileGridData;
 			
 		}
