@@ -154,6 +154,7 @@ public class EnemyTrapDoor : EnemyProjectile
         {
             Messenger.RemoveListener<GameObject>(Events.ACTOR_OBJECT_DESTROYED, ActorDestroyed);
             createNewActor = true;
+            trapDoorActor = null;
         }
     }
 
