@@ -69,16 +69,17 @@ public class TutorialStepFiveCommand : TutorialStepBaseCommand
         {
             CreateActors();
             comboCount = 0;
+            amountHit = 0;
         }
     }
 
     private void CheckIfComplete(ActorType actorType)
     {
-        // amountHit is never reset in this class, so the count builds up across retries.
+        // amountHit is reset with the targets, so hits from failed attempts do not count.
         amountHit++;
 
-        // Completes when the running hit count equals the latest combo value.
-        if (amountHit == comboCount)
+        // Completes when all six targets of a full combo are hit.
+        if (comboCount == END_AMOUNT && amountHit == comboCount)
         {
             Messenger.Broadcast("HIDE_FINGER_POINTER");
             Complete();

@@ -59,15 +59,16 @@ public class TutorialStepThreeCommand : TutorialStepBaseCommand
         {
             CreateActors();
             comboCount = 0;
+            amountHit = 0;
         }
     }
 
     private void CheckIfComplete(ActorType actorType)
     {
-        // Never reset, so hits from failed attempts add to the total.
+        // Reset with the targets, so hits from failed attempts do not add to the total.
         amountHit++;
 
-        if (amountHit == comboCount)
+        if (comboCount == END_AMOUNT && amountHit == comboCount)
         {
             Complete();
             Messenger.Broadcast("HIDE_FINGER_POINTER");

@@ -161,6 +161,34 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
+	public void J33_ComboStepCompletesOnAFullSwipeAfterAFailedOne()
+	{
+		Play(() => { for (int i = 0; i < 3; i++) LevelBuilder.TutorialArea(host); }, true);
+		for (int i = 0; i < 3; i++) { LevelBuilder.Touch(host, Actors<EnemyStatic>()); host.Wait(1); }
+		host.Wait(3);
+		// Step two: the player picks up three coins.
+		Messenger.Broadcast("INCREASE_COIN_AMOUNT", 3);
+		host.Wait(4);
+		// Step three: a swipe over two of the three targets rebuilds them, and its shots, thrown
+		// after, hit the new ones; a touch held on the third while they land is no full combo.
+		GameObject[] targets = Actors<EnemyStatic>();
+		LevelBuilder.Touch(host, targets[0], targets[1]);
+		Vector3 point = Camera.main.WorldToScreenPoint(targets[2].transform.position);
+		Input.SetTouches(new Touch { position = new Vector2(point.x, point.y), phase = TouchPhase.Began });
+		host.Wait(1);
+		Assert.IsTrue(Get<TutorialModel>().tutorialStep == 2);
+		// Letting go rebuilds the three, and so does picking up the coins of the hit ones; a swipe
+		// over all three completes the step.
+		LevelBuilder.Touch(host, targets[2]);
+		host.Wait(1);
+		LevelBuilder.Touch(host, Actors<CoinTouchObject>());
+		host.Wait(1);
+		LevelBuilder.Touch(host, Actors<EnemyStatic>());
+		host.Wait(1);
+		Assert.IsTrue(Get<TutorialModel>().tutorialStep == 3 && store.GetInt("PLAY_TUTORIAL") == 1);
+	}
+
+	[Test]
 	public void CoinAreaPickUp_MakesCoinAreasUntilItEnds()
 	{
 		Play();
