@@ -7,12 +7,6 @@ public class MoveTargetsCommand : Command.ICommand
 	[Inject]
 	public TargetModel model { private get; set; }
 	
-	/// <summary>
-	/// Shared across all targets, so with several markers only the last moved one is compared
-	/// against.
-	/// </summary>
-	private Vector3 previousPosition;
-	
 	private float speed = 150.0f;
 	
 	public void Execute()
@@ -29,7 +23,7 @@ public class MoveTargetsCommand : Command.ICommand
 			Transform targetTransform = target.transform;
 	
 			// Markers whose actor was destroyed keep their last position but still spin.
-			if (targettedTransform != null && targetTransform.position != previousPosition)
+			if (targettedTransform != null)
 			{
 				Vector3 worldTargetedPosition = new Vector3(targettedTransform.position.x, targettedTransform.position.y  + model.targetY, targettedTransform.position.z);
 				Vector3 screenTargetPosition = Camera.main.WorldToScreenPoint (worldTargetedPosition);
@@ -39,8 +33,6 @@ public class MoveTargetsCommand : Command.ICommand
 				float convertedScreenTargetedX = screenTargetPosition.x;
 				
 				targetTransform.localPosition = new Vector3(convertedScreenTargetedX, convertedScreenTargetedY);
-				
-				previousPosition = targetTransform.position;
 			}
 			
 			targetTransform.Rotate(addedDelta);

@@ -80,6 +80,23 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
+	public void J26_TheTargetMarkerFollowsItsEnemyWhileTheTouchIsHeld()
+	{
+		Play();
+		GameObject enemy = Actors<EnemyStatic>()[0];
+		Vector3 point = Camera.main.WorldToScreenPoint(enemy.transform.position);
+		Input.SetTouches(new Touch { position = new Vector2(point.x, point.y), phase = TouchPhase.Began });
+		host.Wait(0.1f);
+		Transform marker = Get<TargetModel>().GetTargets()[enemy.transform].transform;
+		float x = marker.localPosition.x;
+		// The enemy moves a step to the right, as a moving one does.
+		enemy.transform.position += Vector3.right;
+		host.Wait(0.1f);
+		Assert.IsTrue(marker.localPosition.x > x);
+		Input.SetTouches();
+	}
+
+	[Test]
 	public void J27_MultiplierPickUpDoublesScoreForItsGradedTimeAndIsCounted()
 	{
 		store.SetString("POWER_UP_UPGRADES_Multiplier", "Grade1");
