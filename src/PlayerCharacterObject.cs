@@ -27,7 +27,6 @@ public class PlayerCharacterObject : MonoBehaviour
 
     public void OnEnable()
     {	
-		// UPDATE_CUTLASS, SHOW_CORK and HIDE_CORK are added here but not removed in OnDisable.
 		Messenger.AddListener("UPDATE_CUTLASS", UpdateCutlass);
         Messenger.AddListener<GameObject>("CUTLASS_BODY", CutlassBody);
         Messenger.AddListener<GameObject>("CUTLASS_HAND", CutlassHand);
@@ -147,6 +146,21 @@ public class PlayerCharacterObject : MonoBehaviour
 		if(Messenger.eventTable.ContainsKey("SHOW_PISTOL"))
 		{
         	Messenger.RemoveListener("SHOW_PISTOL", ShowPistol);
+		}
+
+		if(Messenger.eventTable.ContainsKey("UPDATE_CUTLASS"))
+		{
+        	Messenger.RemoveListener("UPDATE_CUTLASS", UpdateCutlass);
+		}
+
+		if(Messenger.eventTable.ContainsKey("SHOW_CORK"))
+		{
+        	Messenger.RemoveListener("SHOW_CORK", ShowCork);
+		}
+
+		if(Messenger.eventTable.ContainsKey("HIDE_CORK"))
+		{
+        	Messenger.RemoveListener("HIDE_CORK", HideCork);
 		}
     }
 }
