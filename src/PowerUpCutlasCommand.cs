@@ -4,6 +4,7 @@ using UnityEngine;
 public class PowerUpCutlasCommand : AbstractPowerUpCommand
 {
 	const int LENGTH_OF_ITEM = 30;
+	int loops;
 	[IoC.Inject]
 	public PlayerModel playerModel { private get; set; }
 
@@ -25,23 +26,24 @@ public class PowerUpCutlasCommand : AbstractPowerUpCommand
 		base.Execute();
 	}
 
-	IEnumerator LoopDestroyProjectiles()
+	IEnumerator LoopDestroyProjectiles(int loop)
 	{
 		yield return new WaitForSeconds(2f);
-		DestroyProjectiles();
+		if(loop == loops) DestroyProjectiles();
 	}
 
 	/// <summary>
-	/// Reschedules itself every 2 s. The loop stops once the cutlass is no longer in use, so it
-	/// ends on the first check after the power-up finishes.
+	/// Reschedules itself every 2 s; a new call ends the older loop. The loop stops once the cutlass
+	/// is no longer in use, so it ends on the first check after the power-up finishes, or once its
+	/// run's hero is gone with the game scene.
 	/// </summary>
 	void DestroyProjectiles()
 	{
-		if(model.cutlass == PowerUpInUse.InUse)
+		if(model.cutlass == PowerUpInUse.InUse && playerModel.playerInGame != null)
 		{
 			Messenger.Broadcast(ConstantMessages.DESTROY_ALL_ENEMY_PROJECTILES);
 			Messenger.Broadcast<PlayerAnimation>(ConstantMessages.PLAYER_ANIMATION, PlayerAnimation.GameSlash);
-			Coroutiner.StartCoroutine(LoopDestroyProjectiles());
+			Coroutiner.StartCoroutine(LoopDestroyProjectiles(++loops));
 		}
 	}
 

@@ -135,6 +135,18 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
+	public void J28_TheCutlassBoostSlashesNoMoreOnceTheRunIsLeft()
+	{
+		Seed("POWER_UP_SINGLE_USE_Cutlas", 1);
+		Play();
+		Run("click PowerUpSingleUseView.cutlassButton", "click GameScreenView.pauseButton", "click PauseScreenView.menuButton", "click QuitScreenView.quitButton", "wait 4");
+		int slashes = 0;
+		Messenger.AddListener<PlayerAnimation>("PLAYER_ANIMATION", a => { if (a == PlayerAnimation.GameSlash) slashes++; });
+		host.Wait(5);
+		Assert.IsTrue(host.scene == "MenuScene" && slashes == 0);
+	}
+
+	[Test]
 	public void J23_MetGoalsCompleteOnceThenTheSetLevelsUpWithItsReward()
 	{
 		MissionGoal score = new MissionGoal { goal = MissionTypes.ScoreInSession, amount = 10 };
