@@ -78,6 +78,7 @@ public class PlayerCharacterAnimationCommand : ICommand
 		AnimationState animationState = animation[MENU_IDLE];
 		animationState.wrapMode = WrapMode.Loop;
 		animationState.enabled = true;
+		animationState.speed = 1f;
 		animation.Play(MENU_IDLE);
 		
 	}
@@ -109,13 +110,13 @@ public class PlayerCharacterAnimationCommand : ICommand
 		AnimationState animationState = animation[MENU_IDLE];
 		animationState.wrapMode = WrapMode.Once;
 		animationState.enabled = true;
+		animationState.speed = 1f;
 		animation.Play(MENU_IDLE);
 		characterStep++;
 		// This copy is compared after the wait so that a later CharacterSelect cancels this chain.
 		int tempStep = characterStep;
 
-		// The wait uses the Animation's default clip length, not the length of the named clip.
-		Coroutiner.StartCoroutine(CharacterSelectRandomAnimation(animation.clip.length, tempStep));
+		Coroutiner.StartCoroutine(CharacterSelectRandomAnimation(animationState.length, tempStep));
 	}
 
 	private IEnumerator CharacterSelectRandomAnimation(float time, int tempStep)
@@ -134,7 +135,7 @@ public class PlayerCharacterAnimationCommand : ICommand
 			
 			characterStep++;
 			int tempStep2 = characterStep;
-			Coroutiner.StartCoroutine(PlayIdle(animation.clip.length, tempStep2));
+			Coroutiner.StartCoroutine(PlayIdle(animationState.length, tempStep2));
 		}
 
 	}
@@ -150,6 +151,7 @@ public class PlayerCharacterAnimationCommand : ICommand
 			AnimationState animationState = animation[MENU_IDLE];
 			animationState.wrapMode = WrapMode.Loop;
 			animationState.enabled = true;
+			animationState.speed = 1f;
 			animation.Play(MENU_IDLE);
 		}
 	}
