@@ -51,6 +51,7 @@ public class LineManager : ITickable
 		{
 			lines[i].SetVertexCount(0);
 			// Segments are destroyed, not pooled; a fresh one is made for every target.
+			Object.Destroy(lines[i].material);
 			Object.Destroy(lines[i].gameObject);
 		}
 

@@ -45,13 +45,14 @@ public class OneLineManager : ITickable
 	
 	private void TouchEnded()
 	{
-		// The same renderer is added once per target, so Destroy is called on one object several
-		// times.
+		// The same renderer is added once per target; the holder and its material go even when no
+		// target was added.
 		foreach(var line in lines)
 		{
 			line.SetVertexCount(0);
-			Object.Destroy(line.gameObject);
 		}
+		Object.Destroy(lineHolder.GetComponent<LineRenderer>().material);
+		Object.Destroy(lineHolder);
 		
 		SetDefaultValues();
 	}
