@@ -69,6 +69,7 @@ public class PlayerMoveForwardCommand : ICommand
 	private void FinishMovement(UITweener tween)
 	{
 		playAudio = false;
+		Object.Destroy(tween);
 
 		Messenger.Broadcast(MessengerEvents.STOP_LOOPING_EFFECT, EffectType.SmokeTrail);
 		Messenger.Broadcast(MessengerEvents.PLAYER_ANIMATION, PlayerAnimation.FinishedRun);

@@ -35,7 +35,7 @@ public class RotatePlayerCommand : ICommand
 			model.playerTransform.LookAt(posTemp);
 		
 			// Adds the 180-degree flip that the hero's other poses also use.
-			model.playerTransform.Rotate(new Vector3(180f, model.playerTransform.rotation.y, 180f));
+			model.playerTransform.Rotate(new Vector3(180f, 0f, 180f));
 		}
 	}
 
