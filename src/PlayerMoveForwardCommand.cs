@@ -52,14 +52,14 @@ public class PlayerMoveForwardCommand : ICommand
 
 	/// <summary>
 	/// Re-schedules itself every 0.25 seconds while playAudio is true, so footsteps stop within one
-	/// step after the move ends.
+	/// step after the move ends, or once the hero is gone with the game scene.
 	/// </summary>
 	private IEnumerator PlayFootSteps()
 	{
 
 		yield return new WaitForSeconds(0.25f);
 
-		if(playAudio)
+		if(playAudio && playerModel.playerInGame != null)
 		{
 			Messenger.Broadcast(MessengerEvents.PLAY_AUDIO, AudioType.Footsteps);
 			Coroutiner.StartCoroutine(PlayFootSteps());

@@ -135,15 +135,18 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J28_TheCutlassBoostSlashesNoMoreOnceTheRunIsLeft()
+	public void J28_TheCutlassBoostAndTheFootstepsStopWhenTheRunIsLeftOnTheWay()
 	{
 		Seed("POWER_UP_SINGLE_USE_Cutlas", 1);
 		Play();
-		Run("click PowerUpSingleUseView.cutlassButton", "click GameScreenView.pauseButton", "click PauseScreenView.menuButton", "click QuitScreenView.quitButton", "wait 4");
-		int slashes = 0;
+		Run("click PowerUpSingleUseView.cutlassButton");
+		KillEnemies();
+		Run("wait 1", "click GameScreenView.pauseButton", "click PauseScreenView.menuButton", "click QuitScreenView.quitButton", "wait 4");
+		int slashes = 0, steps = 0;
 		Messenger.AddListener<PlayerAnimation>("PLAYER_ANIMATION", a => { if (a == PlayerAnimation.GameSlash) slashes++; });
+		Messenger.AddListener<AudioType>("PLAY_AUDIO", a => { if (a == AudioType.Footsteps) steps++; });
 		host.Wait(5);
-		Assert.IsTrue(host.scene == "MenuScene" && slashes == 0);
+		Assert.IsTrue(host.scene == "MenuScene" && slashes == 0 && steps == 0);
 	}
 
 	[Test]
