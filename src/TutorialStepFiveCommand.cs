@@ -75,7 +75,7 @@ public class TutorialStepFiveCommand : TutorialStepBaseCommand
 
     private void CheckIfComplete(ActorType actorType)
     {
-        // amountHit is reset with the targets, so hits from failed attempts do not count.
+        // amountHit is reset whenever the targets are rebuilt.
         amountHit++;
 
         // Completes when all six targets of a full combo are hit.

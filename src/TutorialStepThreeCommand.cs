@@ -65,7 +65,7 @@ public class TutorialStepThreeCommand : TutorialStepBaseCommand
 
     private void CheckIfComplete(ActorType actorType)
     {
-        // Reset with the targets, so hits from failed attempts do not add to the total.
+        // Reset whenever the targets are rebuilt.
         amountHit++;
 
         if (comboCount == END_AMOUNT && amountHit == comboCount)
