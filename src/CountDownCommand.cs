@@ -71,7 +71,7 @@ public class CountDownCommand : Command.ICommand
 
 			inGamePopUpLabel.text = CountDownText(count);
 
-			DisplayComboText(inGamePopUpLabel.label.gameObject);
+			DisplayCountDownText(inGamePopUpLabel.label.gameObject);
 		}
 		else
 		{
@@ -79,13 +79,13 @@ public class CountDownCommand : Command.ICommand
 		}
 	}
 
-	private void DisplayComboText(GameObject panel)
+	private void DisplayCountDownText(GameObject panel)
 	{
 		if (panel != null)
 		{
 			// The text grows from 30 to 45 divided by the atlas pixel size, holds for speed
 			// seconds, then shrinks back to 30 before the next step.
-			float endScaleSize = 45 / atlasModel.graphicsReferenceAtlas.pixelSize;
+			float endScaleSize = END_SCALE / atlasModel.graphicsReferenceAtlas.pixelSize;
 
 			Vector3 startScale = new Vector3(START_SCALE, START_SCALE, START_SCALE);
 			Vector3 endScale = new Vector3(endScaleSize, endScaleSize, endScaleSize);
@@ -119,9 +119,9 @@ public class CountDownCommand : Command.ICommand
 
 	}
 
-	private string CountDownText(int num)
+	private string CountDownText(int step)
 	{
-		switch (num)
+		switch (step)
 		{
 			case 4: return Localization.instance.Get("countDownThree");
 			case 3: return Localization.instance.Get("countDownTwo");
