@@ -75,10 +75,10 @@ public class ComboPopUpCommand : Command.ICommand
 		{
 			// Base size of 45 divided by the atlas pixel size; for example pixelSize 0.5 gives 90.
 			// The label shrinks from 40 to that value in 0.05 s.
-			float startHeight = 45 / atlasModel.graphicsReferenceAtlas.pixelSize;
+			float endScaleSize = 45 / atlasModel.graphicsReferenceAtlas.pixelSize;
 
 			Vector3 startScale = new Vector3(SCALE, SCALE, SCALE);
-			Vector3 endScale = new Vector3(startHeight, startHeight, startHeight);
+			Vector3 endScale = new Vector3(endScaleSize, endScaleSize, endScaleSize);
 
 			Vector3 position = new Vector3(Screen.width / 2, -Screen.height / 2, 0);
 
@@ -101,9 +101,9 @@ public class ComboPopUpCommand : Command.ICommand
 
 		Vector3 endTextPosition = new Vector3(Screen.width / 2, -Screen.height / 2 + 50, 0);
 
-		TweenPosition position = TweenPosition.Begin(panel, 0.3f, endTextPosition);
-		position.method = UITweener.Method.EaseIn;
-		position.onFinished = (tweener) =>
+		TweenPosition tween = TweenPosition.Begin(panel, 0.3f, endTextPosition);
+		tween.method = UITweener.Method.EaseIn;
+		tween.onFinished = (tweener) =>
 		{
 			Destroy();
 		};
