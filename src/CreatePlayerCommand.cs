@@ -16,24 +16,22 @@ public class CreatePlayerCommand : ICommand
 
 	public void Execute()
 	{
-		GameObject playerPrefab = (GameObject)Resources.Load(playerModel.playerCharacter.resource);
-		playerModel.playerPrefab = playerPrefab;
+		playerModel.playerPrefab = (GameObject)Resources.Load(playerModel.playerCharacter.resource);
 
-		GameObject cutlass = (GameObject)Resources.Load(playerModel.playerCutlass.resource);
-		GameObject cutlassPrefab = (GameObject)GameObject.Instantiate(cutlass);
+		GameObject cutlassPrefab = (GameObject)Resources.Load(playerModel.playerCutlass.resource);
+		GameObject cutlassInstance = (GameObject)GameObject.Instantiate(cutlassPrefab);
 
-		playerModel.playerCutlassPrefab = cutlassPrefab;
+		playerModel.playerCutlassPrefab = cutlassInstance;
 		// The chosen blade is kept twice: as the current blade and as the one to return to after
 		// the hammer.
-		playerModel.playerInGameCutlass = cutlassPrefab;
+		playerModel.playerInGameCutlass = cutlassInstance;
 		playerModel.playerCutlassPrefab.SetActive(false);
 
 		// The hammer is always instantiated up front, whatever blade was chosen, so switching to
 		// it later needs no load.
 		PlayerCutlass hammer = playerCutlassModel.GetPlayerCutlass(PlayerCutlassType.Hammer);
 		GameObject cutlassPrefabHammer = (GameObject)Resources.Load(hammer.resource);
-		GameObject cutlassPrefabHammerInstance = (GameObject)GameObject.Instantiate(cutlassPrefabHammer);
-		playerModel.playerInGameHammer = cutlassPrefabHammerInstance;
+		playerModel.playerInGameHammer = (GameObject)GameObject.Instantiate(cutlassPrefabHammer);
 		playerModel.playerInGameHammer.SetActive(false);
 
 		DisplayPlayer();
