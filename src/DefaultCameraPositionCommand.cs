@@ -16,23 +16,23 @@ public class DefaultCameraPositionCommand : ICommand
 	{
 		// Aspect ratio rounded to one decimal: 1136x640 gives 1.8, 960x640 gives 1.5, 1024x768
 		// gives 1.3.
-		double result = (double)Screen.width / (double)Screen.height;
-		double roundResult = System.Math.Round(result, 1, System.MidpointRounding.AwayFromZero);
+		double aspectRatio = (double)Screen.width / Screen.height;
+		double roundedAspectRatio = System.Math.Round(aspectRatio, 1, System.MidpointRounding.AwayFromZero);
 
 		// Ratios below 1.3, including portrait sizes, keep this default position.
 		Vector3 cameraPos = model.iPhone5CameraPosition;
 
-		if(roundResult >= 1.7)
+		if(roundedAspectRatio >= 1.7)
 		{
 			cameraPos = model.iPhone5CameraPosition;
 			Debug.Log("iphone 5");
 		}
-		else if(roundResult >= 1.5)
+		else if(roundedAspectRatio >= 1.5)
 		{
 			cameraPos = model.iPhone4CameraPosition;
 			Debug.Log("iphone 4");
 		}
-		else if(roundResult >= 1.3)
+		else if(roundedAspectRatio >= 1.3)
 		{
 			cameraPos = model.iPadCameraPosition;
 			Debug.Log("ipad camera position");
