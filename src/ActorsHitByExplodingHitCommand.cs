@@ -54,7 +54,7 @@ public class ActorsHitByExplodingHitCommand : ICommand{
 				if(actor != null && actor.GameObject != null && !actor.destroy)
 				{
 					actorPosition = actor.GameObject.transform.position;
-					bool withinDistance = Distance(position, actorPosition);
+					bool withinDistance = WithinDistance(position, actorPosition);
 					// An actor sitting exactly at the blast point is skipped.
 					if(withinDistance && actorPosition != position)
 					{
@@ -70,7 +70,7 @@ public class ActorsHitByExplodingHitCommand : ICommand{
 		}
 	}
 
-	bool Distance(Vector3 position, Vector3 actorPosition)
+	bool WithinDistance(Vector3 position, Vector3 actorPosition)
 	{
 		Vector3 distance = position - actorPosition;
 		float sqrMagnitude = distance.sqrMagnitude;

@@ -47,15 +47,15 @@ public class AddActorCommand : ICommand {
 		// example, with areaCounter 7 and stepper 3 the index is 2; a list of 2 clamps it to 1.
 		int areaCount = generateAreaModel.areaCounter - 1;
 		int elementAreaStepper = actorLevelData.elementAreaStepper;
-		int nextArea = areaCount / elementAreaStepper;
-		if(nextArea >= listOfAreas.Count ) nextArea = (listOfAreas.Count-1); 
+		int stageIndex = areaCount / elementAreaStepper;
+		if(stageIndex >= listOfAreas.Count ) stageIndex = (listOfAreas.Count-1); 
 		// An areaCounter of 0 gives -1 with stepper 1, so the index is raised to 0.
-		nextArea = (nextArea == -1) ? 0 : nextArea; 
-		List<ActorData> actorDatas = listOfAreas[nextArea].actorDataList;
+		stageIndex = (stageIndex == -1) ? 0 : stageIndex; 
+		List<ActorData> actorDatas = listOfAreas[stageIndex].actorDataList;
 		if(actorDatas.Count > 0)
 		{
-			int ran = UnityEngine.Random.Range(0, actorDatas.Count);
-			ActorData actorData = actorDatas[ran];
+			int randomIndex = UnityEngine.Random.Range(0, actorDatas.Count);
+			ActorData actorData = actorDatas[randomIndex];
 			AddActor(actorData, actorLevelData.parent);
 		}
 	}

@@ -22,14 +22,14 @@ public class AddActorsToObjectPoolCommand : Command.ICommand
 
 	private void Create(string type, int count = 5)
 	{
-		ObjectPoolEntry ope;
-		ope 						= new ObjectPoolEntry();
+		ObjectPoolEntry entry;
+		entry 						= new ObjectPoolEntry();
 		// Each name must match a prefab in Resources/Prefabs/Actors; a missing one makes prefab
 		// null and fails on the name.
 		var prefab					= Resources.Load(DIR + type) as GameObject;
-		ope.Prefab 					= prefab;
-		ope.Count					= count;
-		ope.name					= prefab.name;
-		model.AddObjectPoolEntry(ope);		
+		entry.Prefab 				= prefab;
+		entry.Count					= count;
+		entry.name					= prefab.name;
+		model.AddObjectPoolEntry(entry);		
 	}
 }
