@@ -21,12 +21,12 @@ public class FillGridWithCoinsCommand : ICommand
 			{
 				Vector3 coinPosition = new Vector3(x, 0, z);
 				
-				CrateCoin(coinPosition);
+				CreateCoin(coinPosition);
 			}
 		}
 	}
 
-	private void CrateCoin(Vector3 coinPosition)
+	private void CreateCoin(Vector3 coinPosition)
 	{
 		CoinToCreate coinToCreate = new CoinToCreate();
 		coinToCreate.pos = coinPosition;

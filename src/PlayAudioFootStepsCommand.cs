@@ -17,9 +17,9 @@ public class PlayAudioFootStepsCommand : ICommand
 	{
 		// The int overload of Random.Range excludes its upper bound, so this yields 1 to 4, one
 		// value per footstep clip.
-		int selectRandom = UnityEngine.Random.Range(1, 5);
+		int footstep = UnityEngine.Random.Range(1, 5);
 		
-		GameObject audioObject = Audio(GetAudioName(selectRandom));
+		GameObject audioObject = Audio(GetAudioName(footstep));
 		
 		if(audioObject != null)
 		{
@@ -31,14 +31,14 @@ public class PlayAudioFootStepsCommand : ICommand
 			// under the same type name.
 			AudioSourceWithName sourceWithName = new AudioSourceWithName();
 			sourceWithName.audioSource = source;
-			sourceWithName.name = GetAudioName (selectRandom);
+			sourceWithName.name = GetAudioName (footstep);
 			model.AddPlayingAudio(sourceWithName);
 		}
 	}
 
-	private string GetAudioName(int ran)
+	private string GetAudioName(int footstep)
 	{
-		switch (ran)
+		switch (footstep)
 		{
 			case 1:
 				return "Footsteps1";
