@@ -13,8 +13,8 @@ public class MaxComboInSessionCommand : Command.ICommand, IMissionCommand
 	
 	public void Execute ()
 	{
-		int amountCompleteInMission						= model.totalAmountOfMaxCombosInGameSession;
-		Messenger.Broadcast<int, int>("MISSION_GOAL_DATA", goal, amountCompleteInMission);
+		int amountCompleteInSession						= model.totalAmountOfMaxCombosInGameSession;
+		Messenger.Broadcast<int, int>("MISSION_GOAL_DATA", goal, amountCompleteInSession);
 		if (model.totalAmountOfMaxCombosInGameSession >= amount)
 		{
 			Messenger.Broadcast<int>("MISSION_GOAL_COMPLETE", goal);

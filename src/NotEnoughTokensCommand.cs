@@ -20,8 +20,8 @@ public class NotEnoughTokensCommand : AbstractNotEnoughCurrencyCommand
 		// The OK button counts as cancel, so pressing it broadcasts the payment failure.
 		cancelButtonString						= Localization.instance.Get("ok");
 
-		string softCurrencyNeededString			= Localization.instance.Get("notEnoughCharacterTokens");
-		body									= string.Format(softCurrencyNeededString, amountNeeded.ToString());
+		string tokensNeededString				= Localization.instance.Get("notEnoughCharacterTokens");
+		body									= string.Format(tokensNeededString, amountNeeded.ToString());
 		
 		buttonStrings							= new string[1];
 		buttonStrings[0]						= cancelButtonString;
