@@ -11,10 +11,10 @@ public class DestroyTargetsCommand : Command.ICommand
 	{	
 		// Every marker goes back to the pool before the dictionary is cleared, so none are left
 		// orphaned.
-		foreach (KeyValuePair<Transform, GameObject> obj in model.GetTargets())
+		foreach (KeyValuePair<Transform, GameObject> entry in model.GetTargets())
 		{	
 			//NGUI CODE
-			ObjectPoolModel.instance.PoolObject(obj.Value, "Target");
+			ObjectPoolModel.instance.PoolObject(entry.Value, "Target");
 		}
 			
 		model.ClearTargets();

@@ -16,10 +16,10 @@ public class MoveTargetsCommand : Command.ICommand
 		Vector3 addedDelta = new Vector3(0, 0, delta);
 		
 		//NGUI CODE
-		foreach (KeyValuePair<Transform, GameObject> obj in model.GetTargets())
+		foreach (KeyValuePair<Transform, GameObject> entry in model.GetTargets())
 		{	
-			Transform targettedTransform = obj.Key;
-			GameObject target = obj.Value;
+			Transform targettedTransform = entry.Key;
+			GameObject target = entry.Value;
 			Transform targetTransform = target.transform;
 	
 			// Markers whose actor was destroyed keep their last position but still spin.
