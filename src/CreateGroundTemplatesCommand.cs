@@ -58,8 +58,7 @@ public class CreateGroundTemplatesCommand : ICommand {
 		yield return new WaitForEndOfFrame();
 		for (int i = 0; i < groundTemplates.Count; i++) 
 		{
-			GameObject obj = groundTemplates[i];
-			objectPoolModel.PoolObject(obj);
+			objectPoolModel.PoolObject(groundTemplates[i]);
 		}
 		groundTemplates.Clear();
 	}

@@ -75,8 +75,7 @@ public class DisplayNextPopUpCommand : Command.ICommand
 		if (displaying)
 		{
             GameObject popUp = popUpData.popUp;
-            Vector3 val = new Vector3(0.9f, 0.9f, 1f);
-            TweenScale tween = TweenScale.Begin(popUp, 0.1f, val);
+            TweenScale tween = TweenScale.Begin(popUp, 0.1f, new Vector3(0.9f, 0.9f, 1f));
 			tween.onFinished = (tween2) =>
 			{
 				RemovePopUpDisplayNext();

@@ -26,15 +26,13 @@ public class FadeInGameMusicCommand : Command.ICommand {
 	}
 	
 	private void GameMusic() {
-		AudioSource newMusic = PlayMusic(model.gameMusic, "GameMusic");
-		model.gameMusic = newMusic;
+		model.gameMusic = PlayMusic(model.gameMusic, "GameMusic");
 	}
 	
 	private void CoinRushMusic() {
 		// Game music is paused so both tracks do not play at once.
 		Messenger.Broadcast("PAUSE_GAME_MUSIC");
-		AudioSource newMusic = PlayMusic(model.coinRushMusic, "CoinRushMusic");
-		model.coinRushMusic = newMusic;
+		model.coinRushMusic = PlayMusic(model.coinRushMusic, "CoinRushMusic");
 	}
 	
    	private AudioSource PlayMusic(AudioSource source, string track) {

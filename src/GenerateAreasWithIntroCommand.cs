@@ -21,10 +21,9 @@ public class GenerateAreasWithIntroCommand : GenerateAreaCommandBase {
 		} else if (tutorialModel.playTutorial && tutorialModel.tutorialStep < generateAreaModel.tutorialAreas.Count) {
 			return GenerateTutorial();
 		} else {
-			int siegeModifier = generateAreaModel.siegeAreaMod;
 			// The areaCounter != 0 check stops siegeAreaMod 1 from making the very first area a
 			// siege.
-			if((generateAreaModel.areaCounter+1) % siegeModifier == 0 && generateAreaModel.areaCounter != 0){
+			if((generateAreaModel.areaCounter+1) % generateAreaModel.siegeAreaMod == 0 && generateAreaModel.areaCounter != 0){
 				return GenerateSiegeArea();
 			} else { 
 				return base.GenerateNewArea(list);
