@@ -32,9 +32,7 @@ public class GameFacebook
 	public int bestScore { get { return _bestScore; } }
 	public string currentId { get { return _currentId; } }
 	public bool loggedIn { get{
-			bool loggedIn = false;
-			loggedIn = FacebookAndroid.isSessionValid();
-			return loggedIn;
+			return FacebookAndroid.isSessionValid();
 		}}
 	private bool permissionIsValid;
 	private List<object> currentPermissions;
@@ -73,13 +71,13 @@ public class GameFacebook
 		dataNotLoaded.fire();
 	}
 	
-	private bool loginSuccessBool;
+	private bool loginSuccessHandled;
 	
 	private void LoginSuccess()
 	{
-		if(!loginSuccessBool)
+		if(!loginSuccessHandled)
 		{
-			loginSuccessBool = true;
+			loginSuccessHandled = true;
 			Debug.Log (" *** GameFacebook >> LoginSuccess *** ");
 			loginSuccess.fire();		
 			bool valid = CheckPermissions();
@@ -140,7 +138,7 @@ public class GameFacebook
         Debug.Log("Facebook >> Logout");
         FacebookAndroid.logout();
 		currentPermissions = null;
-		loginSuccessBool = false;
+		loginSuccessHandled = false;
     }
 	
 	public bool CheckPermissions (bool requestIfNeeded = true)
@@ -203,8 +201,7 @@ public class GameFacebook
     public void SaveScore(int score)
     {
         Debug.Log("Facebook >> SaveScore >>> score: " + score + " , _bestScore: " + _bestScore);
-		bool login = FacebookAndroid.isSessionValid();
-		if(!login) 
+		if(!FacebookAndroid.isSessionValid()) 
 		{
 			Debug.Log ("not logged in, time to login");
 			tempScore = score;
@@ -422,15 +419,15 @@ public class GameFacebook
 	
 	
 	
-	private IEnumerator LoadAvatar(int userCount, string url)
+	private IEnumerator LoadAvatar(int userIndex, string url)
 	{
-		Debug.Log ("GameFacebook >> LoadAvatar >>  count: " + userCount + " , url: " + url);
+		Debug.Log ("GameFacebook >> LoadAvatar >>  count: " + userIndex + " , url: " + url);
 		WWW www = new WWW(url);
 		yield return www;
 		
-		LeaderBoardData leaderBoardUser = userData[userCount];
+		LeaderBoardData leaderBoardUser = userData[userIndex];
 		leaderBoardUser.avatar = www.texture;
-		userData[userCount] = leaderBoardUser;
+		userData[userIndex] = leaderBoardUser;
 		
 		leaderboardCount++;
 		if(leaderboardCount >= leaderboardTotal)
@@ -455,8 +452,7 @@ public class GameFacebook
 	
 	public void PostScoreToWall(int score)
 	{
-		bool login = loggedIn;
-		if(!login)
+		if(!loggedIn)
 		{
 			tempScore = score;
 			nextAction = NEXT_ACTION_POST_TO_WALL;
@@ -465,16 +461,16 @@ public class GameFacebook
 		else
 		{
 			string link = "https://www.facebook.com/appcenter/tikimonkeys";
-			string name2 =  string.Format (Localization.instance.Get("postScoreToFacebookTitle"), string.Format("{0:n0}", score));
-			string caption = Localization.instance.Get("postScoreToFacebookDescription");
-			string description = Localization.instance.Get("gameName");
+			string title =  string.Format (Localization.instance.Get("postScoreToFacebookTitle"), string.Format("{0:n0}", score));
+			string description = Localization.instance.Get("postScoreToFacebookDescription");
+			string caption = Localization.instance.Get("gameName");
 			var parameters = new Dictionary<string, string>()
 			{
 				{ "link", link},
-				{ "name", name2 },
+				{ "name", title },
 				{"picture", ICON_URL},
-				{"description", caption},
-				{"caption",description},
+				{"description", description},
+				{"caption",caption},
 			};
 			FacebookAndroid.showDialog("stream.publish", parameters);       
 		}
