@@ -28,14 +28,14 @@ public class RateAppModel{
 
     public bool DisplayRateApp(){
         // The prompt is allowed once 48 whole hours have passed; showing it restarts the clock.
-        bool displayRateApp = HoursSinceLastLoggedIn() >= 48;
+        bool displayRateApp = HoursSinceLastDisplay() >= 48;
         if(displayRateApp){
             lastDisplayRateApp = CurrentTime();
         }
         return displayRateApp;
     }
 
-    private int HoursSinceLastLoggedIn(){
+    private int HoursSinceLastDisplay(){
         int currentTime = CurrentTime();
         int timeDifference = currentTime - lastDisplayRateApp;
         int totalMins = timeDifference/60;
