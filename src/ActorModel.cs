@@ -66,14 +66,14 @@ public class ActorModel
         return areaActors[area][pos];
     }
 
-    public bool IsActor(IActor obj, GameObject area)
+    public bool IsActor(IActor actor, GameObject area)
     {
         if (areaActors.ContainsKey(area) == false)
         {
             return false;
         }
 
-        return areaActors[area].Contains(obj);
+        return areaActors[area].Contains(actor);
     }
 
     /// <summary>

@@ -10,8 +10,8 @@ public class EffectsModel {
         loopingEffects = new Dictionary<EffectType, GameObject>(EffectTypeEnumComparer.Instance);
     }
 
-    public void AddLoopingEffect(EffectType effect, GameObject obj) {
-        loopingEffects[effect] = obj;
+    public void AddLoopingEffect(EffectType effect, GameObject effectObject) {
+        loopingEffects[effect] = effectObject;
     }
 
     public GameObject GetLoopingEffect(EffectType effect) {
@@ -24,8 +24,8 @@ public class EffectsModel {
         loopingEffects[effect] = null;
     }
 
-    public void AddEffect(Effect obj) {
-        effects.Add(obj);
+    public void AddEffect(Effect effect) {
+        effects.Add(effect);
     }
 
     public List<Effect> GetAllEffects() {

@@ -22,8 +22,8 @@ public class EnemyProjectilesModel {
     /// <summary>
     /// A linear scan, so the cost grows with the number of live projectiles.
     /// </summary>
-    public bool IsEnemyProjectile(GameObject obj) {
-        return enemyProjectiles.Contains(obj);
+    public bool IsEnemyProjectile(GameObject projectile) {
+        return enemyProjectiles.Contains(projectile);
     }
 
     public void ClearEnemy() {

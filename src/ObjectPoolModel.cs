@@ -58,12 +58,12 @@ public class ObjectPoolModel
 			return null;
 		}
 		List<GameObject> pooled = Pooled(objectType);
-		GameObject obj;
+		GameObject copy;
 		if (pooled.Count > 0)
 		{
-			obj = pooled[pooled.Count - 1];
+			copy = pooled[pooled.Count - 1];
 			pooled.RemoveAt(pooled.Count - 1);
-			obj.transform.parent = null;
+			copy.transform.parent = null;
 		}
 		else if (onlyPooled)
 		{
@@ -71,19 +71,19 @@ public class ObjectPoolModel
 		}
 		else
 		{
-			obj = NewObject(prefabs[objectType], objectType);
+			copy = NewObject(prefabs[objectType], objectType);
 		}
-		obj.SetActive(true);
-		return obj;
+		copy.SetActive(true);
+		return copy;
 	}
 
 	/// <summary>
 	/// Deactivates the object and puts it back under the given name, or its own name when none is
 	/// given.
 	/// </summary>
-	public void PoolObject(GameObject obj, string name = null)
+	public void PoolObject(GameObject objectToPool, string name = null)
 	{
-		if (obj == null)
+		if (objectToPool == null)
 		{
 			return;
 		}
@@ -91,12 +91,12 @@ public class ObjectPoolModel
 		{
 			poolObject = new GameObject("ObjectPool");
 		}
-		obj.SetActive(false);
-		obj.transform.parent = poolObject.transform;
-		List<GameObject> pooled = Pooled(name ?? obj.name);
-		if (!pooled.Contains(obj))
+		objectToPool.SetActive(false);
+		objectToPool.transform.parent = poolObject.transform;
+		List<GameObject> pooled = Pooled(name ?? objectToPool.name);
+		if (!pooled.Contains(objectToPool))
 		{
-			pooled.Add(obj);
+			pooled.Add(objectToPool);
 		}
 	}
 
@@ -113,9 +113,9 @@ public class ObjectPoolModel
 
 	private GameObject NewObject(GameObject prefab, string objectType)
 	{
-		GameObject obj = GameObject.Instantiate(prefab) as GameObject;
+		GameObject copy = GameObject.Instantiate(prefab) as GameObject;
 		// Named exactly as the entry, so PoolObject without a name finds its list.
-		obj.name = objectType;
-		return obj;
+		copy.name = objectType;
+		return copy;
 	}
 }
