@@ -21,18 +21,18 @@ namespace PermanentData {
 		Dictionary<ActorType, int> actorTypeDestroyedInMissionCount;
 	
 		public void EnumerateActorDestroyedCount(ActorType actorType) {
-			string dataString = actorType.ToString();
+			string key = actorType.ToString();
 			
 			// The stored count must be loaded before incrementing. Otherwise the first increment
 			// in a session would start at 0 and overwrite the saved total.
 			if(!actorTypeDestroyedCount.ContainsKey(actorType)) {
-				actorTypeDestroyedCount[actorType] = storeDataService.GetInt(dataString);
+				actorTypeDestroyedCount[actorType] = storeDataService.GetInt(key);
 			}
 			
 			// Increments the cache first and then writes the result. With a stored 7, the cache
 			// becomes 8 and 8 is saved.
 			int destroyCount = ++actorTypeDestroyedCount[actorType];
-			storeDataService.SetInt(dataString, destroyCount);
+			storeDataService.SetInt(key, destroyCount);
 			
 			EnumerateActorDestroyedInMissionCount(actorType);
 		}
@@ -48,22 +48,22 @@ namespace PermanentData {
 		}
 		
 		void EnumerateActorDestroyedInMissionCount(ActorType actorType) {
-			string dataString = actorType.ToString() + "_Mission";
+			string key = actorType.ToString() + "_Mission";
 			
 			if(!actorTypeDestroyedInMissionCount.ContainsKey(actorType)) {
-				actorTypeDestroyedInMissionCount[actorType] = storeDataService.GetInt(dataString);
+				actorTypeDestroyedInMissionCount[actorType] = storeDataService.GetInt(key);
 			}
 			
 			int destroyCount = ++actorTypeDestroyedInMissionCount[actorType];
-			storeDataService.SetInt(dataString, destroyCount);
+			storeDataService.SetInt(key, destroyCount);
 		}
 		
 		public int GetActorTypeDestroyedInMissionCount(ActorType actorType) {
 			if(actorTypeDestroyedInMissionCount.ContainsKey(actorType)) {
 				return actorTypeDestroyedInMissionCount[actorType];
 			} else {
-				string dataString = actorType.ToString() + "_Mission";
-				int actorCount = storeDataService.GetInt(dataString);
+				string key = actorType.ToString() + "_Mission";
+				int actorCount = storeDataService.GetInt(key);
 				actorTypeDestroyedInMissionCount[actorType] = actorCount;
 				return actorCount;
 			}
@@ -77,8 +77,8 @@ namespace PermanentData {
 			Array values = Enum.GetValues(typeof(ActorType));
 			
 			foreach(ActorType actorType in values) {
-				string dataString = actorType.ToString() + "_Mission";
-				storeDataService.SetInt(dataString, 0);
+				string key = actorType.ToString() + "_Mission";
+				storeDataService.SetInt(key, 0);
 			}
 			
 			actorTypeDestroyedInMissionCount.Clear();

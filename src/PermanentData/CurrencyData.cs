@@ -111,8 +111,7 @@ namespace PermanentData {
 		/// are not cached, so every call reads the store.
 		/// </summary>
 		public bool GetFreeCoinsRewarded(FreeCoinsTypes type) {
-			bool result = storeDataService.GetInt(FREEE_COINS_REWARDED + type.ToString()) == 0 ? false : true;
-			return result;
+			return storeDataService.GetInt(FREEE_COINS_REWARDED + type.ToString()) == 0 ? false : true;
 		}
 
 		public void SetFreeCoinsRewarded(FreeCoinsTypes type) {

@@ -29,8 +29,7 @@ namespace PermanentData {
 		}
 		
 		public bool GetPlayerCharacterOwned(PlayerCharacterType character) {
-			bool result = storeDataService.GetInt(PLAYER_CHARACTER_OWNED + character.ToString()) == 0 ? false : true;
-			return result;
+			return storeDataService.GetInt(PLAYER_CHARACTER_OWNED + character.ToString()) == 0 ? false : true;
 		}
 		
 		/// <summary>

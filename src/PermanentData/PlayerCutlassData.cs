@@ -29,8 +29,7 @@ namespace PermanentData {
 		}
 		
 		public bool GetPlayerCutlassOwned(PlayerCutlassType cutlassType) {
-			bool result = storeDataService.GetInt(PLAYER_CUTLASS_OWNED + cutlassType.ToString()) == 0 ? false : true;
-			return result;
+			return storeDataService.GetInt(PLAYER_CUTLASS_OWNED + cutlassType.ToString()) == 0 ? false : true;
 		}
 		
 		public void SetPlayerCutlassOwned(PlayerCutlassType cutlassType) {
