@@ -16,13 +16,13 @@ public class CursorManager : IoC.IInitialize
 		SetUpCursor();
     }
 
-	private void ScreenTouched(GameObject enemyObj, Vector3 hitPoint)
+	private void ScreenTouched(GameObject touchedObject, Vector3 hitPoint)
     {
-		var enemy = enemyObj.GetComponent<EnemyProjectileBase>();
+		var enemyProjectile = touchedObject.GetComponent<EnemyProjectileBase>();
 
 		// Touching an enemy shot shows no cursor; only other hits move the cursor and turn the
 		// player.
-		if(enemy == null)
+		if(enemyProjectile == null)
 		{
 	        // Cursor is raised one unit and pulled one unit toward the camera in z from the hit
 	        // point.
@@ -43,8 +43,8 @@ public class CursorManager : IoC.IInitialize
 		
 		particles = new List<ParticleSystem>();
 		
-		var num = cursor.transform.childCount;
-		for(int i = 0; i < num; i++)
+		var childCount = cursor.transform.childCount;
+		for(int i = 0; i < childCount; i++)
 		{
 			var child 		= cursor.transform.GetChild(i);
 			var particle 	= child.GetComponent<ParticleSystem>();
@@ -67,13 +67,13 @@ public class CursorManager : IoC.IInitialize
 		UpdateParticleLife(0.5f);
 	}
 	
-	private void UpdateParticleLife(float num)
+	private void UpdateParticleLife(float lifetime)
 	{	
-		cursor.particleSystem.startLifetime = num;
+		cursor.particleSystem.startLifetime = lifetime;
 		
 		foreach(var particle in particles)
 		{
-			particle.particleSystem.startLifetime = num;
+			particle.particleSystem.startLifetime = lifetime;
 		}
 	}
 
