@@ -22,8 +22,8 @@ public class ScriptInstantiator {
 	/// </summary>
 	public T InstantiateScript<T>() where T : MonoBehaviour {
 		GameObject newGameObject;
-		var obj = Resources.Load("Prefabs/" + typeof(T).Name);
-		if (obj == null) {
+		var prefab = Resources.Load("Prefabs/" + typeof(T).Name);
+		if (prefab == null) {
 			newGameObject = new GameObject();
 		} else {
 			newGameObject = UnityEngine.Object.Instantiate( Resources.Load("Prefabs/" + typeof(T).Name) ) as GameObject;
