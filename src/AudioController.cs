@@ -62,14 +62,12 @@ public class AudioController : IoC.IInitialize, ITickable {
     
 	/*********************** SOUND EFFECTS *************************************************/
 	private void PlayGameMusic() {
-		MusicType musicType = MusicType.GameMusic;
- 		playGameMusicCommand.musicType = musicType;
+ 		playGameMusicCommand.musicType = MusicType.GameMusic;
 		playGameMusicCommand.Execute();	
 	}
 	
 	private void PlayCoinRushMusic() {
-		MusicType musicType = MusicType.CoinRushMusic;
-		playGameMusicCommand.musicType = musicType;
+		playGameMusicCommand.musicType = MusicType.CoinRushMusic;
 		playGameMusicCommand.Execute();
 	}
 	
