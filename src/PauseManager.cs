@@ -26,7 +26,7 @@ public class PauseManager : IoC.IInitialize
 		Messenger.Broadcast("PAUSE_GAME");
 
 		// One Android build shows the pause screen; other builds go straight to a countdown.
-		if(Application.platform == RuntimePlatform.Android && (int)BuildVersion.ANDROID_BUILD == 0)
+		if(Application.platform == RuntimePlatform.Android && BuildVersion.ANDROID_BUILD == AndroidBuildVersion.Google)
 		{
 			Messenger.Broadcast("GAMESCREEN_PAUSE");
 		}
