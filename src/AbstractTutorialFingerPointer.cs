@@ -36,8 +36,7 @@ public abstract class AbstractTutorialFingerPointer
         // sprite size.
         pointerSprite.MakePixelPerfect();
         pointerSprite.transform.localScale /= atlasModel.graphicsReferenceAtlas.pixelSize;
-        Vector3 position = pointerSprite.transform.localPosition;
-        pointerSprite.transform.position = new Vector3(position.x, position.y, position.z);
+        pointerSprite.transform.position = pointerSprite.transform.localPosition;
 
         // Stored on the shared model so that the hide command can later pool this same instance.
         tutorialModel.pointer = pointerInstance;
