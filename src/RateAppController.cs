@@ -15,10 +15,10 @@ public class RateAppController : IInitialize
 	{
 		// Each command is built once and its Execute is bound directly, so the same instance
 		// serves every broadcast.
-		Command.ICommand StartAppCommand = commandFactory.Build<DisplayRateAppCommand>();
-		Messenger.AddListener("SCREENS_SET",		   new Callback(StartAppCommand.Execute));
+		Command.ICommand displayRateAppCommand = commandFactory.Build<DisplayRateAppCommand>();
+		Messenger.AddListener("SCREENS_SET",		   new Callback(displayRateAppCommand.Execute));
 	
-		Command.ICommand NeverRateAppCommand = commandFactory.Build<RateAppCompleteCommand>();
-		Messenger.AddListener("NEVR_RATE_APP",		   new Callback(NeverRateAppCommand.Execute));
+		Command.ICommand rateAppCompleteCommand = commandFactory.Build<RateAppCompleteCommand>();
+		Messenger.AddListener("NEVR_RATE_APP",		   new Callback(rateAppCompleteCommand.Execute));
 	}
 }
