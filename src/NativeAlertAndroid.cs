@@ -38,11 +38,11 @@ public class NativeAlertAndroid : IoC.IInitialize, IShowAlert
 		}
 	}
 	
-	private void AlertButtonClicked( string text )
+	private void AlertButtonClicked( string clickedButton )
 	{
 		inUse = false;
 		if(systemCallback != null) {
-			systemCallback(text);
+			systemCallback(clickedButton);
 			systemCallback = null;
 		}
 	}
