@@ -28,9 +28,9 @@ public class TutorialController : IInitialize
 	
 	Command.ICommand	  tutorialStepCompleteCommand;
 	
-	Command.ICommand	  tutorialStep;
+	Command.ICommand	  tutorialStepCommand;
 
-	TutorialFingerPointerTapCommand tutorialFingerPointerCommand;
+	TutorialFingerPointerTapCommand tutorialFingerPointerTapCommand;
 	TutorialFingerPointerSwipeCommand tutorialFingerPointerSwipeCommand;
 	TutorialFingerPointerDoubleSwipeCommand tutorialFingerPointerDoubleSwipeCommand;
 	
@@ -60,7 +60,7 @@ public class TutorialController : IInitialize
 			Messenger.AddListener("TUTORIAL_STEP_COMPLETE", new Callback(TutorialStepComplete));	
 			
 			//NGUI CODE
-			tutorialFingerPointerCommand = commandFactory.Build<TutorialFingerPointerTapCommand>();
+			tutorialFingerPointerTapCommand = commandFactory.Build<TutorialFingerPointerTapCommand>();
 			Messenger.AddListener<Vector3>("FINGER_POINTER_TAP", new Callback<Vector3>(TutorialFingerPointerTap));
 			
 			tutorialFingerPointerSwipeCommand = commandFactory.Build<TutorialFingerPointerSwipeCommand>();
@@ -76,8 +76,8 @@ public class TutorialController : IInitialize
 	
 	private void TutorialFingerPointerTap(Vector3 startPos)
 	{
-		tutorialFingerPointerCommand.startPos = startPos;
-		tutorialFingerPointerCommand.Execute();
+		tutorialFingerPointerTapCommand.startPos = startPos;
+		tutorialFingerPointerTapCommand.Execute();
 	}
 	
 	private void TutorialFingerPointerSwipe(Vector3 startPos, Vector3 endPos)
@@ -121,51 +121,51 @@ public class TutorialController : IInitialize
 		switch (tutorialModel.tutorialStep)
 		{
 			case 0:
-				tutorialStep = commandFactory.Build<TutorialStepOneCommand>();
+				tutorialStepCommand = commandFactory.Build<TutorialStepOneCommand>();
 			break;
 			
 		    case 1:
-		    	tutorialStep = commandFactory.Build<TutorialStepTwoCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepTwoCommand>();
 		    break;
 		    
 		    case 2:
-		    	tutorialStep = commandFactory.Build<TutorialStepThreeCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepThreeCommand>();
 		    break;
 		   
 		    case 3:
-		    	tutorialStep = commandFactory.Build<TutorialStepFourCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepFourCommand>();
 		    break;
 		    
 		    case 4:
-		    	tutorialStep = commandFactory.Build<TutorialStepFiveCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepFiveCommand>();
 		    break;
 		    
 		    case 5:
-		    	tutorialStep = commandFactory.Build<TutorialStepSixCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepSixCommand>();
 		    break;
 		    
 		    case 6:
-		    	tutorialStep = commandFactory.Build<TutorialStepSevenCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepSevenCommand>();
 		    break;
 		   
 		    case 7:
-		    	tutorialStep = commandFactory.Build<TutorialStepEightCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepEightCommand>();
 		    break;
 		    
 		    case 8:
-		    	tutorialStep = commandFactory.Build<TutorialStepNineCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepNineCommand>();
 		    break;
 		    
 		    case 9:
-		    	tutorialStep = commandFactory.Build<TutorialStepTenCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepTenCommand>();
 		    break;
 		    
 		    case 10:
-		    	tutorialStep = commandFactory.Build<TutorialStepElevenCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepElevenCommand>();
 		    break;
 		    
 		    case 11:// we give the signal to End Tutorial at the frame where tutorialStep becomes 12, i.e. 12 is the last possible
-		    	tutorialStep = commandFactory.Build<TutorialStepTwelveCommand>();
+		    	tutorialStepCommand = commandFactory.Build<TutorialStepTwelveCommand>();
 		    break;
 		}
 	}
@@ -190,7 +190,7 @@ public class TutorialController : IInitialize
 	{
 		yield return new WaitForEndOfFrame();
 		
-		if (tutorialStep != null) tutorialStep.Execute();
+		if (tutorialStepCommand != null) tutorialStepCommand.Execute();
 	}
 	
 	private void EndTutorial()
@@ -230,7 +230,7 @@ public class TutorialController : IInitialize
 		tutorialStepCompleteCommand = null;
 		
 		//destory commands which have Tick update as this otherwise results in null object reference exceptions. 
-		tutorialStep = null;		
+		tutorialStepCommand = null;		
 		// Removed so later area generation no longer drives tutorial steps.
 		Messenger.RemoveListener("GENERATE_NEW_AREA", new Callback(StartNextTutorialStep));
 	}
