@@ -16,17 +16,17 @@ public class ActorChestFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("TreasureChest", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		ActorChest component = objectForType.GetComponent<ActorChest>();
-		component.playerModel = this.playerModel;
-		component.actorType = actorData.actorType;
-		component.dropCoin = true;
-		component.coinOffset = Vector3.zero;
+		GameObject chestObject = ObjectPoolModel.instance.GetObjectForType("TreasureChest", false);
+		chestObject.transform.parent = actorData.parent;
+		chestObject.transform.localPosition = actorData.position;
+		ActorChest chest = chestObject.GetComponent<ActorChest>();
+		chest.playerModel = this.playerModel;
+		chest.actorType = actorData.actorType;
+		chest.dropCoin = true;
+		chest.coinOffset = Vector3.zero;
 		// The pool name is stored so the chest can be returned to the same "TreasureChest" pool.
-		component.objectPoolName = "TreasureChest";
-		component.Init();
-		return component;
+		chest.objectPoolName = "TreasureChest";
+		chest.Init();
+		return chest;
 	}
 }

@@ -5,13 +5,13 @@ public class ActorExitFactory : IActorFactory
 	public IActor Create(ActorData actorData)
 	{
 		// Exits carry no coin drop settings; only type and pool name are set before Init.
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("Exit", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		ActorExit component = objectForType.GetComponent<ActorExit>();
-		component.actorType = actorData.actorType;
-		component.objectPoolName = "Exit";
-		component.Init();
-		return component;
+		GameObject exitObject = ObjectPoolModel.instance.GetObjectForType("Exit", false);
+		exitObject.transform.parent = actorData.parent;
+		exitObject.transform.localPosition = actorData.position;
+		ActorExit exit = exitObject.GetComponent<ActorExit>();
+		exit.actorType = actorData.actorType;
+		exit.objectPoolName = "Exit";
+		exit.Init();
+		return exit;
 	}
 }

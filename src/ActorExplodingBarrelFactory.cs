@@ -23,17 +23,17 @@ public class ActorExplodingBarrelFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("ExplodingBarrel", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		ActorExplodingBarrel component = objectForType.GetComponent<ActorExplodingBarrel>();
-		component.actorType = actorData.actorType;
-		component.generateAreaModel = this.generateAreaModel;
-		component.enemyModel = this.enemyModel;
-		component.dropCoin = true;
+		GameObject barrelObject = ObjectPoolModel.instance.GetObjectForType("ExplodingBarrel", false);
+		barrelObject.transform.parent = actorData.parent;
+		barrelObject.transform.localPosition = actorData.position;
+		ActorExplodingBarrel barrel = barrelObject.GetComponent<ActorExplodingBarrel>();
+		barrel.actorType = actorData.actorType;
+		barrel.generateAreaModel = this.generateAreaModel;
+		barrel.enemyModel = this.enemyModel;
+		barrel.dropCoin = true;
 		// Must match the pool key used in the lookup above.
-		component.objectPoolName = "ExplodingBarrel";
-		component.Init();
-		return component;
+		barrel.objectPoolName = "ExplodingBarrel";
+		barrel.Init();
+		return barrel;
 	}
 }

@@ -6,13 +6,13 @@ public class ActorPressurePadFactory : IActorFactory
 	{
 		// Pressure pads take only type and pool name; the pool key and objectPoolName must stay
 		// identical.
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("PressurePad", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		ActorPressurePad component = objectForType.GetComponent<ActorPressurePad>();
-		component.actorType = actorData.actorType;
-		component.objectPoolName = "PressurePad";
-		component.Init();
-		return component;
+		GameObject pressurePadObject = ObjectPoolModel.instance.GetObjectForType("PressurePad", false);
+		pressurePadObject.transform.parent = actorData.parent;
+		pressurePadObject.transform.localPosition = actorData.position;
+		ActorPressurePad pressurePad = pressurePadObject.GetComponent<ActorPressurePad>();
+		pressurePad.actorType = actorData.actorType;
+		pressurePad.objectPoolName = "PressurePad";
+		pressurePad.Init();
+		return pressurePad;
 	}
 }

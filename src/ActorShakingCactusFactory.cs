@@ -4,15 +4,15 @@ public class ActorShakingCactusFactory : IActorFactory
 {
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("ShakingCactus", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		ActorShakingCactus component = objectForType.GetComponent<ActorShakingCactus>();
-		component.actorType = actorData.actorType;
+		GameObject cactusObject = ObjectPoolModel.instance.GetObjectForType("ShakingCactus", false);
+		cactusObject.transform.parent = actorData.parent;
+		cactusObject.transform.localPosition = actorData.position;
+		ActorShakingCactus cactus = cactusObject.GetComponent<ActorShakingCactus>();
+		cactus.actorType = actorData.actorType;
 		// Cacti never drop coins, unlike most other smashable actors.
-		component.dropCoin = false;
-		component.objectPoolName = "ShakingCactus";
-		component.Init();
-		return component;
+		cactus.dropCoin = false;
+		cactus.objectPoolName = "ShakingCactus";
+		cactus.Init();
+		return cactus;
 	}
 }

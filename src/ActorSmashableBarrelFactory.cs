@@ -6,15 +6,15 @@ public class ActorSmashableBarrelFactory : IActorFactory
 	{
 		// The pool key is "Barrel" even though the factory and component names say smashable
 		// barrel.
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("Barrel", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		ActorSmashableBarrel component = objectForType.GetComponent<ActorSmashableBarrel>();
-		component.actorType = actorData.actorType;
-		component.dropCoin = true;
-		component.coinOffset = Vector3.zero;
-		component.objectPoolName = "Barrel";
-		component.Init();
-		return component;
+		GameObject barrelObject = ObjectPoolModel.instance.GetObjectForType("Barrel", false);
+		barrelObject.transform.parent = actorData.parent;
+		barrelObject.transform.localPosition = actorData.position;
+		ActorSmashableBarrel barrel = barrelObject.GetComponent<ActorSmashableBarrel>();
+		barrel.actorType = actorData.actorType;
+		barrel.dropCoin = true;
+		barrel.coinOffset = Vector3.zero;
+		barrel.objectPoolName = "Barrel";
+		barrel.Init();
+		return barrel;
 	}
 }

@@ -16,16 +16,16 @@ public class ActorSmashableCrateFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("SmashableCrate", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		ActorSmashableCrate component = objectForType.GetComponent<ActorSmashableCrate>();
-		component.actorType = actorData.actorType;
-		component.dropCoin = true;
-		component.coinOffset = Vector3.zero;
+		GameObject crateObject = ObjectPoolModel.instance.GetObjectForType("SmashableCrate", false);
+		crateObject.transform.parent = actorData.parent;
+		crateObject.transform.localPosition = actorData.position;
+		ActorSmashableCrate crate = crateObject.GetComponent<ActorSmashableCrate>();
+		crate.actorType = actorData.actorType;
+		crate.dropCoin = true;
+		crate.coinOffset = Vector3.zero;
 		// Must equal the lookup key so the crate returns to its own pool.
-		component.objectPoolName = "SmashableCrate";
-		component.Init();
-		return component;
+		crate.objectPoolName = "SmashableCrate";
+		crate.Init();
+		return crate;
 	}
 }

@@ -15,14 +15,14 @@ public class ActorSplatFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("ActorSplat", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		ActorSplat component = objectForType.GetComponent<ActorSplat>();
-		component.actorType = actorData.actorType;
-		component.dropCoin = false;
-		component.objectPoolName = "ActorSplat";
-		component.Init();
-		return component;
+		GameObject splatObject = ObjectPoolModel.instance.GetObjectForType("ActorSplat", false);
+		splatObject.transform.parent = actorData.parent;
+		splatObject.transform.localPosition = actorData.position;
+		ActorSplat splat = splatObject.GetComponent<ActorSplat>();
+		splat.actorType = actorData.actorType;
+		splat.dropCoin = false;
+		splat.objectPoolName = "ActorSplat";
+		splat.Init();
+		return splat;
 	}
 }

@@ -12,17 +12,17 @@ public class ActorTileSlideFactory : IActorFactory
 
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("TileSlide", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		ActorTileSlide component = objectForType.GetComponent<ActorTileSlide>();
-		component.actorType = actorData.actorType;
-		component.dropCoin = true;
-		component.coinOffset = Vector3.zero;
+		GameObject tileSlideObject = ObjectPoolModel.instance.GetObjectForType("TileSlide", false);
+		tileSlideObject.transform.parent = actorData.parent;
+		tileSlideObject.transform.localPosition = actorData.position;
+		ActorTileSlide tileSlide = tileSlideObject.GetComponent<ActorTileSlide>();
+		tileSlide.actorType = actorData.actorType;
+		tileSlide.dropCoin = true;
+		tileSlide.coinOffset = Vector3.zero;
 		// The tile slide receives the grid model before Init so its setup can use the grid.
-		component.tileGridModel = this.tileGridModel;
-		component.objectPoolName = "TileSlide";
-		component.Init();
-		return component;
+		tileSlide.tileGridModel = this.tileGridModel;
+		tileSlide.objectPoolName = "TileSlide";
+		tileSlide.Init();
+		return tileSlide;
 	}
 }
