@@ -13,12 +13,12 @@ public class EnemyBaboonFactory : IActorFactory
 		this.actorInstance = ObjectPoolModel.instance.GetObjectForType("EnemyBaboon", false);
 		this.actorInstance.transform.parent = actorData.parent;
 		this.actorInstance.transform.localPosition = actorData.position;
-		EnemyStatic component = this.actorInstance.GetComponent<EnemyStatic>();
-		component.actorType = actorData.actorType;
-		component.dropCoin = true;
-		component.coinOffset = Vector3.zero;
-		component.objectPoolName = "EnemyBaboon";
-		component.Init();
-		return component;
+		EnemyStatic baboon = this.actorInstance.GetComponent<EnemyStatic>();
+		baboon.actorType = actorData.actorType;
+		baboon.dropCoin = true;
+		baboon.coinOffset = Vector3.zero;
+		baboon.objectPoolName = "EnemyBaboon";
+		baboon.Init();
+		return baboon;
 	}
 }

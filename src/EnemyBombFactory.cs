@@ -15,14 +15,14 @@ public class EnemyBombFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("Bomb", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyBomb component = objectForType.GetComponent<EnemyBomb>();
-		component.actorType = actorData.actorType;
-		component.powerUpModel = this.powerUpModel;
-		component.objectPoolName = "Bomb";
-		component.Init();
-		return component;
+		GameObject bombObject = ObjectPoolModel.instance.GetObjectForType("Bomb", false);
+		bombObject.transform.parent = actorData.parent;
+		bombObject.transform.localPosition = actorData.position;
+		EnemyBomb bomb = bombObject.GetComponent<EnemyBomb>();
+		bomb.actorType = actorData.actorType;
+		bomb.powerUpModel = this.powerUpModel;
+		bomb.objectPoolName = "Bomb";
+		bomb.Init();
+		return bomb;
 	}
 }

@@ -16,24 +16,24 @@ public class EnemyBombOnChainFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("BombChained", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		GameObject objectForType2 = ObjectPoolModel.instance.GetObjectForType("BombBlock", false);
-		objectForType2.transform.parent = actorData.parent;
+		GameObject bombObject = ObjectPoolModel.instance.GetObjectForType("BombChained", false);
+		bombObject.transform.parent = actorData.parent;
+		bombObject.transform.localPosition = actorData.position;
+		GameObject blockObject = ObjectPoolModel.instance.GetObjectForType("BombBlock", false);
+		blockObject.transform.parent = actorData.parent;
 		// The block sits at the orbit transform's local position, the pivot the bomb gets below.
-		objectForType2.transform.localPosition = actorData.bombData.orbitTransform.localPosition;
-		EnemyBombOnChain component = objectForType.GetComponent<EnemyBombOnChain>();
-		component.actorType = actorData.actorType;
-		component.powerUpModel = this.powerUpModel;
-		component.orbitPosition = actorData.bombData.orbitTransform.localPosition;
-		component.radius = actorData.bombData.radius;
-		component.block = objectForType2;
-		component.objectPoolName = "BombChained";
+		blockObject.transform.localPosition = actorData.bombData.orbitTransform.localPosition;
+		EnemyBombOnChain bomb = bombObject.GetComponent<EnemyBombOnChain>();
+		bomb.actorType = actorData.actorType;
+		bomb.powerUpModel = this.powerUpModel;
+		bomb.orbitPosition = actorData.bombData.orbitTransform.localPosition;
+		bomb.radius = actorData.bombData.radius;
+		bomb.block = blockObject;
+		bomb.objectPoolName = "BombChained";
 		// Both pool names are stored so the bomb and its block can each go back to their own
 		// pools.
-		component.blockObjectPoolName = "BombBlock";
-		component.Init();
-		return component;
+		bomb.blockObjectPoolName = "BombBlock";
+		bomb.Init();
+		return bomb;
 	}
 }

@@ -30,22 +30,22 @@ public class EnemyBombOrbitFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("BombOrbit", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyBombOrbit component = objectForType.GetComponent<EnemyBombOrbit>();
-		component.tutorialModel = this.tutorialModel;
-		component.difficultyModel = this.difficultyModel;
-		component.actorType = actorData.actorType;
-		component.powerUpModel = this.powerUpModel;
+		GameObject bombObject = ObjectPoolModel.instance.GetObjectForType("BombOrbit", false);
+		bombObject.transform.parent = actorData.parent;
+		bombObject.transform.localPosition = actorData.position;
+		EnemyBombOrbit bomb = bombObject.GetComponent<EnemyBombOrbit>();
+		bomb.tutorialModel = this.tutorialModel;
+		bomb.difficultyModel = this.difficultyModel;
+		bomb.actorType = actorData.actorType;
+		bomb.powerUpModel = this.powerUpModel;
 		// The transform reference itself is stored, not a position, so the bomb follows it if it
 		// moves.
-		component.orbitTransform = actorData.bombData.orbitTransform;
-		component.radius = actorData.bombData.radius;
-		component.clockwise = actorData.bombData.clockwise;
-		component.bombRotation = actorData.bombData.rotation;
-		component.objectPoolName = "BombOrbit";
-		component.Init();
-		return component;
+		bomb.orbitTransform = actorData.bombData.orbitTransform;
+		bomb.radius = actorData.bombData.radius;
+		bomb.clockwise = actorData.bombData.clockwise;
+		bomb.bombRotation = actorData.bombData.rotation;
+		bomb.objectPoolName = "BombOrbit";
+		bomb.Init();
+		return bomb;
 	}
 }

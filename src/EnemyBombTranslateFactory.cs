@@ -23,18 +23,18 @@ public class EnemyBombTranslateFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("BombTranslate", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyBombTranslate component = objectForType.GetComponent<EnemyBombTranslate>();
-		component.actorType = actorData.actorType;
-		component.powerUpModel = this.powerUpModel;
-		component.startPosition = actorData.bombData.startTransform.localPosition;
-		component.endPosition = actorData.bombData.endTransform.localPosition;
+		GameObject bombObject = ObjectPoolModel.instance.GetObjectForType("BombTranslate", false);
+		bombObject.transform.parent = actorData.parent;
+		bombObject.transform.localPosition = actorData.position;
+		EnemyBombTranslate bomb = bombObject.GetComponent<EnemyBombTranslate>();
+		bomb.actorType = actorData.actorType;
+		bomb.powerUpModel = this.powerUpModel;
+		bomb.startPosition = actorData.bombData.startTransform.localPosition;
+		bomb.endPosition = actorData.bombData.endTransform.localPosition;
 		// The difficulty model is handed over so the bomb can scale its movement by difficulty.
-		component.difficultyModel = this.difficultyModel;
-		component.objectPoolName = "BombTranslate";
-		component.Init();
-		return component;
+		bomb.difficultyModel = this.difficultyModel;
+		bomb.objectPoolName = "BombTranslate";
+		bomb.Init();
+		return bomb;
 	}
 }

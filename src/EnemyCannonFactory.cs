@@ -19,23 +19,23 @@ public class EnemyCannonFactory : IActorFactory
 
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("EnemyCannon", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyCannonProjectile component = objectForType.GetComponent<EnemyCannonProjectile>();
-		component.actorType = actorData.actorType;
-		component.tileGridModel = this.tileGridModel;
-		component.dropCoin = true;
-		component.coinOffset = Vector3.zero;
-		component.enemyProjectileType = actorData.projectile;
-		component.objectPoolName = "EnemyCannon";
-		component.Init();
+		GameObject cannonObject = ObjectPoolModel.instance.GetObjectForType("EnemyCannon", false);
+		cannonObject.transform.parent = actorData.parent;
+		cannonObject.transform.localPosition = actorData.position;
+		EnemyCannonProjectile cannon = cannonObject.GetComponent<EnemyCannonProjectile>();
+		cannon.actorType = actorData.actorType;
+		cannon.tileGridModel = this.tileGridModel;
+		cannon.dropCoin = true;
+		cannon.coinOffset = Vector3.zero;
+		cannon.enemyProjectileType = actorData.projectile;
+		cannon.objectPoolName = "EnemyCannon";
+		cannon.Init();
 		// Only in the first area, when areasComplete is 0, is the cannon enabled at once; later
 		// ones stay disabled after Init.
 		if (this.areaModel.areasComplete == 0)
 		{
-			component.Enable();
+			cannon.Enable();
 		}
-		return component;
+		return cannon;
 	}
 }

@@ -37,23 +37,23 @@ public class EnemyCoinCollectorFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("EnemyCoinCollector", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyCoinCollector component = objectForType.GetComponent<EnemyCoinCollector>();
-		component.powerUpModel = this.powerUpModel;
-		component.comboModel = this.comboModel;
-		component.generateAreaModel = this.generateAreaModel;
-		component.actorType = actorData.actorType;
-		component.dropCoin = true;
-		component.coinOffset = Vector3.zero;
-		component.objectPoolName = "EnemyCoinCollector";
-		component.Init();
+		GameObject coinCollectorObject = ObjectPoolModel.instance.GetObjectForType("EnemyCoinCollector", false);
+		coinCollectorObject.transform.parent = actorData.parent;
+		coinCollectorObject.transform.localPosition = actorData.position;
+		EnemyCoinCollector coinCollector = coinCollectorObject.GetComponent<EnemyCoinCollector>();
+		coinCollector.powerUpModel = this.powerUpModel;
+		coinCollector.comboModel = this.comboModel;
+		coinCollector.generateAreaModel = this.generateAreaModel;
+		coinCollector.actorType = actorData.actorType;
+		coinCollector.dropCoin = true;
+		coinCollector.coinOffset = Vector3.zero;
+		coinCollector.objectPoolName = "EnemyCoinCollector";
+		coinCollector.Init();
 		// Enable runs after Init and only while no area is complete.
 		if (this.areaModel.areasComplete == 0)
 		{
-			component.Enable();
+			coinCollector.Enable();
 		}
-		return component;
+		return coinCollector;
 	}
 }

@@ -4,18 +4,18 @@ public class EnemyExplodingPlantFactory : IActorFactory
 {
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("EnemyExplodingPlant", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
+		GameObject plantObject = ObjectPoolModel.instance.GetObjectForType("EnemyExplodingPlant", false);
+		plantObject.transform.parent = actorData.parent;
+		plantObject.transform.localPosition = actorData.position;
 		// Exploding plants reuse the EnemyProjectile component with the projectile type from
 		// actorData.
-		EnemyProjectile component = objectForType.GetComponent<EnemyProjectile>();
-		component.actorType = actorData.actorType;
-		component.dropCoin = true;
-		component.coinOffset = Vector3.zero;
-		component.enemyProjectileType = actorData.projectile;
-		component.objectPoolName = "EnemyExplodingPlant";
-		component.Init();
-		return component;
+		EnemyProjectile plant = plantObject.GetComponent<EnemyProjectile>();
+		plant.actorType = actorData.actorType;
+		plant.dropCoin = true;
+		plant.coinOffset = Vector3.zero;
+		plant.enemyProjectileType = actorData.projectile;
+		plant.objectPoolName = "EnemyExplodingPlant";
+		plant.Init();
+		return plant;
 	}
 }

@@ -12,18 +12,18 @@ public class EnemyFireWallFactory : IActorFactory
 
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("FireWall", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyFireWall component = objectForType.GetComponent<EnemyFireWall>();
-		component.actorType = actorData.actorType;
+		GameObject fireWallObject = ObjectPoolModel.instance.GetObjectForType("FireWall", false);
+		fireWallObject.transform.parent = actorData.parent;
+		fireWallObject.transform.localPosition = actorData.position;
+		EnemyFireWall fireWall = fireWallObject.GetComponent<EnemyFireWall>();
+		fireWall.actorType = actorData.actorType;
 		// Speed is read from difficulty at creation, so later difficulty changes don't affect fire
 		// walls already placed.
-		component.speed = this.OrbitSpeed();
-		component.clockwise = actorData.bombData.clockwise;
-		component.objectPoolName = "FireWall";
-		component.Init();
-		return component;
+		fireWall.speed = this.OrbitSpeed();
+		fireWall.clockwise = actorData.bombData.clockwise;
+		fireWall.objectPoolName = "FireWall";
+		fireWall.Init();
+		return fireWall;
 	}
 
 	/// <summary>

@@ -26,25 +26,25 @@ public class EnemyMageFactory : IActorFactory
 
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("EnemyProjectileMage", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyProjectileMage component = objectForType.GetComponent<EnemyProjectileMage>();
-		component.actorType = actorData.actorType;
-		component.tileGridModel = this.tileGridModel;
-		component.dropCoin = true;
-		component.enemyProjectileType = actorData.projectile;
-		component.coinOffset = Vector3.zero;
+		GameObject mageObject = ObjectPoolModel.instance.GetObjectForType("EnemyProjectileMage", false);
+		mageObject.transform.parent = actorData.parent;
+		mageObject.transform.localPosition = actorData.position;
+		EnemyProjectileMage mage = mageObject.GetComponent<EnemyProjectileMage>();
+		mage.actorType = actorData.actorType;
+		mage.tileGridModel = this.tileGridModel;
+		mage.dropCoin = true;
+		mage.enemyProjectileType = actorData.projectile;
+		mage.coinOffset = Vector3.zero;
 		// Computed once at creation from the current difficulty.
-		component.changeStateSpeed = this.ChangeStateSpeed();
-		component.objectPoolName = "EnemyProjectileMage";
-		component.Init();
+		mage.changeStateSpeed = this.ChangeStateSpeed();
+		mage.objectPoolName = "EnemyProjectileMage";
+		mage.Init();
 		// Mages are enabled right away only while areasComplete is 0.
 		if (this.areaModel.areasComplete == 0)
 		{
-			component.Enable();
+			mage.Enable();
 		}
-		return component;
+		return mage;
 	}
 
 	/// <summary>

@@ -23,22 +23,22 @@ public class EnemyProjectileFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("EnemyProjectile", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyProjectile component = objectForType.GetComponent<EnemyProjectile>();
-		component.actorType = actorData.actorType;
-		component.tileGridModel = this.tileGridModel;
-		component.enemyProjectileType = actorData.projectile;
+		GameObject enemyObject = ObjectPoolModel.instance.GetObjectForType("EnemyProjectile", false);
+		enemyObject.transform.parent = actorData.parent;
+		enemyObject.transform.localPosition = actorData.position;
+		EnemyProjectile enemy = enemyObject.GetComponent<EnemyProjectile>();
+		enemy.actorType = actorData.actorType;
+		enemy.tileGridModel = this.tileGridModel;
+		enemy.enemyProjectileType = actorData.projectile;
 		// dropCoin is set but coinOffset is not, so it keeps whatever value the pooled object
 		// already had.
-		component.dropCoin = true;
-		component.objectPoolName = "EnemyProjectile";
-		component.Init();
+		enemy.dropCoin = true;
+		enemy.objectPoolName = "EnemyProjectile";
+		enemy.Init();
 		if (this.areaModel.areasComplete == 0)
 		{
-			component.Enable();
+			enemy.Enable();
 		}
-		return component;
+		return enemy;
 	}
 }

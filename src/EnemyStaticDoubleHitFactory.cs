@@ -23,16 +23,16 @@ public class EnemyStaticDoubleHitFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("EnemyStaticDouble", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyStaticDoubleHit component = objectForType.GetComponent<EnemyStaticDoubleHit>();
-		component.actorType = actorData.actorType;
-		component.powerUpModel = this.powerUpModel;
-		component.comboModel = this.comboModel;
-		component.coinOffset = Vector3.zero;
-		component.objectPoolName = "EnemyStaticDouble";
-		component.Init();
-		return component;
+		GameObject enemyObject = ObjectPoolModel.instance.GetObjectForType("EnemyStaticDouble", false);
+		enemyObject.transform.parent = actorData.parent;
+		enemyObject.transform.localPosition = actorData.position;
+		EnemyStaticDoubleHit enemy = enemyObject.GetComponent<EnemyStaticDoubleHit>();
+		enemy.actorType = actorData.actorType;
+		enemy.powerUpModel = this.powerUpModel;
+		enemy.comboModel = this.comboModel;
+		enemy.coinOffset = Vector3.zero;
+		enemy.objectPoolName = "EnemyStaticDouble";
+		enemy.Init();
+		return enemy;
 	}
 }

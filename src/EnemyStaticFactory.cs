@@ -12,12 +12,12 @@ public class EnemyStaticFactory : IActorFactory
 		this.actorInstance = ObjectPoolModel.instance.GetObjectForType("EnemyStatic", false);
 		this.actorInstance.transform.parent = actorData.parent;
 		this.actorInstance.transform.localPosition = actorData.position;
-		EnemyStatic component = this.actorInstance.GetComponent<EnemyStatic>();
-		component.actorType = actorData.actorType;
-		component.dropCoin = true;
-		component.coinOffset = Vector3.zero;
-		component.objectPoolName = "EnemyStatic";
-		component.Init();
-		return component;
+		EnemyStatic enemy = this.actorInstance.GetComponent<EnemyStatic>();
+		enemy.actorType = actorData.actorType;
+		enemy.dropCoin = true;
+		enemy.coinOffset = Vector3.zero;
+		enemy.objectPoolName = "EnemyStatic";
+		enemy.Init();
+		return enemy;
 	}
 }

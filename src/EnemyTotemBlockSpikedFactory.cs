@@ -23,19 +23,19 @@ public class EnemyTotemBlockSpikedFactory : IActorFactory
 	/// </summary>
 	public IActor Create(ActorData actorData)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType("EnemyTotemBlockSpiked", false);
-		objectForType.transform.parent = actorData.parent;
-		objectForType.transform.localPosition = actorData.position;
-		EnemyTotemBlockSpiked component = objectForType.GetComponent<EnemyTotemBlockSpiked>();
+		GameObject blockObject = ObjectPoolModel.instance.GetObjectForType("EnemyTotemBlockSpiked", false);
+		blockObject.transform.parent = actorData.parent;
+		blockObject.transform.localPosition = actorData.position;
+		EnemyTotemBlockSpiked block = blockObject.GetComponent<EnemyTotemBlockSpiked>();
 		// The difficulty model is assigned before Init so setup can read the current difficulty.
-		component.difficultyModel = this.difficultyModel;
-		component.actorType = actorData.actorType;
-		component.powerUpModel = this.powerUpModel;
-		component.orbitTransform = actorData.bombData.orbitTransform;
-		component.radius = actorData.bombData.radius;
-		component.clockwise = actorData.bombData.clockwise;
-		component.objectPoolName = "EnemyTotemBlockSpiked";
-		component.Init();
-		return component;
+		block.difficultyModel = this.difficultyModel;
+		block.actorType = actorData.actorType;
+		block.powerUpModel = this.powerUpModel;
+		block.orbitTransform = actorData.bombData.orbitTransform;
+		block.radius = actorData.bombData.radius;
+		block.clockwise = actorData.bombData.clockwise;
+		block.objectPoolName = "EnemyTotemBlockSpiked";
+		block.Init();
+		return block;
 	}
 }

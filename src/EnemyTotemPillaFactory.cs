@@ -10,12 +10,12 @@ public class EnemyTotemPillaFactory : IActorFactory {
 		GameObject enemyTotemPilla = ObjectPoolModel.instance.GetObjectForType("EnemyTotemPilla", false);
 		enemyTotemPilla.transform.parent = actorData.parent;
 		enemyTotemPilla.transform.localPosition = actorData.position;
-		EnemyTotemPilla enemyTotemPillaClass = enemyTotemPilla.GetComponent<EnemyTotemPilla>();
-		enemyTotemPillaClass.actorType = actorData.actorType;
-		enemyTotemPillaClass.dropCoin = true;
-		enemyTotemPillaClass.coinOffset = Vector3.zero;
-		enemyTotemPillaClass.objectPoolName = "EnemyTotemPilla";
-		enemyTotemPillaClass.Init();
+		EnemyTotemPilla totemPilla = enemyTotemPilla.GetComponent<EnemyTotemPilla>();
+		totemPilla.actorType = actorData.actorType;
+		totemPilla.dropCoin = true;
+		totemPilla.coinOffset = Vector3.zero;
+		totemPilla.objectPoolName = "EnemyTotemPilla";
+		totemPilla.Init();
 
 		// Read back after the parent is set so the spike centres use the pillar's local
 		// coordinates under that parent.
@@ -31,7 +31,7 @@ public class EnemyTotemPillaFactory : IActorFactory {
 		Vector3 upPosition = new Vector3(xValue, 1.5f, zValue + 1);
 		CreateTotemBlockSpikes(enemyTotemPilla, upPosition, 1);
 		CreateTotemBlockSpikes(enemyTotemPilla, upPosition, 2);
-		return enemyTotemPillaClass;
+		return totemPilla;
 	}
 
 	/// <summary>

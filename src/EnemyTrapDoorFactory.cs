@@ -28,22 +28,22 @@ public class EnemyTrapDoorFactory : IActorFactory
 		GameObject enemyTrapDoor = ObjectPoolModel.instance.GetObjectForType("EnemyTrapDoor", false);
 		enemyTrapDoor.transform.parent = actorData.parent;
 		enemyTrapDoor.transform.localPosition = actorData.position;
-		EnemyTrapDoor enemyTrapDoorClass = enemyTrapDoor.GetComponent<EnemyTrapDoor>();
-		enemyTrapDoorClass.difficultyModel = difficultyModel;
-		enemyTrapDoorClass.tutorialModel = tutorialModel;
-		enemyTrapDoorClass.actorType = actorData.actorType;
-		enemyTrapDoorClass.tileGridModel = tileGridModel;
-		enemyTrapDoorClass.dropCoin = true;
-		enemyTrapDoorClass.enemyProjectileType = actorData.projectile;
-		enemyTrapDoorClass.coinOffset = Vector3.zero;
-		enemyTrapDoorClass.actorData = actorData;
-		enemyTrapDoorClass.objectPoolName = "EnemyTrapDoor";
-		enemyTrapDoorClass.siegeArea = areaModel.siegeArea;
+		EnemyTrapDoor trapDoor = enemyTrapDoor.GetComponent<EnemyTrapDoor>();
+		trapDoor.difficultyModel = difficultyModel;
+		trapDoor.tutorialModel = tutorialModel;
+		trapDoor.actorType = actorData.actorType;
+		trapDoor.tileGridModel = tileGridModel;
+		trapDoor.dropCoin = true;
+		trapDoor.enemyProjectileType = actorData.projectile;
+		trapDoor.coinOffset = Vector3.zero;
+		trapDoor.actorData = actorData;
+		trapDoor.objectPoolName = "EnemyTrapDoor";
+		trapDoor.siegeArea = areaModel.siegeArea;
 		// The siege list is read at creation time, so trap doors spawned later see a list that may
 		// hold more entries.
-		enemyTrapDoorClass.siegeList = actorModel.GetSiegeAreaTrapDoorActors();
-		enemyTrapDoorClass.Init();
-		return enemyTrapDoorClass;
+		trapDoor.siegeList = actorModel.GetSiegeAreaTrapDoorActors();
+		trapDoor.Init();
+		return trapDoor;
 	}
 
 }

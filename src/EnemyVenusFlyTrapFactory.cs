@@ -6,17 +6,16 @@ public class EnemyVenusFlyTrapFactory : IActorFactory
 	{
 		// Plain pooled enemy: placed, given its pool name so it can return to the pool, and
 		// initialised with no extra models.
-		GameObject EnemyVenusFlyTrap = ObjectPoolModel.instance.GetObjectForType("EnemyVenusFlyTrap", false);
-		EnemyVenusFlyTrap.transform.parent = actorData.parent;
-		EnemyVenusFlyTrap.transform.localPosition = actorData.position;
-		// global:: is needed because the local variable has the same name as the component type.
-		global::EnemyVenusFlyTrap EnemyVenusFlyTrapClass = EnemyVenusFlyTrap.GetComponent<global::EnemyVenusFlyTrap>();
-		EnemyVenusFlyTrapClass.actorType = actorData.actorType;
-		EnemyVenusFlyTrapClass.dropCoin = true;
-		EnemyVenusFlyTrapClass.coinOffset = Vector3.zero;
-		EnemyVenusFlyTrapClass.objectPoolName = "EnemyVenusFlyTrap";
-		EnemyVenusFlyTrapClass.Init();
-		return EnemyVenusFlyTrapClass;
+		GameObject venusFlyTrapObject = ObjectPoolModel.instance.GetObjectForType("EnemyVenusFlyTrap", false);
+		venusFlyTrapObject.transform.parent = actorData.parent;
+		venusFlyTrapObject.transform.localPosition = actorData.position;
+		EnemyVenusFlyTrap venusFlyTrap = venusFlyTrapObject.GetComponent<EnemyVenusFlyTrap>();
+		venusFlyTrap.actorType = actorData.actorType;
+		venusFlyTrap.dropCoin = true;
+		venusFlyTrap.coinOffset = Vector3.zero;
+		venusFlyTrap.objectPoolName = "EnemyVenusFlyTrap";
+		venusFlyTrap.Init();
+		return venusFlyTrap;
 	}
 
 }

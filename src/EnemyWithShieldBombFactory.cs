@@ -19,22 +19,22 @@ public class EnemyWithShieldBombFactory : IActorFactory
 		GameObject enemyStaticShieldBomb = ObjectPoolModel.instance.GetObjectForType("EnemyStaticShieldBomb", false);
 		enemyStaticShieldBomb.transform.parent = actorData.parent;
 		enemyStaticShieldBomb.transform.localPosition = actorData.position;
-		EnemyWithShieldBomb enemyStaticShieldBombClass = enemyStaticShieldBomb.GetComponent<EnemyWithShieldBomb>();
-		enemyStaticShieldBombClass.tutorialModel = tutorialModel;
-		enemyStaticShieldBombClass.actorType = actorData.actorType;
-		enemyStaticShieldBombClass.powerUpModel = powerUpModel;
-		enemyStaticShieldBombClass.coinOffset = Vector3.zero;
-		enemyStaticShieldBombClass.areaModel = areaModel;
+		EnemyWithShieldBomb shieldBomb = enemyStaticShieldBomb.GetComponent<EnemyWithShieldBomb>();
+		shieldBomb.tutorialModel = tutorialModel;
+		shieldBomb.actorType = actorData.actorType;
+		shieldBomb.powerUpModel = powerUpModel;
+		shieldBomb.coinOffset = Vector3.zero;
+		shieldBomb.areaModel = areaModel;
 		// Set before Init so Init can read the value picked by difficulty.
-		enemyStaticShieldBombClass.changeStateSpeed = ChangeStateSpeed();
-		enemyStaticShieldBombClass.objectPoolName = "EnemyStaticShieldBomb";
-		enemyStaticShieldBombClass.Init();
+		shieldBomb.changeStateSpeed = ChangeStateSpeed();
+		shieldBomb.objectPoolName = "EnemyStaticShieldBomb";
+		shieldBomb.Init();
 		// Only enabled at once while no area is complete, so enemies in the very first area start
 		// active.
 		if (areaModel.areasComplete == 0) {
-			enemyStaticShieldBombClass.Enable();
+			shieldBomb.Enable();
 		}
-		return enemyStaticShieldBombClass;
+		return shieldBomb;
 	}
 
 	/// <summary>

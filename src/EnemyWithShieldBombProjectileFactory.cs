@@ -16,27 +16,27 @@ public class EnemyWithShieldBombProjectileFactory : IActorFactory
 
 	public IActor Create(ActorData actorData)
 	{
-		GameObject enemyStaticShieldBomb = ObjectPoolModel.instance.GetObjectForType("EnemyShieldBombProjectile", false);
-		enemyStaticShieldBomb.transform.parent = actorData.parent;
-		enemyStaticShieldBomb.transform.localPosition = actorData.position;
-		EnemyWithShieldBombProjectile enemyStaticShieldBombClass = enemyStaticShieldBomb.GetComponent<EnemyWithShieldBombProjectile>();
-		enemyStaticShieldBombClass.actorType = actorData.actorType;
-		enemyStaticShieldBombClass.powerUpModel = powerUpModel;
-		enemyStaticShieldBombClass.tileGridModel = tileGridModel;
-		enemyStaticShieldBombClass.dropCoin = true;
-		enemyStaticShieldBombClass.coinOffset = Vector3.zero;
+		GameObject enemyShieldBombProjectile = ObjectPoolModel.instance.GetObjectForType("EnemyShieldBombProjectile", false);
+		enemyShieldBombProjectile.transform.parent = actorData.parent;
+		enemyShieldBombProjectile.transform.localPosition = actorData.position;
+		EnemyWithShieldBombProjectile shieldBombProjectile = enemyShieldBombProjectile.GetComponent<EnemyWithShieldBombProjectile>();
+		shieldBombProjectile.actorType = actorData.actorType;
+		shieldBombProjectile.powerUpModel = powerUpModel;
+		shieldBombProjectile.tileGridModel = tileGridModel;
+		shieldBombProjectile.dropCoin = true;
+		shieldBombProjectile.coinOffset = Vector3.zero;
 		// The projectile kind comes from level data, so this enemy fires whatever kind the area
 		// asks for.
-		enemyStaticShieldBombClass.enemyProjectileType = actorData.projectile;
-		enemyStaticShieldBombClass.changeStateSpeed = ChangeStateSpeed();
-		enemyStaticShieldBombClass.objectPoolName = "EnemyShieldBombProjectile";
-		enemyStaticShieldBombClass.Init();
+		shieldBombProjectile.enemyProjectileType = actorData.projectile;
+		shieldBombProjectile.changeStateSpeed = ChangeStateSpeed();
+		shieldBombProjectile.objectPoolName = "EnemyShieldBombProjectile";
+		shieldBombProjectile.Init();
 		// Enabled straight away only while areasComplete is 0; in later areas it stays off until
 		// something else enables it.
 		if (areaModel.areasComplete == 0) {
-			enemyStaticShieldBombClass.Enable();
+			shieldBombProjectile.Enable();
 		}
-		return enemyStaticShieldBombClass;
+		return shieldBombProjectile;
 	}
 
 	/// <summary>

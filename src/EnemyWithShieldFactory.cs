@@ -20,17 +20,17 @@ public class EnemyWithShieldFactory : IActorFactory
 		GameObject enemyStaticShield = ObjectPoolModel.instance.GetObjectForType("EnemyStaticShield", false);
 		enemyStaticShield.transform.parent = actorData.parent;
 		enemyStaticShield.transform.localPosition = actorData.position;
-		EnemyWithShield enemyStaticShieldClass = enemyStaticShield.GetComponent<EnemyWithShield>();
-		enemyStaticShieldClass.actorType = actorData.actorType;
-		enemyStaticShieldClass.powerUpModel = powerUpModel;
-		enemyStaticShieldClass.coinOffset = Vector3.zero;
-		enemyStaticShieldClass.changeStateSpeed = ChangeStateSpeed();
-		enemyStaticShieldClass.objectPoolName = "EnemyStaticShield";
-		enemyStaticShieldClass.Init();
+		EnemyWithShield shield = enemyStaticShield.GetComponent<EnemyWithShield>();
+		shield.actorType = actorData.actorType;
+		shield.powerUpModel = powerUpModel;
+		shield.coinOffset = Vector3.zero;
+		shield.changeStateSpeed = ChangeStateSpeed();
+		shield.objectPoolName = "EnemyStaticShield";
+		shield.Init();
 		if (areaModel.areasComplete == 0) {
-			enemyStaticShieldClass.Enable();
+			shield.Enable();
 		}
-		return enemyStaticShieldClass;
+		return shield;
 	}
 
 	/// <summary>

@@ -16,25 +16,25 @@ public class EnemyWithShieldProjectileFactory : IActorFactory
 
 	public IActor Create(ActorData actorData)
 	{
-		GameObject enemyStaticShield = ObjectPoolModel.instance.GetObjectForType("EnemyShieldProjectile", false);
-		enemyStaticShield.transform.parent = actorData.parent;
-		enemyStaticShield.transform.localPosition = actorData.position;
-		EnemyWithShieldProjectile enemyStaticShieldClass = enemyStaticShield.GetComponent<EnemyWithShieldProjectile>();
-		enemyStaticShieldClass.actorType = actorData.actorType;
-		enemyStaticShieldClass.powerUpModel = powerUpModel;
-		enemyStaticShieldClass.tileGridModel = tileGridModel;
-		enemyStaticShieldClass.dropCoin = true;
-		enemyStaticShieldClass.coinOffset = Vector3.zero;
+		GameObject enemyShieldProjectile = ObjectPoolModel.instance.GetObjectForType("EnemyShieldProjectile", false);
+		enemyShieldProjectile.transform.parent = actorData.parent;
+		enemyShieldProjectile.transform.localPosition = actorData.position;
+		EnemyWithShieldProjectile shieldProjectile = enemyShieldProjectile.GetComponent<EnemyWithShieldProjectile>();
+		shieldProjectile.actorType = actorData.actorType;
+		shieldProjectile.powerUpModel = powerUpModel;
+		shieldProjectile.tileGridModel = tileGridModel;
+		shieldProjectile.dropCoin = true;
+		shieldProjectile.coinOffset = Vector3.zero;
 		// Fires the projectile kind given in the level data for this actor.
-		enemyStaticShieldClass.enemyProjectileType = actorData.projectile;
-		enemyStaticShieldClass.changeStateSpeed = ChangeStateSpeed();
-		enemyStaticShieldClass.objectPoolName = "EnemyShieldProjectile";
-		enemyStaticShieldClass.Init();
+		shieldProjectile.enemyProjectileType = actorData.projectile;
+		shieldProjectile.changeStateSpeed = ChangeStateSpeed();
+		shieldProjectile.objectPoolName = "EnemyShieldProjectile";
+		shieldProjectile.Init();
 		// Only first-area instances are enabled on creation.
 		if (areaModel.areasComplete == 0) {
-			enemyStaticShieldClass.Enable();
+			shieldProjectile.Enable();
 		}
-		return enemyStaticShieldClass;
+		return shieldProjectile;
 	}
 
 	/// <summary>

@@ -78,28 +78,27 @@ public class InGamePowerUpFactory : IPowerUpFactory
 		return result;
 	}
 
-	private IActor CreatePowerUp(string powerUpType, InGamePowerUpType type, Vector3 position, bool manualPosition)
+	private IActor CreatePowerUp(string poolName, InGamePowerUpType type, Vector3 position, bool manualPosition)
 	{
-		GameObject objectForType = ObjectPoolModel.instance.GetObjectForType(powerUpType, false);
+		GameObject powerUpObject = ObjectPoolModel.instance.GetObjectForType(poolName, false);
 		// Parenting to the current area happens first so the random placement and the
 		// localPosition below are relative to that area.
-		objectForType.transform.parent = this.generateAreaModel.currentArea;
+		powerUpObject.transform.parent = this.generateAreaModel.currentArea;
 		if (!manualPosition)
 		{
-			Messenger.Broadcast<GameObject>("ADD_TO_RANDOM_POSITION", objectForType);
+			Messenger.Broadcast<GameObject>("ADD_TO_RANDOM_POSITION", powerUpObject);
 		}
 		else
 		{
 			// Mixes the pooled object's world y with a local x and z before assigning it as
 			// localPosition.
-			Vector3 localPosition = new Vector3(position.x, objectForType.transform.position.y, position.z);
-			objectForType.transform.localPosition = localPosition;
+			powerUpObject.transform.localPosition = new Vector3(position.x, powerUpObject.transform.position.y, position.z);
 		}
-		InGamePowerUp component = objectForType.GetComponent<InGamePowerUp>();
-		component.powerUpModel = this.powerUpModel;
-		component.inGamePowerUpType = type;
+		InGamePowerUp powerUp = powerUpObject.GetComponent<InGamePowerUp>();
+		powerUp.powerUpModel = this.powerUpModel;
+		powerUp.inGamePowerUpType = type;
 		// Init runs last, after the model and type are assigned, so it can read them.
-		component.Init();
-		return component;
+		powerUp.Init();
+		return powerUp;
 	}
 }
