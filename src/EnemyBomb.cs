@@ -40,9 +40,9 @@ public class EnemyBomb : EnemyBase
 		if (speedList.Count > 0)
 		{
 			int lastIndex = speedList.Count - 1;
-			int p = difficultyModel.difficulty - 1;
+			int difficultyIndex = difficultyModel.difficulty - 1;
 
-			if (p < lastIndex) speed = speedList[p];
+			if (difficultyIndex < lastIndex) speed = speedList[difficultyIndex];
 			else speed = speedList[lastIndex];
 		}
 	}

@@ -56,15 +56,15 @@ public class EnemyCurvingProjectile : EnemyProjectileBase
 		// 0, and higher difficulties are capped at the last entry.
 		if (speedList.Count > 0)
 		{
-			int maxDifficulty = speedList.Count - 1;
-			int endDiff = difficultyModel.difficulty - 1;
-			if (endDiff < maxDifficulty)
+			int lastIndex = speedList.Count - 1;
+			int difficultyIndex = difficultyModel.difficulty - 1;
+			if (difficultyIndex < lastIndex)
 			{
-		        speed = speedList[endDiff];
+		        speed = speedList[difficultyIndex];
 			}
 			else
 			{
-				speed = speedList[maxDifficulty];
+				speed = speedList[lastIndex];
 			}
 		}
 	}

@@ -33,8 +33,8 @@ public class EnemyProjectileMage : EnemyProjectile
     IEnumerator Disappear()
     {
         // Each state lasts between changeStateSpeed and changeStateSpeed + 1 seconds.
-        float random = Random.Range(changeStateSpeed, (changeStateSpeed + 1.0F));
-        yield return new WaitForSeconds(random);
+        float waitTime = Random.Range(changeStateSpeed, (changeStateSpeed + 1.0F));
+        yield return new WaitForSeconds(waitTime);
 
         if(!touched)
         {

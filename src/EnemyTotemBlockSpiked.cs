@@ -51,9 +51,9 @@ public class EnemyTotemBlockSpiked : EnemyBase
             // Difficulty counts from 1; higher levels take the last entry. With 3 entries,
             // difficulty 5 uses speedList[2]. An empty list leaves speed at 0, so the block
             // doesn't orbit.
-            int p = difficultyModel.difficulty - 1;
+            int difficultyIndex = difficultyModel.difficulty - 1;
 
-            if (p < lastIndex) speed = speedList[p];
+            if (difficultyIndex < lastIndex) speed = speedList[difficultyIndex];
             else speed = speedList[lastIndex];
         }
     }
@@ -65,8 +65,8 @@ public class EnemyTotemBlockSpiked : EnemyBase
         {
             _transform.RotateAround(orbitTransform.position, direction, speed * Time.deltaTime);
             float angle = rotationSpeed * Time.deltaTime;
-            Vector3 _rotationVector = new Vector3(angle, 0.0F, 0.0F);
-            _transform.Rotate(_rotationVector);
+            Vector3 rotation = new Vector3(angle, 0.0F, 0.0F);
+            _transform.Rotate(rotation);
         }
     }
 

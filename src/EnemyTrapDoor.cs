@@ -12,7 +12,7 @@ public class EnemyTrapDoor : EnemyProjectile
     private const int DOOR_HALF_OPEN_ANGLE = 45;
     private const float Y_POS_BELOW = -2.0F;
     private const int MOVEMENT_SPEED = 7;
-    private const int MOVE_ACTOR_SEED = 400;
+    private const int MOVE_ACTOR_SPEED = 400;
     private const float DISTANCE = 0.1F;
 
     public GameObject doorLeft;
@@ -86,23 +86,23 @@ public class EnemyTrapDoor : EnemyProjectile
         if (speedList.Count > 0)
         {
             int lastIndex = speedList.Count - 1;
-            int p = difficultyModel.difficulty - 1;
+            int difficultyIndex = difficultyModel.difficulty - 1;
 
             // Same clamp as the spiked block: difficulty counts from 1 and overflow takes the last
             // entry.
-            if (p < lastIndex) changeStateSpeed = speedList[p];
+            if (difficultyIndex < lastIndex) changeStateSpeed = speedList[difficultyIndex];
             else changeStateSpeed = speedList[lastIndex];
         }
     }
 
     private void CreateRandomEnemy()
     {
-        int r = Random.Range(0, siegeList.Count);
-        ActorType actor = siegeList[r];
+        int randomIndex = Random.Range(0, siegeList.Count);
+        ActorType siegeActorType = siegeList[randomIndex];
 
         // A None entry spawns nothing and leaves createNewActor set, so the door still opens fully
         // next time.
-        if (actor != ActorType.None) CreateActor(actor, transform.parent, startPosition);
+        if (siegeActorType != ActorType.None) CreateActor(siegeActorType, transform.parent, startPosition);
         else createNewActor = true;
     }
 
@@ -168,20 +168,20 @@ public class EnemyTrapDoor : EnemyProjectile
     {
         if(alive)
         {
-            float random;
+            float waitTime;
            
             if(siegeArea)
             {
                 // Siege doors wait anywhere from 0 to changeStateSpeed + 1 seconds; others wait at
                 // least changeStateSpeed.
-                random = Random.Range(0.0F, (changeStateSpeed + 1.0F));
+                waitTime = Random.Range(0.0F, (changeStateSpeed + 1.0F));
             }
             else
             {
-                random = Random.Range(changeStateSpeed, (changeStateSpeed + 1.0F));
+                waitTime = Random.Range(changeStateSpeed, (changeStateSpeed + 1.0F));
             }
            
-            yield return new WaitForSeconds(random);
+            yield return new WaitForSeconds(waitTime);
 
             // Each call flips between opening and closing, so a close always follows its open in
             // the same mode.
@@ -202,9 +202,9 @@ public class EnemyTrapDoor : EnemyProjectile
             {
                 // Random.Range(0, 101) gives 0 to 100: 80 of 101 cases open fully, the rest half
                 // open.
-                int ranType = Random.Range(0, 101);
+                int roll = Random.Range(0, 101);
 
-                if(ranType < 80) DisplayActorState();
+                if(roll < 80) DisplayActorState();
                 else DoorHalfOpenState();
             }
         }
@@ -254,12 +254,12 @@ public class EnemyTrapDoor : EnemyProjectile
 
             // Progress is 4 per second (400/100), so the move takes about 0.25 s; Lerp clamps any
             // overshoot to the end point.
-            float fracComplete = (Time.time - startTime) / 100.0F * MOVE_ACTOR_SEED;
+            float fracComplete = (Time.time - startTime) / 100.0F * MOVE_ACTOR_SPEED;
             trapDoorActorTransform.localPosition = Vector3.Lerp(riseRelCenter, setRelCenter, fracComplete);
             trapDoorActorTransform.localPosition += center;
 
-            Vector3 v = actorMoveToPos - trapDoorActorTransform.localPosition;
-            float sqrRemainingDistance = v.sqrMagnitude;
+            Vector3 remaining = actorMoveToPos - trapDoorActorTransform.localPosition;
+            float sqrRemainingDistance = remaining.sqrMagnitude;
 
             // Within 0.1 units the actor snaps to the target, which triggers the state change.
             if(sqrRemainingDistance < (DISTANCE * DISTANCE))

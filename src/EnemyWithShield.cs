@@ -41,8 +41,8 @@ public class EnemyWithShield : EnemyBase
     {
         // The swap effect plays changeStateSpeed to changeStateSpeed + 1 seconds into each state;
         // the swap follows 2 s later.
-        float random = Random.Range(changeStateSpeed, (changeStateSpeed + 1.0F));
-        yield return new WaitForSeconds(random);
+        float waitTime = Random.Range(changeStateSpeed, (changeStateSpeed + 1.0F));
+        yield return new WaitForSeconds(waitTime);
 
         Vector3 position = new Vector3(0.6F, 0.0F, 0.0F);
         effect = ObjectPoolModel.instance.GetObjectForType(effectName, false);

@@ -92,8 +92,8 @@ public class EnemyWithShieldBomb : EnemyBase
 	{
         // Each cycle waits between changeStateSpeed and changeStateSpeed + 1 seconds, e.g. 2.0 to
         // 3.0 for a speed of 2.
-        float random = Random.Range(changeStateSpeed, changeStateSpeed + 1.0f);
-        yield return new WaitForSeconds(random);
+        float waitTime = Random.Range(changeStateSpeed, changeStateSpeed + 1.0f);
+        yield return new WaitForSeconds(waitTime);
 
 		Vector3 position = new Vector3(0.6f, 0.0f, 0.0f);
 		effect = ObjectPoolModel.instance.GetObjectForType(effectName, false);

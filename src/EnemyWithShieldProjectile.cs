@@ -45,8 +45,8 @@ public class EnemyWithShieldProjectile : EnemyProjectile
 
 	private IEnumerator DisappearAnimation()
 	{
-        float random = Random.Range(changeStateSpeed, changeStateSpeed + 1.0f);
-        yield return new WaitForSeconds(random);
+        float waitTime = Random.Range(changeStateSpeed, changeStateSpeed + 1.0f);
+        yield return new WaitForSeconds(waitTime);
 
 		Vector3 position = new Vector3(0.6f, 0.0f, 0.0f);
 		effect = ObjectPoolModel.instance.GetObjectForType(effectName, false);
