@@ -31,9 +31,9 @@ public abstract class EnemyProjectileBase : MonoBehaviour, IEnemyProjectile
 	{
 		// Reports a hit every frame while inside the radius, so listeners see repeated broadcasts
 		// until the projectile is pooled.
-		var distance = Distance(_transform.position, endPosition);
+		var hit = Distance(_transform.position, endPosition);
 
-		if(distance)
+		if(hit)
 		{
 			Messenger.Broadcast<GameObject>("ENEMY_PROJECTILE_HIT_PLAYER", gameObject);
 		}

@@ -133,9 +133,9 @@ public class InGamePowerUp : ActorBase
 
 			// Progress rises by speed/100 per second, i.e. 3 per second, so the lerp clamps after
 			// about 0.33 s.
-			float summer = ((Time.time - startTime) / 100) * speed;
+			float progress = ((Time.time - startTime) / 100) * speed;
 
-			_transform.localPosition = Vector3.Lerp(riseRelCenter, setRelCenter, summer);
+			_transform.localPosition = Vector3.Lerp(riseRelCenter, setRelCenter, progress);
 			_transform.localPosition += center;
 
 			var hit = Distance(_transform.localPosition, endPos);

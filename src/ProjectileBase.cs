@@ -45,7 +45,7 @@ public abstract class ProjectileBase : MonoBehaviour
 		startPosition = _transform.position;
 
 		// Flight time in seconds, not a length: distance 15 at speed 30 gives 0.5 s.
-		journeyLength = Vector3.Distance(startPosition, endPosition) / speed;
+		journeyTime = Vector3.Distance(startPosition, endPosition) / speed;
 		startTime = Time.time;
 
 		smokeTrail = SetSmokeTrailGameObject();
@@ -73,8 +73,8 @@ public abstract class ProjectileBase : MonoBehaviour
 			var setRelCenter = endPosition - center;
 
 			var curTime = Time.time - startTime;
-			// Past journeyLength Lerp clamps at the target, so the hit check is sure to pass.
-			var fracJourney = curTime/journeyLength;
+			// Past journeyTime Lerp clamps at the target, so the hit check is sure to pass.
+			var fracJourney = curTime/journeyTime;
 
 			_transform.position = Vector3.Lerp(riseRelCenter, setRelCenter, fracJourney);		
 			_transform.position += center;
@@ -92,9 +92,9 @@ public abstract class ProjectileBase : MonoBehaviour
 
 	private void EndThrowProjectile()
 	{
-		var distance = Distance(_transform.position, endPosition);
+		var hit = Distance(_transform.position, endPosition);
 		
-		if(distance)
+		if(hit)
 		{
 			ProjectileHit();
 		}
@@ -145,7 +145,7 @@ public abstract class ProjectileBase : MonoBehaviour
 	public	string smokePoolName { protected get; set; }
 
 	protected	Vector3			startPosition;
-	protected	float			journeyLength;
+	protected	float			journeyTime;
 	protected	float			startTime;
 	protected	bool			throwProjectile;
 	
