@@ -41,7 +41,7 @@ public class CoinTouchObject : MonoBehaviour
 		enabled = true;
 		enemyCoinCollected = false;
 		_transform = transform;
-		gameObject.layer = 0;
+		gameObject.layer = LayerModel.GAME_LAYER;
         // y here is the negation of the power-up's HUD target y.
         coinEndPos = new Vector3(-5.6f, 5.784291f, -0.7797265f);
 	}
@@ -95,7 +95,7 @@ public class CoinTouchObject : MonoBehaviour
 	{
         if (touched)
         {
-            gameObject.layer = 8;
+            gameObject.layer = LayerModel.COIN_LAYER;
             Vector3 center = (_transform.localPosition + coinEndPos) * 0.5F;
             center -= new Vector3(0, 1.0f, 0.0f);
 

@@ -56,7 +56,7 @@ public class InGamePowerUp : ActorBase
 			RotateRight();
         }
 
-        gameObject.layer = 0;
+        gameObject.layer = LayerModel.GAME_LAYER;
 		base.Init();
 	}
 
@@ -108,7 +108,7 @@ public class InGamePowerUp : ActorBase
 				Messenger.Broadcast<GameObject>(EventType.REMOVE_GAME_OBJECT_FROM_TILE_GRID, gameObject);
 			}
 
-			gameObject.layer = 8;
+			gameObject.layer = LayerModel.COIN_LAYER;
 			touched = true;
 			startTime = Time.time;
 		}

@@ -40,7 +40,7 @@ public class LineManager : ITickable
         lr.SetVertexCount(2);
         lr.SetPosition(0, Vector3.zero);
         lr.SetPosition(1, Vector3.zero);
-        lineObj.layer = 10;
+        lineObj.layer = LayerModel.LINE_LAYER;
 		lines.Add(lr);
 	}
 

@@ -29,7 +29,7 @@ public class OneLineManager : ITickable
 		lr.material = new Material(Shader.Find("Particles/Additive"));
 		lr.SetColors(color, color);
 		lr.SetWidth(LINE_WIDTH,LINE_WIDTH);
-		lineHolder.layer = 10;
+		lineHolder.layer = LayerModel.LINE_LAYER;
 		lines.Clear();
 		linePositions.Clear();
 		lineAmount = 0;
