@@ -32,8 +32,8 @@ public class AreaController : IInitialize
         Command.ICommand coinArea = commandFactory.Build<GenerateCoinAreaCommand>();
         Messenger.AddListener("GENERATE_COIN_AREA", coinArea.Execute);
         
-        Command.ICommand tutorialArea = commandFactory.Build<IntroAreaCommand>();
-        Messenger.AddListener("GENERATE_INTRO_AREA", tutorialArea.Execute);
+        Command.ICommand introArea = commandFactory.Build<IntroAreaCommand>();
+        Messenger.AddListener("GENERATE_INTRO_AREA", introArea.Execute);
         
         Command.ICommand positionArea = commandFactory.Build<PositionNewAreaCommand>();
         Messenger.AddListener("POSITION_AREA", positionArea.Execute);
@@ -83,8 +83,8 @@ public class AreaController : IInitialize
         Command.ICommand createGroundTemplates = commandFactory.Build<CreateGroundTemplatesCommand>();
         Messenger.AddListener("GROUND_TEMPLATES_POOLED", createGroundTemplates.Execute);
 
-        Command.ICommand gradually = commandFactory.Build<AddRemoveEnvionmentPowerUpBombCommand>();
-        Messenger.AddListener("ADD_ENVIRONMENT_POWER_UP_BOMB",gradually.Execute);
+        Command.ICommand environmentPowerUpBomb = commandFactory.Build<AddRemoveEnvionmentPowerUpBombCommand>();
+        Messenger.AddListener("ADD_ENVIRONMENT_POWER_UP_BOMB",environmentPowerUpBomb.Execute);
     }
 
     void CoinArea(int coins)
@@ -112,9 +112,9 @@ public class AreaController : IInitialize
         areaComplete.Execute();
     }
 
-    void StoreAreaActor(ActorLevelData areaListData)
+    void StoreAreaActor(ActorLevelData actorLevelData)
     {
-        storeAreaActorCommand.actorLevelData = areaListData;
+        storeAreaActorCommand.actorLevelData = actorLevelData;
         storeAreaActorCommand.Execute();
     }
 }

@@ -36,10 +36,10 @@ public class PlayerCharacterObject : MonoBehaviour
         Messenger.AddListener("HIDE_CORK", HideCork);
     }
 
-    private void CutlassBody(GameObject obj)
+    private void CutlassBody(GameObject playerCharacter)
     {
         // Broadcasts reach every character; only the one named in the message acts.
-        if(obj == this.gameObject)
+        if(playerCharacter == this.gameObject)
         {
             StartCoroutine(CutlassBody());
         }
@@ -52,9 +52,9 @@ public class PlayerCharacterObject : MonoBehaviour
         CreateCutlass(cutlassBody.transform, playerCutlassModel.cutlassBodyPosition, playerCutlassModel.cutlassBodyRotation);
     }
     
-    private void CutlassHand(GameObject obj)
+    private void CutlassHand(GameObject playerCharacter)
     {
-        if(obj == this.gameObject)
+        if(playerCharacter == this.gameObject)
         {
             StartCoroutine(CutlassHand());
         }
@@ -76,9 +76,9 @@ public class PlayerCharacterObject : MonoBehaviour
     private void CreateCutlass(Transform holder, Vector3 position, Vector3 rotation)
     {
 		// Scale factor applied to the holder's scale: a holder scale of 1 gives 1.28.
-		float boatSwingTime = 1.28f;
+		float cutlassScale = 1.28f;
 		Vector3 holderScale = holder.localScale;
-		Vector3 scale = new Vector3(holderScale.x * boatSwingTime, holderScale.y* boatSwingTime, holderScale.z* boatSwingTime);
+		Vector3 scale = new Vector3(holderScale.x * cutlassScale, holderScale.y* cutlassScale, holderScale.z* cutlassScale);
 		
         // Reuses a single cutlass object from the model, re-parenting it rather than creating a
         // copy.

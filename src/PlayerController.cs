@@ -26,8 +26,8 @@ public class PlayerController : IInitialize
 		// other message arrives.
 		createCommand.Execute();
 
-		ICommand addToGamerCommand = commandFactory.Build<AddPlayerInGameCommand>();
-		Messenger.AddListener(MessengerEvents.GENERATE_INTRO_AREA,addToGamerCommand.Execute );
+		ICommand addPlayerInGameCommand = commandFactory.Build<AddPlayerInGameCommand>();
+		Messenger.AddListener(MessengerEvents.GENERATE_INTRO_AREA,addPlayerInGameCommand.Execute );
 
 		updateCutlassCommand = commandFactory.Build<UpdateCutlassCommand>();
 		Messenger.AddListener<PlayerCutlassType>(MessengerEvents.UPDATE_PLAYER_CUTLASS, UpdateCutlass);

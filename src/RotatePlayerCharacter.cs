@@ -7,7 +7,7 @@ public class RotatePlayerCharacter : MonoBehaviour
 {
     private bool startRotate = false;
     private float speed = 0.4f;
-    private Vector3 lasPos = Vector3.zero;
+    private Vector3 lastMousePosition = Vector3.zero;
 
     public void Update()
     {
@@ -46,11 +46,11 @@ public class RotatePlayerCharacter : MonoBehaviour
     {
         if (Input.GetButton("Fire1"))
         {
-            Vector3 mouseDelta = Input.mousePosition - lasPos;
+            Vector3 mouseDelta = Input.mousePosition - lastMousePosition;
             float rotate = -mouseDelta.x * speed;
             Vector3 rotation = new Vector3(0f, 0f, rotate);
             transform.Rotate(rotation);
-            lasPos = Input.mousePosition;
+            lastMousePosition = Input.mousePosition;
         }
     }
 }
