@@ -12,8 +12,7 @@ public class EnemyMultipleCannonFactory
 	public GameObject Create(EnemyProjectileType enemyProjectileType, Vector3 enemyPosition) { 
 		// A fresh, unpooled GameObject is made on every call to act as the common parent, and the
 		// caller receives this parent.
-		GameObject EnemyMultipleCannonCoconut = new GameObject();
-		Vector3 startPosition = enemyPosition;
+		GameObject coconutGroup = new GameObject();
 
 		for (int i = 0; i < 4; i++) {
 			float xPos = enemyPosition.x;
@@ -35,21 +34,21 @@ public class EnemyMultipleCannonFactory
 			}
 			
 			Vector3 endPosition = new Vector3(xPos, yPos, zPos);
-			CreateCannon(EnemyMultipleCannonCoconut, startPosition, endPosition);
+			CreateCannon(coconutGroup, enemyPosition, endPosition);
 		}
-		return EnemyMultipleCannonCoconut;
+		return coconutGroup;
 	}
 
 	private void CreateCannon(GameObject parent, Vector3 startPosition, Vector3 endPosition) {
-		GameObject cannon = ObjectPoolModel.instance.GetObjectForType("Coconut", false);
+		GameObject coconut = ObjectPoolModel.instance.GetObjectForType("Coconut", false);
 		// Parented under the group object, so moving or destroying the parent affects all four
 		// shots.
-		cannon.transform.parent = parent.transform;
-		EnemyStraitProjectile cannonProjectile = cannon.GetComponent<EnemyStraitProjectile>();
-		cannonProjectile.startPosition = startPosition;
-		cannonProjectile.endPosition = endPosition;
-		cannonProjectile.objectPoolName = "Coconut";
-		cannonProjectile.Init();
+		coconut.transform.parent = parent.transform;
+		EnemyStraitProjectile coconutProjectile = coconut.GetComponent<EnemyStraitProjectile>();
+		coconutProjectile.startPosition = startPosition;
+		coconutProjectile.endPosition = endPosition;
+		coconutProjectile.objectPoolName = "Coconut";
+		coconutProjectile.Init();
 	}
 	
 }

@@ -16,8 +16,8 @@ public class EnemyMultipleProjectiles : EnemyProjectileBase
 		var transformCount = _transform.childCount;
         for(var i = 0; i < transformCount; i++)
 		{
-			var t = _transform.GetChild(i);
-			var projectile = t.gameObject.GetComponent<EnemyStraitProjectile>();
+			var child = _transform.GetChild(i);
+			var projectile = child.gameObject.GetComponent<EnemyStraitProjectile>();
 			projectile.DestroyObject();
 		}
 

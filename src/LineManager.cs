@@ -46,8 +46,8 @@ public class LineManager : ITickable
 
 	private void TouchEnded()
 	{
-		var num = lines.Count;
-		for(int i = 0; i < num; i++)
+		var count = lines.Count;
+		for(int i = 0; i < count; i++)
 		{
 			lines[i].SetVertexCount(0);
 			// Segments are destroyed, not pooled; a fresh one is made for every target.
@@ -55,8 +55,8 @@ public class LineManager : ITickable
 			Object.Destroy(lines[i].gameObject);
 		}
 
-		num = circles.Count;
-		for(int i = 0; i < num; i++)
+		count = circles.Count;
+		for(int i = 0; i < count; i++)
 		{
 			// circles is never filled here, since DrawCirle is empty.
 			ObjectPoolModel.instance.PoolObject(circles[i], null);
@@ -84,16 +84,16 @@ public class LineManager : ITickable
 			StopLineDrawing();
 		}
 
-		var num = 0;
+		var pointIndex = 0;
 		var count = lines.Count;
 		for(int i = 0; i < count; i++)
 		{
 			// Redraws every segment; the last has no next point and keeps its follow position.
-			lines[i].SetPosition(0, linePositions[num]);
-			num++;
-			if(linePositions.ContainsKey(num))
+			lines[i].SetPosition(0, linePositions[pointIndex]);
+			pointIndex++;
+			if(linePositions.ContainsKey(pointIndex))
 			{
-				lines[i].SetPosition(1, linePositions[num]);
+				lines[i].SetPosition(1, linePositions[pointIndex]);
 			}
 		}
 	}
@@ -148,8 +148,8 @@ public class LineManager : ITickable
 	{
 		var color = Color.red;
 
-		var num = lines.Count;
-		for(int i = 0; i < num; i++)
+		var count = lines.Count;
+		for(int i = 0; i < count; i++)
 		{
 			lines[i].SetColors(color, color);
 		}
