@@ -23,8 +23,7 @@ public class EncryptedPlayerPrefs : IStoreDataService {
 			return 0;
 		}
 
-		int count = int.Parse(value);
-		return count;
+		return int.Parse(value);
 	}
 
 	public int GetInt(string key, int defaultValue)
@@ -87,8 +86,7 @@ public class EncryptedPlayerPrefs : IStoreDataService {
 		if ( valueToGet.Length > 0 )
 		{
 			Debug.Log("get key " + key + " valueToGet " + valueToGet);
-			string securedValueToGet  = Decrypt(valueToGet);
-			return securedValueToGet;
+			return Decrypt(valueToGet);
 		}
 	
 		return null;
