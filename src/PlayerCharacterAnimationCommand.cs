@@ -114,16 +114,16 @@ public class PlayerCharacterAnimationCommand : ICommand
 		animation.Play(MENU_IDLE);
 		characterStep++;
 		// This copy is compared after the wait so that a later CharacterSelect cancels this chain.
-		int tempStep = characterStep;
+		int step = characterStep;
 
-		Coroutiner.StartCoroutine(CharacterSelectRandomAnimation(animationState.length, tempStep));
+		Coroutiner.StartCoroutine(CharacterSelectRandomAnimation(animationState.length, step));
 	}
 
-	private IEnumerator CharacterSelectRandomAnimation(float time, int tempStep)
+	private IEnumerator CharacterSelectRandomAnimation(float time, int step)
 	{
 		yield return new WaitForSeconds(time);
 
-		if(characterStep == tempStep)
+		if(characterStep == step)
 		{
 			string animationtoPlay = RandomMenuAnimation();
 			Animation animation = playerCharacter.animation;
@@ -134,18 +134,17 @@ public class PlayerCharacterAnimationCommand : ICommand
 			animation.Play(animationtoPlay);
 			
 			characterStep++;
-			int tempStep2 = characterStep;
-			Coroutiner.StartCoroutine(PlayIdle(animationState.length, tempStep2));
+			Coroutiner.StartCoroutine(PlayIdle(animationState.length, characterStep));
 		}
 
 	}
 
-	private IEnumerator PlayIdle(float time, int tempStep2)
+	private IEnumerator PlayIdle(float time, int step)
 	{
 
 		yield return new WaitForSeconds(time);
 		
-		if(characterStep == tempStep2)
+		if(characterStep == step)
 		{
 			Animation animation = playerCharacter.animation;
 			AnimationState animationState = animation[MENU_IDLE];
