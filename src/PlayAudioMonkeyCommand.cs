@@ -24,9 +24,9 @@ public class PlayAudioMonkeyCommand : ICommand
 		// Waits 10 seconds before every clip, so the first sound comes 10 seconds after Execute.
 		yield return new WaitForSeconds(10f);
 
-		int ran = UnityEngine.Random.Range(1, 4);
+		int soundNumber = UnityEngine.Random.Range(1, 4);
 
-		GameObject audioObject = Audio(GetAudioName(ran));
+		GameObject audioObject = Audio(GetAudioName(soundNumber));
 
 		// Nothing plays when the pool returns no object, but the loop still schedules the next
 		// round below.
@@ -38,7 +38,7 @@ public class PlayAudioMonkeyCommand : ICommand
 
 			AudioSourceWithName sourceWithName = new AudioSourceWithName();
 			sourceWithName.audioSource = source;
-			sourceWithName.name = GetAudioName (ran);
+			sourceWithName.name = GetAudioName (soundNumber);
 
 			model.AddPlayingAudio(sourceWithName);
 		}
@@ -47,9 +47,9 @@ public class PlayAudioMonkeyCommand : ICommand
 		Coroutiner.StartCoroutine(PlayAudio());
 	}
 
-	private string GetAudioName(int ran)
+	private string GetAudioName(int soundNumber)
 	{
-		switch (ran)
+		switch (soundNumber)
 		{
 			case 1:
 				return "Monkey1";

@@ -13,11 +13,11 @@ public class PlayAudioStartButtonSoundCommand : ICommand
 	{
 		// The source is cached in a static field and kept across scene loads, so only the first
 		// call takes an object from the pool.
-		AudioSource playButton = AudioModel.playButtonEffect;
+		AudioSource startSound = AudioModel.playButtonEffect;
 
 		Debug.Log("PlayAudioStartButtonSoundCommand");
 
-		if(playButton == null)
+		if(startSound == null)
 		{
 			GameObject audioObject = Audio("StartGameSound");
 
@@ -25,19 +25,19 @@ public class PlayAudioStartButtonSoundCommand : ICommand
 			// valid.
 			UnityEngine.Object.DontDestroyOnLoad(audioObject);
 
-			playButton = audioObject.GetComponent<AudioSource>();
-			playButton.loop = false;
+			startSound = audioObject.GetComponent<AudioSource>();
+			startSound.loop = false;
 
-			AudioModel.playButtonEffect = playButton;
+			AudioModel.playButtonEffect = startSound;
 
-			playButton.mute = model.muteSoundEffects;
-			playButton.Play();
+			startSound.mute = model.muteSoundEffects;
+			startSound.Play();
 			
 		}
 		else
 		{
 			// Replays the cached source as it is; mute is only applied when it is first created.
-			playButton.Play();
+			startSound.Play();
 		}
 	}
 

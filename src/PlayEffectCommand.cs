@@ -17,9 +17,7 @@ public class PlayEffectCommand : ICommand
 
 	public void Execute()
 	{
-		bool play = PlayEffect();
-
-		if(play)
+		if(ShouldPlayEffect())
 		{
 			// A type without a mapped name is passed to the pool as null.
 			GameObject effect = PooledObject(GetEffectName());
@@ -37,16 +35,16 @@ public class PlayEffectCommand : ICommand
 				effect.transform.parent = generateAreaModel.currentArea.transform;
 				effect.transform.position = effectDetails.position;
 
-				Effect e = new Effect();
-				e.effectObj = effect;
+				Effect placedEffect = new Effect();
+				placedEffect.effectObj = effect;
 				// The pool name is stored so the effect can later be returned under the same key.
-				e.name = GetEffectName();
-				effectsModel.AddEffect(e);
+				placedEffect.name = GetEffectName();
+				effectsModel.AddEffect(placedEffect);
 			}
 		}
 	}
 	
-	private bool PlayEffect()
+	private bool ShouldPlayEffect()
 	{
 		// While the area skip power-up is active, enemy disappear, rock hit and exploding barrel
 		// effects are suppressed.
