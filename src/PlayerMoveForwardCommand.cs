@@ -31,14 +31,11 @@ public class PlayerMoveForwardCommand : ICommand
 
 	private void MovePlayer(GameObject player)
 	{
-		float xpos = playerModel.xpos;
-		float ypos = playerModel.ypos;
-
 		// The target z accumulates; for example zpos 0 with moveArea 20 moves to 20, then 40 on
 		// the next call.
 		playerModel.zpos += areaModel.moveArea;
 
-		Vector3 position = new Vector3(xpos, ypos, playerModel.zpos);
+		Vector3 position = new Vector3(playerModel.xpos, playerModel.ypos, playerModel.zpos);
 		playerModel.playerTransform.localEulerAngles = new Vector3(180f, 0f, 180f);
 
 		// The move lasts 2.5 seconds; FinishMovement stops the footsteps and the effects.

@@ -33,14 +33,14 @@ public class PowerUpCollectedInSessionMissionCommand : Command.ICommand, IMissio
 		// For Any, the counts are summed across every type.
 		if (powerUpType == InGamePowerUpType.Any)
 		{
-			amount		= TotalPowerUpsCollectedInMission();
+			amount		= TotalPowerUpsCollectedInSession();
 		}else{
 			amount		= model.GetPowerUpCollectedInSession(powerUpType);
 		}
 		return amount;
 	}
 
-	private int TotalPowerUpsCollectedInMission()
+	private int TotalPowerUpsCollectedInSession()
 	{	
 		int amount = 0;
 		// Sums the session count for every value of the enum, including Any and MysteryBox

@@ -18,8 +18,8 @@ public class PowerUpCutlasCommand : AbstractPowerUpCommand
 
 		Vector3 playerPosition = playerModel.playerInGame.transform.position;
 		// The look-at target ignores the player's x and y and aims 11 units ahead along z.
-		Vector3 changed = new Vector3(0f, 0f, playerPosition.z + 11.0f);
-		Messenger.Broadcast<Vector3>(ConstantMessages.PLAYER_LOOK_AT, changed);
+		Vector3 lookAtTarget = new Vector3(0f, 0f, playerPosition.z + 11.0f);
+		Messenger.Broadcast<Vector3>(ConstantMessages.PLAYER_LOOK_AT, lookAtTarget);
 
 		DestroyProjectiles();
 

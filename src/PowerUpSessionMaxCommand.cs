@@ -20,24 +20,24 @@ public class PowerUpSessionMaxCommand : Command.ICommand
 	{
 		// Thresholds are checked in ascending order and the last match wins. For example, 120 s of
 		// play gives 99.5.
-		var timeToPlay = Time.time - startTime;
+		var timePlayed = Time.time - startTime;
 
-		if(timeToPlay >= 25)
+		if(timePlayed >= 25)
 		{
 			powerUpModel.powerUpSessionMax = 97.5f;
 		}
 
-		if(timeToPlay >= 50)
+		if(timePlayed >= 50)
 		{
 			powerUpModel.powerUpSessionMax = 98.5f;
 		}
 
-		if(timeToPlay >= 100)
+		if(timePlayed >= 100)
 		{
 			powerUpModel.powerUpSessionMax = 99.5f;
 		}
 
-		if(timeToPlay >= 250)
+		if(timePlayed >= 250)
 		{
 			powerUpModel.powerUpSessionMax = 100.0f;
 		}

@@ -38,8 +38,7 @@ public class RemoveEnemiesCommand : ICommand {
 				{
 					if(allowDropCoins && actor.dropCoin && !actor.touched)
 					{
-						GameObject toPickUp = actor.GameObject;
-						Messenger.Broadcast<Vector3>("COIN_TO_CREATE", toPickUp.transform.localPosition);
+						Messenger.Broadcast<Vector3>("COIN_TO_CREATE", actor.GameObject.transform.localPosition);
 					}
 					// Coins are disabled on the actor so that destroying it cannot drop one.
 					if(!allowDropCoins)

@@ -20,19 +20,19 @@ public class RotatePlayerCommand : ICommand
 	{
 		if(rotatePlayer)
 		{
-			Vector3 posTemp = pos;
+			Vector3 lookTarget = pos;
 
 			if(lookAtProjectile)
 			{
 				// For projectiles the target is set 5 units in front of the hero, whatever the z
 				// of the tap.
 				float projectileZpos = model.playerInGame.transform.position.z + 5f;
-				posTemp = new Vector3(pos.x, pos.y, projectileZpos);
+				lookTarget = new Vector3(pos.x, pos.y, projectileZpos);
 			}
 
 			// Flattening y keeps the hero upright.
-			posTemp.y = 0f;
-			model.playerTransform.LookAt(posTemp);
+			lookTarget.y = 0f;
+			model.playerTransform.LookAt(lookTarget);
 		
 			// Adds the 180-degree flip that the hero's other poses also use.
 			model.playerTransform.Rotate(new Vector3(180f, 0f, 180f));

@@ -13,9 +13,9 @@ public class ScoreInSessionCommand : Command.ICommand, IMissionCommand
 	
 	public void Execute ()
 	{
-		int scoreFromMission							= model.scoreInSession;
-		Messenger.Broadcast<int, int>("MISSION_GOAL_DATA", goal, scoreFromMission);
-		if (scoreFromMission >= amount)
+		int scoreInSession							= model.scoreInSession;
+		Messenger.Broadcast<int, int>("MISSION_GOAL_DATA", goal, scoreInSession);
+		if (scoreInSession >= amount)
 		{
 			Messenger.Broadcast<int>("MISSION_GOAL_COMPLETE", goal);
 		}
