@@ -38,15 +38,15 @@ public class RewardPlayerCommandTest : TestBase {
 		rewardPlayerCommand.Execute();
 		//Then
 		int rewardValue = dailyRewardModel.GetRewardValue(dailyRewardModel.consecutiveLogins);
-		int value = 100;
+		int expectedReward = 100;
 		// Compares against a fresh CurrentTime() call, so it relies on both reads landing in the
 		// same time unit.
 		Assert.IsTrue(dailyRewardModel.lastLoggedIn == dailyRewardModel.CurrentTime());
 		Assert.IsTrue(coinModel.playerCoins != 0);
 		Assert.IsTrue(coinModel.playerCoins == rewardValue);
 		// Coins started at 0, so the balance is exactly the one reward paid.
-		Assert.IsTrue(coinModel.playerCoins == value);
-		Assert.IsTrue(rewardValue == value);
+		Assert.IsTrue(coinModel.playerCoins == expectedReward);
+		Assert.IsTrue(rewardValue == expectedReward);
 	}
 
 	[Test]
@@ -60,12 +60,12 @@ public class RewardPlayerCommandTest : TestBase {
 		//Then
 		int rewardValue = dailyRewardModel.GetRewardValue(dailyRewardModel.consecutiveLogins);
 		// Same check as the first test, for one consecutive login.
-		int value = 250;
+		int expectedReward = 250;
 		Assert.IsTrue(dailyRewardModel.lastLoggedIn == dailyRewardModel.CurrentTime());
 		Assert.IsTrue(coinModel.playerCoins != 0);
 		Assert.IsTrue(coinModel.playerCoins == rewardValue);
-		Assert.IsTrue(coinModel.playerCoins == value);
-		Assert.IsTrue(rewardValue == value);
+		Assert.IsTrue(coinModel.playerCoins == expectedReward);
+		Assert.IsTrue(rewardValue == expectedReward);
 	}
 
 	[Test]
@@ -78,12 +78,12 @@ public class RewardPlayerCommandTest : TestBase {
 		rewardPlayerCommand.Execute();
 		//Then
 		int rewardValue = dailyRewardModel.GetRewardValue(dailyRewardModel.consecutiveLogins);
-		int value = 500;
+		int expectedReward = 500;
 		Assert.IsTrue(dailyRewardModel.lastLoggedIn == dailyRewardModel.CurrentTime());
 		Assert.IsTrue(coinModel.playerCoins != 0);
 		Assert.IsTrue(coinModel.playerCoins == rewardValue);
-		Assert.IsTrue(coinModel.playerCoins == value);
-		Assert.IsTrue(rewardValue == value);
+		Assert.IsTrue(coinModel.playerCoins == expectedReward);
+		Assert.IsTrue(rewardValue == expectedReward);
 	}
 
 	[Test]
@@ -96,12 +96,12 @@ public class RewardPlayerCommandTest : TestBase {
 		rewardPlayerCommand.Execute();
 		//Then
 		int rewardValue = dailyRewardModel.GetRewardValue(dailyRewardModel.consecutiveLogins);
-		int value = 750;
+		int expectedReward = 750;
 		Assert.IsTrue(dailyRewardModel.lastLoggedIn == dailyRewardModel.CurrentTime());
 		Assert.IsTrue(coinModel.playerCoins != 0);
 		Assert.IsTrue(coinModel.playerCoins == rewardValue);
-		Assert.IsTrue(coinModel.playerCoins == value);
-		Assert.IsTrue(rewardValue == value);
+		Assert.IsTrue(coinModel.playerCoins == expectedReward);
+		Assert.IsTrue(rewardValue == expectedReward);
 	}
 
 	[Test]
@@ -114,12 +114,12 @@ public class RewardPlayerCommandTest : TestBase {
 		rewardPlayerCommand.Execute();
 		//Then
 		int rewardValue = dailyRewardModel.GetRewardValue(dailyRewardModel.consecutiveLogins);
-		int value = 1000;
+		int expectedReward = 1000;
 		Assert.IsTrue(dailyRewardModel.lastLoggedIn == dailyRewardModel.CurrentTime());
 		Assert.IsTrue(coinModel.playerCoins != 0);
 		Assert.IsTrue(coinModel.playerCoins == rewardValue);
-		Assert.IsTrue(coinModel.playerCoins == value);
-		Assert.IsTrue(rewardValue == value);
+		Assert.IsTrue(coinModel.playerCoins == expectedReward);
+		Assert.IsTrue(rewardValue == expectedReward);
 	}
 	
 }

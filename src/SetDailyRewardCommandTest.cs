@@ -39,8 +39,8 @@ public class SetDailyRewardCommandTest : TestBase {
 	[TestAsync]
 	public void givenSecondLoginAfterTenHours_whenExecute_thenUIMessagesTitleScreen() {
 		//Given
-		int previousHour = 36000; //10 hours
-		int previousTime = dailyRewardModel.CurrentTime() - previousHour;
+		int secondsSinceLogin = 36000; //10 hours
+		int previousTime = dailyRewardModel.CurrentTime() - secondsSinceLogin;
 		dailyRewardModel.lastLoggedIn = previousTime;
 		//Then
 		Assert.Async("TITLE_SCREEN", delegate() {
@@ -60,8 +60,8 @@ public class SetDailyRewardCommandTest : TestBase {
 		});
 		// 68400 seconds is 19 hours. This gap should bring DAILY_REWARD and raise
 		// consecutiveLogins from 0 to 1.
-		int previousHour = 68400; //19 hours
-		int previousTime = dailyRewardModel.CurrentTime() - previousHour;
+		int secondsSinceLogin = 68400; //19 hours
+		int previousTime = dailyRewardModel.CurrentTime() - secondsSinceLogin;
 		dailyRewardModel.lastLoggedIn = previousTime;
 		//When
 		setDailyRewardCommand.Execute();
@@ -76,8 +76,8 @@ public class SetDailyRewardCommandTest : TestBase {
 			// A long gap still brings DAILY_REWARD, but no consecutive login is counted.
 			Assert.IsTrue(dailyRewardModel.consecutiveLogins == 0);
 		});
-		int previousHour = 176400; //49 hours
-		int previousTime = dailyRewardModel.CurrentTime() - previousHour;
+		int secondsSinceLogin = 176400; //49 hours
+		int previousTime = dailyRewardModel.CurrentTime() - secondsSinceLogin;
 		dailyRewardModel.lastLoggedIn = previousTime;
 		//When
 		setDailyRewardCommand.Execute();
