@@ -56,8 +56,7 @@ public class TutorialStepBaseCommand : ICommand
     {
         completed = true;
         Messenger.Broadcast("TUTORIAL_STEP_COMPLETE");
-        string text = "tutorialPerfect";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialPerfect");
     }
 
     /// <summary>

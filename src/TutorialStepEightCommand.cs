@@ -21,8 +21,7 @@ public class TutorialStepEightCommand : TutorialStepBaseCommand
 
     protected override void DisplayFirstMessage()
     {
-        string text = "tutorialStepEight"; 
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepEight");
         base.DisplayFirstMessage();
     }
 

@@ -27,8 +27,7 @@ public class TutorialStepElevenCommand : TutorialStepBaseCommand
 
     protected override void DisplayFirstMessage()
     {
-        string text = "tutorialStepEleven";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepEleven");
         base.DisplayFirstMessage();
     }
 
@@ -62,8 +61,7 @@ public class TutorialStepElevenCommand : TutorialStepBaseCommand
 
     private void BananHitPlayer()
     {
-        string text = "tutorialStepElevenBananaHitPlayer";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepElevenBananaHitPlayer");
     }
 
     private void RemoveBananaHitListener()

@@ -49,8 +49,7 @@ public class TutorialStepFiveCommand : TutorialStepBaseCommand
 
     protected override void DisplayFirstMessage()
     {
-        string text = "tutorialStepFive";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepFive");
         FingerPointer();
         base.DisplayFirstMessage();
     }

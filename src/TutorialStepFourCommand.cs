@@ -21,8 +21,7 @@ public class TutorialStepFourCommand : TutorialStepBaseCommand
 
     protected override void DisplayFirstMessage()
     {
-        string text = "tutorialStepFour";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepFour");
         base.DisplayFirstMessage();
     }
 

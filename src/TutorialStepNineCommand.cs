@@ -23,8 +23,7 @@ public class TutorialStepNineCommand : TutorialStepBaseCommand
 
     protected override void DisplayFirstMessage()
     {
-        string text = "tutorialStepNine";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepNine");
         base.DisplayFirstMessage();
     }
 

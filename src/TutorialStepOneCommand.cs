@@ -22,8 +22,7 @@ public class TutorialStepOneCommand : TutorialStepBaseCommand
 
     protected override void DisplayFirstMessage()
     {
-        string text = "tutorialStepOne";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepOne");
         Messenger.Broadcast<Vector3>("FINGER_POINTER_TAP", firstPosition);
         base.DisplayFirstMessage();
     }

@@ -21,8 +21,7 @@ public class TutorialStepSevenCommand : TutorialStepBaseCommand
 
     protected override void DisplayFirstMessage()
     {
-        string text = "tutorialStepSeven";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepSeven");
         base.DisplayFirstMessage();
     }
 

@@ -40,8 +40,7 @@ public class TutorialStepThreeCommand : TutorialStepBaseCommand
 
     protected override void DisplayFirstMessage()
     {
-        string text = "tutorialStepThree";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepThree");
         // The swipe hint runs between the outer two targets, so the middle one is crossed.
         Messenger.Broadcast<Vector3, Vector3>("FINGER_POINTER_SWIPE", firstActorPos, secondActorPos);
         base.DisplayFirstMessage();

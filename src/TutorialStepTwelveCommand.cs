@@ -21,8 +21,7 @@ public class TutorialStepTwelveCommand : TutorialStepBaseCommand
 
     protected override void DisplayFirstMessage()
     {
-        string text = "tutorialStepTwelve";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepTwelve");
         base.DisplayFirstMessage();
     }
 
@@ -43,8 +42,7 @@ public class TutorialStepTwelveCommand : TutorialStepBaseCommand
 
     private void BombHit()
     {
-        string text = "tutorialStepTwelveBombHit";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepTwelveBombHit");
     }
 
     protected override void CleanUp()

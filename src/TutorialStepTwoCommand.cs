@@ -30,8 +30,7 @@ public class TutorialStepTwoCommand : TutorialStepBaseCommand
     {
         // The coin baseline is taken when the step starts, not in Execute.
         tutorialStepcoins = coinsModel.sessionCoins;
-        string text = "tutorialStepTwo";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepTwo");
         base.DisplayFirstMessage();
     }
 
@@ -47,8 +46,7 @@ public class TutorialStepTwoCommand : TutorialStepBaseCommand
 
     private void CollectCoins()
     {
-        string text = "tutorialStepTwoPerfect";
-        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", text);
+        Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepTwoPerfect");
     }
 
     private void CoinsUpdated(int coins)
