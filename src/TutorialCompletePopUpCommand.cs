@@ -101,9 +101,9 @@ public class TutorialCompletePopUpCommand : Command.ICommand
 		DisplayPopUp();
 	}
 
-	private string CountDownText(int num)
+	private string CountDownText(int remaining)
 	{
-		switch (num)
+		switch (remaining)
 		{
 			case 3: return Localization.instance.Get("tutorialEndCountDownReady");
 			case 2: return Localization.instance.Get("tutorialEndCountDownSet");

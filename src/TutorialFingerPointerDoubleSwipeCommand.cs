@@ -21,7 +21,7 @@ public class TutorialFingerPointerDoubleSwipeCommand : AbstractTutorialFingerPoi
     private void AnimationFingerPointer(GameObject pointer)
     {
         // One second for each leg and for the fade.
-        float speed = 1f;
+        float duration = 1f;
 
         Vector3 normalisedStart = CalculatePosition(startPos);
         Vector3 normalisedMiddle = CalculatePosition(middlePos);
@@ -32,15 +32,15 @@ public class TutorialFingerPointerDoubleSwipeCommand : AbstractTutorialFingerPoi
         // A zero-length alpha tween makes the hand fully visible at once at the start of every
         // loop.
         TweenAlpha.Begin(pointer, 0, 1f);
-        TweenPosition alphaTo = TweenPosition.Begin(pointer, speed, normalisedMiddle); 
+        TweenPosition positionTo = TweenPosition.Begin(pointer, duration, normalisedMiddle); 
 
         // Each leg starts only when the previous one finishes, so the legs never overlap.
-        alphaTo.onFinished = delegate (UITweener tweener)
+        positionTo.onFinished = delegate (UITweener tweener)
         {
-            TweenPosition alphaTo2 = TweenPosition.Begin(pointer, speed, normalisedEnd);
-            alphaTo2.onFinished = delegate (UITweener tweener2)
+            TweenPosition positionTo2 = TweenPosition.Begin(pointer, duration, normalisedEnd);
+            positionTo2.onFinished = delegate (UITweener tweener2)
             {
-                TweenAlpha alphafade = TweenAlpha.Begin(pointer, speed, 0);
+                TweenAlpha alphafade = TweenAlpha.Begin(pointer, duration, 0);
                 alphafade.onFinished = delegate (UITweener tweener3)
                 {
                     // Loops with no end; the loop runs until the hand is hidden.

@@ -19,7 +19,7 @@ public class TutorialFingerPointerSwipeCommand : AbstractTutorialFingerPointer, 
 
     private void AnimationFingerPointer(GameObject pointer)
     {
-        float speed = 1f;
+        float duration = 1f;
 
         Vector3 normalisedStart = CalculatePosition(startPos);
         Vector3 normalisedEnd = CalculatePosition(endPos);
@@ -28,11 +28,11 @@ public class TutorialFingerPointerSwipeCommand : AbstractTutorialFingerPointer, 
 
         // The alpha is reset to 1 each loop because the previous loop ended with a fade to 0.
         TweenAlpha.Begin(pointer, 0, 1f);
-        TweenPosition positionTo = TweenPosition.Begin(pointer, speed, normalisedEnd);
+        TweenPosition positionTo = TweenPosition.Begin(pointer, duration, normalisedEnd);
 
         positionTo.onFinished = delegate (UITweener tweener)
         {
-            TweenAlpha alphafade = TweenAlpha.Begin(pointer, speed, 0);
+            TweenAlpha alphafade = TweenAlpha.Begin(pointer, duration, 0);
             alphafade.onFinished = delegate (UITweener tweener2)
             {
                 // Loops with no end; positions are recalculated from the area state on each loop.

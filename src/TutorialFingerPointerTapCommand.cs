@@ -18,7 +18,7 @@ public class TutorialFingerPointerTapCommand : AbstractTutorialFingerPointer, IC
 
     private void AnimationFingerPointer(GameObject pointer)
     {
-        float speed = 0.5f;
+        float duration = 0.5f;
 
         Vector3 startPosition = CalculatePosition(startPos);
         // The pressed position is 40 units right and 40 units down, for example (100,-200) becomes
@@ -27,11 +27,11 @@ public class TutorialFingerPointerTapCommand : AbstractTutorialFingerPointer, IC
 
         tutorialModel.pointer.transform.localPosition = startPosition;
 
-        TweenPosition positionTo = TweenPosition.Begin(pointer, speed, pressedPosition);
+        TweenPosition positionTo = TweenPosition.Begin(pointer, duration, pressedPosition);
 
         positionTo.onFinished = delegate (UITweener tweener)
         {
-            TweenPosition positionTo2 = TweenPosition.Begin(pointer, speed, startPosition);
+            TweenPosition positionTo2 = TweenPosition.Begin(pointer, duration, startPosition);
             positionTo2.onFinished = delegate (UITweener tweener2)
             {
                 // Loops with no end; there is no alpha tween, so the hand stays visible.
