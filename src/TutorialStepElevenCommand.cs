@@ -20,7 +20,7 @@ public class TutorialStepElevenCommand : TutorialStepBaseCommand
         Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", ActorsDestroyed);
         // The banana hit is recorded once and its listener is then removed.
         Messenger.AddListener("TUTORIAL_STEP_NINE_BANANA", BananaHit);
-        Messenger.AddListener("TUTORIAL_STEP_NINE_BANANA_HIT_PLAYER", BananHitPlayer);
+        Messenger.AddListener("TUTORIAL_STEP_NINE_BANANA_HIT_PLAYER", BananaHitPlayer);
 
         base.Execute();
     }
@@ -59,7 +59,7 @@ public class TutorialStepElevenCommand : TutorialStepBaseCommand
         ActorsDestroyed();
     }
 
-    private void BananHitPlayer()
+    private void BananaHitPlayer()
     {
         Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepElevenBananaHitPlayer");
     }
@@ -76,7 +76,7 @@ public class TutorialStepElevenCommand : TutorialStepBaseCommand
     {
         RemoveBananaHitListener();
         Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", ActorsDestroyed);
-        Messenger.RemoveListener("TUTORIAL_STEP_NINE_BANANA_HIT_PLAYER", BananHitPlayer);
+        Messenger.RemoveListener("TUTORIAL_STEP_NINE_BANANA_HIT_PLAYER", BananaHitPlayer);
         base.CleanUp();
     }
 }

@@ -35,14 +35,14 @@ public class TutorialStepOneCommand : TutorialStepBaseCommand
         switch (actorModel.totalActorDestroyCountInSession)
         {
             case 1:
-                Vector3 position = new Vector3(2, 0, -1);
-                CreateActor(ActorType.Static, position);
-                Messenger.Broadcast<Vector3>("FINGER_POINTER_TAP", position);
+                Vector3 secondPosition = new Vector3(2, 0, -1);
+                CreateActor(ActorType.Static, secondPosition);
+                Messenger.Broadcast<Vector3>("FINGER_POINTER_TAP", secondPosition);
                 break;
             case 2:
-                Vector3 position1 = new Vector3(0, 0, -2);
-                CreateActor(ActorType.Static, position1);
-                Messenger.Broadcast<Vector3>("FINGER_POINTER_TAP", position1);
+                Vector3 thirdPosition = new Vector3(0, 0, -2);
+                CreateActor(ActorType.Static, thirdPosition);
+                Messenger.Broadcast<Vector3>("FINGER_POINTER_TAP", thirdPosition);
                 break;
             case 3:
                 Complete();

@@ -13,7 +13,7 @@ public class TutorialStepThreeCommand : TutorialStepBaseCommand
     private int comboCount;
 
     private Vector3 firstActorPos = new Vector3(-2, 0, -1);
-    private Vector3 secondActorPos = new Vector3(2, 0, -1);
+    private Vector3 lastActorPos = new Vector3(2, 0, -1);
 
     private int amountHit;
     private const int END_AMOUNT = 3;
@@ -33,16 +33,16 @@ public class TutorialStepThreeCommand : TutorialStepBaseCommand
     {
         Messenger.Broadcast<AllowDropCoins>("CLEAN_UP_AREA", AllowDropCoins.FALSE);
 
-        CreateActor(ActorType.Static, new Vector3(-2, 0, -1));
+        CreateActor(ActorType.Static, firstActorPos);
         CreateActor(ActorType.Static, new Vector3(0, 0, -1));
-        CreateActor(ActorType.Static, new Vector3(2, 0, -1));
+        CreateActor(ActorType.Static, lastActorPos);
     }
 
     protected override void DisplayFirstMessage()
     {
         Messenger.Broadcast<string>("DISPLAY_POPUP_TEXT", "tutorialStepThree");
         // The swipe hint runs between the outer two targets, so the middle one is crossed.
-        Messenger.Broadcast<Vector3, Vector3>("FINGER_POINTER_SWIPE", firstActorPos, secondActorPos);
+        Messenger.Broadcast<Vector3, Vector3>("FINGER_POINTER_SWIPE", firstActorPos, lastActorPos);
         base.DisplayFirstMessage();
     }
 
