@@ -65,7 +65,7 @@ public class ScoreOverActorCommand : Command.ICommand
 		inGamePopUpLabel.SetTextPriority(PopUpTextPriority.Below);
 		inGamePopUpLabel.SetColor(textColor);
 
-		DisplayComboText(inGamePopUpLabel);
+		AnimateScoreText(inGamePopUpLabel);
 
 		// The text is set after the tweens start; they run later, so the label shows the score
 		// from its first frame.
@@ -74,7 +74,7 @@ public class ScoreOverActorCommand : Command.ICommand
 		model.AddLabel(inGamePopUpLabel, PopUpTextType.Score);
 	}
 
-	private void DisplayComboText(InGamePopUpLabel inGamePopUpLabel)
+	private void AnimateScoreText(InGamePopUpLabel inGamePopUpLabel)
 	{
 		GameObject panel = inGamePopUpLabel.label.gameObject;
 
@@ -93,20 +93,20 @@ public class ScoreOverActorCommand : Command.ICommand
 			{
 				TweenScale.Begin(panel, 0.2f, endScale).onFinished = (tween2) =>
 				{
-					MoveComboTextPosition(panel, inGamePopUpLabel);
+					MoveScoreTextUp(panel, inGamePopUpLabel);
 				};
 			};
 		}
 	}
 
-	private void MoveComboTextPosition(GameObject panel, InGamePopUpLabel inGamePopUpLabel)
+	private void MoveScoreTextUp(GameObject panel, InGamePopUpLabel inGamePopUpLabel)
 	{
-		Vector3 startComboTextPosition = panel.transform.localPosition;
-		Vector3 endComboTextPosition = new Vector3(startComboTextPosition.x, startComboTextPosition.y + 25, startComboTextPosition.z);
+		Vector3 startScoreTextPosition = panel.transform.localPosition;
+		Vector3 endScoreTextPosition = new Vector3(startScoreTextPosition.x, startScoreTextPosition.y + 25, startScoreTextPosition.z);
 
-		TweenPosition position = TweenPosition.Begin(panel, 0.6f, endComboTextPosition);
-		position.method = UITweener.Method.EaseIn;
-		position.onFinished = (tweener) =>
+		TweenPosition moveTween = TweenPosition.Begin(panel, 0.6f, endScoreTextPosition);
+		moveTween.method = UITweener.Method.EaseIn;
+		moveTween.onFinished = (tweener) =>
 		{
 			RemoveLabel(inGamePopUpLabel);
 		};

@@ -56,11 +56,11 @@ public class TutorialCompletePopUpCommand : Command.ICommand
 
 			inGamePopUpLabel.text = CountDownText(count);
 
-			DisplayComboText(inGamePopUpLabel.label.gameObject);
+			AnimateCountDownText(inGamePopUpLabel.label.gameObject);
 		}
 	}
 
-	private void DisplayComboText(GameObject panel)
+	private void AnimateCountDownText(GameObject panel)
 	{
 		if (panel != null)
 		{
