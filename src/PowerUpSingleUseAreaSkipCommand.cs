@@ -75,7 +75,7 @@ public class PowerUpSingleUseAreaSkipCommand : Command.ICommand
 		yield return new WaitForSeconds(1.5f);
 		Messenger.Broadcast(ConstantMessages.PROJECTILE_HIT_ALL_ACTORS);
 		Messenger.Broadcast<AudioType>(ConstantMessages.PLAY_AUDIO, AudioType.WitchDoctorDisappear);
-		comboModel.SetCombo(6);
+		comboModel.SetCombo(comboModel.GetMaxCombo());
 		Messenger.Broadcast(ConstantMessages.TOUCH_ENDED);
 	}
 }

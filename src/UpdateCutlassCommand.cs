@@ -32,7 +32,7 @@ public class UpdateCutlassCommand : ICommand
 			else
 			{
 				GameObject cutlassPrefab = (GameObject)Resources.Load(cutlass.resource);
-				GameObject cutlassInstance = (GameObject)GameObject.Instantiate(cutlassPrefab);;
+				GameObject cutlassInstance = (GameObject)GameObject.Instantiate(cutlassPrefab);
 				playerModel.playerCutlassPrefab = cutlassInstance;
 			}
 		}
