@@ -2,13 +2,12 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The Facebook jobs (J11-J13). The Facebook stand-in answers not signed in, so each runs to what
+/// The Facebook jobs. The Facebook stand-in answers not signed in, so each runs to what
 /// the game gives a player who is not logged in.
 /// </summary>
 [TestFixture]
 public class FacebookJobsTest : JobTestBase
 {
-	// J11
 	[Test]
 	public void givenNotSignedIn_whenConnectOnFriendsLeaderboard_thenNotLoadedPathAndBackToTitle() {
 		Start("wait 4", "click TitleScreenView.fbLeaderboardButton");
@@ -20,7 +19,6 @@ public class FacebookJobsTest : JobTestBase
 		Assert.IsTrue(!board.gameObject.activeSelf && host.Find<TitleScreenView>(null).gameObject.activeSelf);
 	}
 
-	// J12
 	[TestAsync]
 	public void givenNotSignedIn_whenConnectFromSettingsOrReminder_thenNoRewardAndLaterHidesReminder() {
 		Seed("PLAY_TUTORIAL", 1);
@@ -47,7 +45,7 @@ public class FacebookJobsTest : JobTestBase
 		Assert.IsTrue(host.scene == "MenuScene" && !host.Find<PlayWithYourFriendsScreenView>(null).gameObject.activeSelf);
 	}
 
-	// J13: the game-over screen is shown directly; reaching it by playing is the game scene's job.
+	// The game-over screen is shown directly; reaching it by playing is the game scene's job.
 	[TestAsync]
 	public void givenNotSignedIn_whenPostScoreOnGameOver_thenLoginFailsNothingPostedInviteHidden() {
 		Start();

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The game scene's run from its start to its end (J25, J29-J32), back on its screens (J34) and the
-/// store kept from one start to the next (J35), through the host's scenes and input. A returning
+/// The game scene's run from its start to its end, back on its screens and the
+/// store kept from one start to the next, through the host's scenes and input. A returning
 /// player (the tutorial played); what an actor of a level does is sent as it sends it.
 /// </summary>
 [TestFixture]
@@ -35,7 +35,7 @@ public class GameFlowJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J25_StartRun_CountsDownToRunning()
+	public void StartRun_CountsDownToRunning()
 	{
 		Seed("PLAY_TUTORIAL", 1);
 		Start("wait 4", "click TitleScreenView.startButton", "wait 4", "click MenuScreenView.startGameButton");
@@ -50,7 +50,7 @@ public class GameFlowJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J29_PauseResumeAndQuitToMenu_KeepsCoinsAndScore()
+	public void PauseResumeAndQuitToMenu_KeepsCoinsAndScore()
 	{
 		StartRun();
 		Score();
@@ -66,7 +66,7 @@ public class GameFlowJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J30_Background_PausesAndFlushesTheStore()
+	public void Background_PausesAndFlushesTheStore()
 	{
 		StartRun();
 		Score();
@@ -79,7 +79,7 @@ public class GameFlowJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J31_DieAndContinueWithRubies()
+	public void DieAndContinueWithRubies()
 	{
 		StartRun();
 		Hit();
@@ -89,7 +89,7 @@ public class GameFlowJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J31_WithoutRubies_TheAlertOffersAPack_CancelEndsTheGame()
+	public void WithoutRubies_TheAlertOffersAPack_CancelEndsTheGame()
 	{
 		Seed("PlayerPremiumCurrency", 0);
 		GoogleIAB.TestAnswerPaid(new GoogleSkuInfo { productId = "com.tikimonkeys.pileofrubies", price = "0.99" });
@@ -104,7 +104,7 @@ public class GameFlowJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J32_GameOver_OpensTheBoxesThenShowsScores_AndItsButtons()
+	public void GameOver_OpensTheBoxesThenShowsScores_AndItsButtons()
 	{
 		StartRun();
 		Score();
@@ -131,7 +131,7 @@ public class GameFlowJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J34_BackOnEachGameScreen()
+	public void BackOnEachGameScreen()
 	{
 		StartRun();
 		Run("back");
@@ -158,7 +158,7 @@ public class GameFlowJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J35_CoinsBestScoreAndSettings_AreThereInTheNextStart()
+	public void CoinsBestScoreAndSettings_AreThereInTheNextStart()
 	{
 		StartRun("click TitleScreenView.settingsButton", "click SettingsScreenView.musicButton", "click SettingsScreenView.backButton");
 		Score();

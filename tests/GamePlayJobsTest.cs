@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// The game scene's play jobs (J26, J27, J28, J23, J33), on a small level that LevelBuilder makes:
+/// The game scene's play jobs, on a small level that LevelBuilder makes:
 /// two areas of the rotation, each with two one-hit enemies and a bomb, and two kills to end it.
 /// </summary>
 [TestFixture]
@@ -39,7 +39,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J26_TouchedEnemiesAreShotScoredWithComboDropCoinsAndEndTheArea()
+	public void TouchedEnemiesAreShotScoredWithComboDropCoinsAndEndTheArea()
 	{
 		Seed("BEST_SCORE", 5);
 		Play();
@@ -56,7 +56,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J26_ARockThrownAtThePlayer_HitsIt()
+	public void ARockThrownAtThePlayer_HitsIt()
 	{
 		Play();
 		// What a projectile enemy sends when it throws a rock.
@@ -66,7 +66,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J26_ACoconutBackFromThePool_WaitsAtItsNewThrower()
+	public void ACoconutBackFromThePool_WaitsAtItsNewThrower()
 	{
 		Play();
 		// What a cannon sends when it fires: a coconut that slides out and flies at the player a second later.
@@ -80,7 +80,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J26_TheTargetMarkerFollowsItsEnemyWhileTheTouchIsHeld()
+	public void TheTargetMarkerFollowsItsEnemyWhileTheTouchIsHeld()
 	{
 		Play();
 		GameObject enemy = Actors<EnemyStatic>()[0];
@@ -97,7 +97,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J27_MultiplierPickUpDoublesScoreForItsGradedTimeAndIsCounted()
+	public void MultiplierPickUpDoublesScoreForItsGradedTimeAndIsCounted()
 	{
 		store.SetString("POWER_UP_UPGRADES_Multiplier", "Grade1");
 		store.Save();
@@ -117,7 +117,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J28_BoostButtonsUseOneOfTheStoredBoosts()
+	public void BoostButtonsUseOneOfTheStoredBoosts()
 	{
 		Seed("POWER_UP_SINGLE_USE_ScoreBonus", 1);
 		Seed("POWER_UP_SINGLE_USE_AreaSkip", 1);
@@ -135,7 +135,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J28_TheCutlassBoostAndTheFootstepsStopWhenTheRunIsLeftOnTheWay()
+	public void TheCutlassBoostAndTheFootstepsStopWhenTheRunIsLeftOnTheWay()
 	{
 		Seed("POWER_UP_SINGLE_USE_Cutlas", 1);
 		Play();
@@ -150,7 +150,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J23_MetGoalsCompleteOnceThenTheSetLevelsUpWithItsReward()
+	public void MetGoalsCompleteOnceThenTheSetLevelsUpWithItsReward()
 	{
 		MissionGoal score = new MissionGoal { goal = MissionTypes.ScoreInSession, amount = 10 };
 		MissionGoal kills = new MissionGoal { goal = MissionTypes.ActorTypeInSession, actorType = ActorType.Static, amount = 2 };
@@ -176,7 +176,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J33_FirstRunPlaysTheTutorialStepsThenSettingsReplayIt()
+	public void FirstRunPlaysTheTutorialStepsThenSettingsReplayIt()
 	{
 		Play(() => LevelBuilder.TutorialArea(host), true);
 		TutorialScreenView tutorial = host.Find<TutorialScreenView>(null);
@@ -193,7 +193,7 @@ public class GamePlayJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J33_ComboStepCompletesOnAFullSwipeAfterAFailedOne()
+	public void ComboStepCompletesOnAFullSwipeAfterAFailedOne()
 	{
 		Play(() => { for (int i = 0; i < 3; i++) LevelBuilder.TutorialArea(host); }, true);
 		for (int i = 0; i < 3; i++) { LevelBuilder.Touch(host, Actors<EnemyStatic>()); host.Wait(1); }

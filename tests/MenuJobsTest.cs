@@ -4,7 +4,7 @@ using System.Threading;
 using UnityEngine;
 
 /// <summary>
-/// The jobs of the menu scene (J3 the intro to it, J4, J14 to J22, J24), through the host's scenes
+/// The jobs of the menu scene (and of the intro to it), through the host's scenes
 /// and input. A returning player (the tutorial played) starts straight in the menu scene.
 /// </summary>
 [TestFixture]
@@ -38,7 +38,7 @@ public class MenuJobsTest : JobTestBase
 	static ScreenModel screens { get { return Get<ScreenModel>(); } }
 
 	[Test]
-	public void J3_intro_movieEndSkipOrBack_loadsMenu()
+	public void Intro_movieEndSkipOrBack_loadsMenu()
 	{
 		foreach (string skip in new[] { "wait 5", "click IntroScreenView.skipButton", "back" }) {
 			Start("wait 4", "click TitleScreenView.startButton", "wait 0.1");
@@ -51,7 +51,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J4_menu_buttonsShowScreens_menuButtonsReturn_titleAndBackGoToTitle()
+	public void Menu_buttonsShowScreens_menuButtonsReturn_titleAndBackGoToTitle()
 	{
 		Menu();
 		Run("wait 1");
@@ -77,7 +77,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J14_pirates_buyPricedWithCoins_selectOwned_recreatesPlayer()
+	public void Pirates_buyPricedWithCoins_selectOwned_recreatesPlayer()
 	{
 		Seed("PlayerCoinsValue", 20000);
 		Menu();
@@ -89,7 +89,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J14_pirates_dragSelectsTheCentredCell_releaseSpringsToIt()
+	public void Pirates_dragSelectsTheCentredCell_releaseSpringsToIt()
 	{
 		Menu();
 		Run("wait 1", "click MenuScreenView.characterSelectButton");
@@ -104,7 +104,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J14_notEnoughCoins_offersCoinPack_cancelKeepsCoinsAndOwnership()
+	public void NotEnoughCoins_offersCoinPack_cancelKeepsCoinsAndOwnership()
 	{
 		Sell("bagofcoins");
 		Seed("PlayerCoinsValue", 4000);
@@ -119,7 +119,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J15_cutlasses_buyPricedWithCoins_selectOwned()
+	public void Cutlasses_buyPricedWithCoins_selectOwned()
 	{
 		Seed("PlayerCoinsValue", 20000);
 		Menu();
@@ -131,7 +131,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J16_upgrade_takesGradePrice_raisesGrade_upToTop()
+	public void Upgrade_takesGradePrice_raisesGrade_upToTop()
 	{
 		Seed("PlayerCoinsValue", 60000);
 		store.SetString("POWER_UP_UPGRADES_Multiplier", "Grade5");
@@ -146,7 +146,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J17_boost_takesPrice_addsOne()
+	public void Boost_takesPrice_addsOne()
 	{
 		Seed("PlayerCoinsValue", 2500);
 		Menu();
@@ -156,7 +156,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J18_mysteryBox_takes500_creditsDrawnPrize_continue_prizeList()
+	public void MysteryBox_takes500_creditsDrawnPrize_continue_prizeList()
 	{
 		Seed("PlayerCoinsValue", 1000);
 		Menu();
@@ -175,7 +175,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J19_freeCoins_creditedOnce_flagStored_socialActionOpened()
+	public void FreeCoins_creditedOnce_flagStored_socialActionOpened()
 	{
 		Menu();
 		string log = Logged("wait 1", "click MenuScreenView.freeCoinsButton", "click GetFreeCoinsPanelView[LikeGameFacebook].getCoinsButton", "click GetFreeCoinsPanelView[LikeGameFacebook].getCoinsButton");
@@ -186,7 +186,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J20_coinStore_unpaid_notAvailable_purchaseFailsWithNoCoins()
+	public void CoinStore_unpaid_notAvailable_purchaseFailsWithNoCoins()
 	{
 		Menu();
 		Run("wait 1", "click MenuScreenView.coinsStoreButton");
@@ -196,7 +196,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J20_coinStore_paid_packCreditedAfterReceiptCheck()
+	public void CoinStore_paid_packCreditedAfterReceiptCheck()
 	{
 		Sell("bagofcoins", "pileofrubies");
 		Menu();
@@ -210,7 +210,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J21_doubleCoins_paid_storedAndLaterGainsDoubled()
+	public void DoubleCoins_paid_storedAndLaterGainsDoubled()
 	{
 		Sell("doublecoins");
 		Menu();
@@ -222,7 +222,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J21_doubleCoins_ownedInStoreInventoryAtStart_restoredSilently()
+	public void DoubleCoins_ownedInStoreInventoryAtStart_restoredSilently()
 	{
 		Sell("doublecoins");
 		Menu();
@@ -239,7 +239,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J22_missions_goalsShown_skipTakesCostAndCompletesGoal()
+	public void Missions_goalsShown_skipTakesCostAndCompletesGoal()
 	{
 		Seed("PlayerCoinsValue", 5000);
 		Menu();
@@ -256,7 +256,7 @@ public class MenuJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J24_encyclopedia_fromEachScreen_tabsSwitch_backReturns()
+	public void Encyclopedia_fromEachScreen_tabsSwitch_backReturns()
 	{
 		Menu();
 		Run("wait 1");

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 /// <summary>
-/// The jobs of the splash and title scenes (J1, J2, J5 to J10, J34), run from the start.
+/// The jobs of the splash and title scenes, run from the start.
 /// </summary>
 [TestFixture]
 public class TitleJobsTest : JobTestBase
@@ -14,7 +14,7 @@ public class TitleJobsTest : JobTestBase
 	int Now { get { return new DailyRewardModel().CurrentTime(); } }
 
 	[Test]
-	public void J1_launch_splashThenTitleAfter3s_analyticsSessionAndMenuMusic()
+	public void Launch_splashThenTitleAfter3s_analyticsSessionAndMenuMusic()
 	{
 		string log = Logged(() => Start("wait 2.9"));
 		Assert.IsTrue(host.scene == "SplashScene" && log.Contains("Flurry: session started"));
@@ -24,7 +24,7 @@ public class TitleJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J2_start_introOnFirstRun_elseMenuLoadingThenMenu()
+	public void Start_introOnFirstRun_elseMenuLoadingThenMenu()
 	{
 		Start("wait 4", "click TitleScreenView.startButton", "wait 0.1");
 		Assert.IsTrue(host.scene == "IntroScene");
@@ -36,7 +36,7 @@ public class TitleJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J5_settings_muteAndUnmute_storedAndShown_backToTitle()
+	public void Settings_muteAndUnmute_storedAndShown_backToTitle()
 	{
 		Start("wait 4", "click TitleScreenView.settingsButton", "click SettingsScreenView.musicButton", "click SettingsScreenView.soundEffectsButton");
 		SettingsScreenView settings = host.Find<SettingsScreenView>(null);
@@ -50,7 +50,7 @@ public class TitleJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J6_language_storedAndSetInLocalization_keptOnANewStart()
+	public void Language_storedAndSetInLocalization_keptOnANewStart()
 	{
 		Start("wait 4", "click TitleScreenView.settingsButton", "click SettingsScreenView.languageButton", "click LanguageScreenView.frenchButton");
 		Assert.IsTrue(store.GetInt("languageValue") == (int)LanguageType.french && Localization.instance.currentLanguage == "French");
@@ -61,7 +61,7 @@ public class TitleJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J7_dailyReward_firstLaunchStoresTime_after20hCoinsOfTheDay_after2hNone()
+	public void DailyReward_firstLaunchStoresTime_after20hCoinsOfTheDay_after2hNone()
 	{
 		Start("wait 4");
 		Assert.IsTrue(store.GetInt("LAST_LOGGED_IN") != 0 && Shown<TitleScreenView>() && !Shown<DailyRewardScreenView>());
@@ -78,7 +78,7 @@ public class TitleJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J8_rateApp_after48h_rateOpensStoreAndStops_neverStops_laterOnlyHides()
+	public void RateApp_after48h_rateOpensStoreAndStops_neverStops_laterOnlyHides()
 	{
 		foreach (string button in new[] { "rateAppButton", "neverButton", "laterButton" }) {
 			Seed("RATE_APP", 0);
@@ -92,7 +92,7 @@ public class TitleJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J9_aboutUs_websiteRateAndBack_helpFromSettings()
+	public void AboutUs_websiteRateAndBack_helpFromSettings()
 	{
 		Start("wait 4", "click TitleScreenView.infoButton");
 		Assert.IsTrue(Shown<AboutUsScreenView>() && !Shown<TitleScreenView>());
@@ -105,7 +105,7 @@ public class TitleJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J10_achievements_signInFailsAndStoresNothing_awardOncePerIdAndScene()
+	public void Achievements_signInFailsAndStoresNothing_awardOncePerIdAndScene()
 	{
 		Start("wait 4");
 		Assert.IsTrue(Logged(() => Run("click TitleScreenView.achievementsButton")).Contains("sign-in failed"));
@@ -119,7 +119,7 @@ public class TitleJobsTest : JobTestBase
 	}
 
 	[Test]
-	public void J34_backOnTitleQuits_storeFlushedOnPauseAndQuit()
+	public void BackOnTitleQuits_storeFlushedOnPauseAndQuit()
 	{
 		Start("wait 4", "click TitleScreenView.settingsButton", "click SettingsScreenView.musicButton");
 		Assert.IsTrue(!Flushed.Contains("MuteMusic"));
