@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using IoC;
 using UnityEngine;
-using NGUIRuntime = NGUITools;
 
 /// <summary>
 /// Carousel screen for browsing swords: the item nearest the drag panel's centre becomes the shown
@@ -209,7 +208,7 @@ public class CutlassSelectScreenView : MonoBehaviour
 		boxCollider.size = new Vector3(150 , 100 , 1);
 		
 		//Adds a sprite in the gridCutlasses parent obj
-		var uiSprite = NGUIRuntime.AddWidget<UISprite>(gridCutlass);
+		var uiSprite = NGUITools.AddWidget<UISprite>(gridCutlass);
 		uiSprite.atlas = atlasModel.graphicsReferenceAtlas;
 		uiSprite.spriteName = gridPlayerCutlass.profileResource;
 		uiSprite.transform.localPosition = new Vector3(0, 50, 0);

@@ -2,7 +2,6 @@ using IoC;
 using UnityEngine;
 using mars;
 using mars.Model;
-using NGUIRuntime = NGUITools;
 
 /// <summary>
 /// In-game banner showing the avatar of the next friend to beat and the points still needed.
@@ -71,7 +70,7 @@ public class GameLeaderBoardScreenView : MonoBehaviour
 			Destroy(playerTexture.gameObject);
 		}
 
-		playerTexture = NGUIRuntime.AddWidget<UITexture>(leaderBoardHolder);
+		playerTexture = NGUITools.AddWidget<UITexture>(leaderBoardHolder);
 		// A new material is made for each avatar change.
 		playerTexture.material = new Material( Shader.Find( "Unlit/Transparent Colored" ) );
 		playerTexture.material.mainTexture = hit.avatar;
