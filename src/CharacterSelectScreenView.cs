@@ -164,7 +164,7 @@ public class CharacterSelectScreenView : MonoBehaviour
         gridPirate.transform.localScale = Vector3.one;
         gridPirate.transform.localPosition = Vector3.zero;
         // Layer 12 must be the layer the UI camera raycasts against or the cells cannot be hit.
-        gridPirate.layer = 12;
+        gridPirate.layer = LayerModel.DRAGABLE_LIST_LAYER;
         gridPirate.AddComponent<UIDragPanelContents>();
         // The collider is offset 50 up to cover the sprite, which is placed 50 up as well.
         BoxCollider boxCollider = gridPirate.AddComponent<BoxCollider>();

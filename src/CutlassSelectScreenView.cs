@@ -198,7 +198,7 @@ public class CutlassSelectScreenView : MonoBehaviour
 		gridCutlass.transform.localScale = Vector3.one;
 		gridCutlass.transform.localPosition = Vector3.zero;
 		// Layer 12 is the layer the UI raycast must hit for the box collider to receive clicks.
-		gridCutlass.layer = 12;
+		gridCutlass.layer = LayerModel.DRAGABLE_LIST_LAYER;
 		
 		var uiWidget = gridCutlass.AddComponent< UIDragPanelContents >();
 		

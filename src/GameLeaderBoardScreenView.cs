@@ -75,7 +75,7 @@ public class GameLeaderBoardScreenView : MonoBehaviour
 		playerTexture.material = new Material( Shader.Find( "Unlit/Transparent Colored" ) );
 		playerTexture.material.mainTexture = hit.avatar;
 		playerTexture.depth = 11;
-		playerTexture.gameObject.layer = 13;
+		playerTexture.gameObject.layer = LayerModel.UI_LAYER;
 		playerTexture.transform.localPosition = new Vector3(45.5f , 1.5f , 0);
 		playerTexture.transform.localScale = new Vector3(65 , 65 , 1);
 

@@ -153,7 +153,7 @@ public class MenuScreenPresentation : AbstractPresentation, IInitialize
         yield return new WaitForEndOfFrame();
         
         // Layer 11 is applied to the whole player hierarchy, cutlass included.
-        SetLayerRecursively(playerModel.playerInGame, 11);
+        SetLayerRecursively(playerModel.playerInGame, LayerModel.MENU_3D_LAYER);
     }
     
     public void PirateSetUp()
