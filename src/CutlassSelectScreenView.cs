@@ -90,9 +90,9 @@ public class CutlassSelectScreenView : MonoBehaviour
 		
 		// Throws if the equipped sword is a Hammer or otherwise missing from the grid, because the
 		// indexer has no fallback.
-		var hit = gridCutlasses[playerModel.playerCutlass];
+		var currentPlayerCutlass = gridCutlasses[playerModel.playerCutlass];
 		
-		GridCutlassSelected( hit , 20.0f , true );
+		GridCutlassSelected( currentPlayerCutlass , 20.0f , true );
 	}
 	
 	public void OnEnable()
@@ -105,11 +105,11 @@ public class CutlassSelectScreenView : MonoBehaviour
 		// empty, so this guard skips the lookup then.
 		if( playerModel != null)
 		{
-			var hit = gridCutlasses[playerModel.playerCutlass];
+			var currentPlayerCutlass = gridCutlasses[playerModel.playerCutlass];
 			
-			if( hit != null )
+			if( currentPlayerCutlass != null )
 			{
-				GridCutlassSelected( hit , 20.0f , true );
+				GridCutlassSelected( currentPlayerCutlass , 20.0f , true );
 			}
 		}
 	}
@@ -200,7 +200,7 @@ public class CutlassSelectScreenView : MonoBehaviour
 		// Layer 12 is the layer the UI raycast must hit for the box collider to receive clicks.
 		gridCutlass.layer = LayerModel.DRAGABLE_LIST_LAYER;
 		
-		var uiWidget = gridCutlass.AddComponent< UIDragPanelContents >();
+		gridCutlass.AddComponent< UIDragPanelContents >();
 		
 		var boxCollider = gridCutlass.AddComponent< BoxCollider >();
 
@@ -250,30 +250,30 @@ public class CutlassSelectScreenView : MonoBehaviour
 	
 	private void PositionGridSetDefaultCutlass( GameObject hit , float speed , bool snap )
 	{
-		// The names are swapped: the selected item is drawn at 1.0 and the others at 0.8.
-		var largeScale = 0.8f;
-		var smallScale = 1.0f;
+		// The selected item is drawn at 1.0 and the others at 0.8.
+		var defaultScale = 0.8f;
+		var selectedScale = 1.0f;
 		
-		var largeScaleNormal = new Vector3(largeScale , largeScale , largeScale);
-		var smallScaleNormal = new Vector3(smallScale , smallScale , smallScale);
+		var defaultScaleVector = new Vector3(defaultScale , defaultScale , defaultScale);
+		var selectedScaleVector = new Vector3(selectedScale , selectedScale , selectedScale);
 		
-		var gridCount = 0;
-		var currentLocalCount = 0;
+		var index = 0;
+		var selectedIndex = 0;
 		
 		foreach( var gridItem in gridCutlasses )
 		{
-			var obj = gridItem.Value;
+			var gridCutlass = gridItem.Value;
 			
-			obj.transform.localScale = largeScaleNormal;
+			gridCutlass.transform.localScale = defaultScaleVector;
 			
-			gridCount++;
+			index++;
 			
-			if( hit == obj )
+			if( hit == gridCutlass )
 			{
-				obj.transform.localScale = smallScaleNormal;
+				gridCutlass.transform.localScale = selectedScaleVector;
 				playerCutlass = gridItem.Key;
 				
-				currentLocalCount = gridCount;
+				selectedIndex = index;
 			}
 		}
 		
@@ -284,11 +284,11 @@ public class CutlassSelectScreenView : MonoBehaviour
 			var cellWidth = gridComponent.cellWidth;
 			// The panel scrolls left by (index - 1) cells: with cellWidth 150, the third item
 			// gives -300.
-			var localPositionDifference = ( cellWidth * currentLocalCount) - cellWidth;
+			var offset = ( cellWidth * selectedIndex) - cellWidth;
 			
-			var newLocalPositionDifference = new Vector3(-localPositionDifference, 0, 0);
+			var target = new Vector3(-offset, 0, 0);
 			
-			SpringPanel.Begin(this.dragPanel , newLocalPositionDifference , speed);
+			SpringPanel.Begin(this.dragPanel , target , speed);
 		}
 	}
 	
@@ -298,24 +298,24 @@ public class CutlassSelectScreenView : MonoBehaviour
 
 		foreach( var gridItem in gridCutlasses )
 		{
-			var obj = gridItem.Value;
+			var gridCutlass = gridItem.Value;
 			
 			// Keyed by x position, so two items at the same x would keep only the last one.
-			gridPositions[obj.transform.localPosition.x] = obj;
+			gridPositions[gridCutlass.transform.localPosition.x] = gridCutlass;
 		}
 		
-		var hit = FindClosest(gridPositions, dragPanel.transform.localPosition.x);
+		var closestItem = FindClosest(gridPositions, dragPanel.transform.localPosition.x);
 		
-		if( previousClosestItem != hit )
+		if( previousClosestItem != closestItem )
 		{
 			// GridCutlassSelected plays the tick.
-			GridCutlassSelected( hit , speed , snap );
-			previousClosestItem = hit;
+			GridCutlassSelected( closestItem , speed , snap );
+			previousClosestItem = closestItem;
 		}
 		else if( snap )
 		{
 			// The drag already selected this item; the release still springs the panel to it.
-			PositionGridSetDefaultCutlass( hit , speed , snap );
+			PositionGridSetDefaultCutlass( closestItem , speed , snap );
 		}
 	}
 	
@@ -325,22 +325,22 @@ public class CutlassSelectScreenView : MonoBehaviour
 		// FindClosest then returns the item stored at x 0.
 		float closestPosition = 0;
 		
-		foreach(var hit in positions)
+		foreach(var position in positions)
 		{
-			//Because the grid has a pivot point that is a minus it has to be -hit.key
-			var findPosition = -hit.Key;
+			//Because the grid has a pivot point that is a minus it has to be -position.key
+			var panelPosition = -position.Key;
 			
 			//if the current position is closer to the current localPosotion of the dragpanel
-			if( Math.Abs(findPosition - dragPanelX) < Math.Abs(closestPosition - dragPanelX) )
+			if( Math.Abs(panelPosition - dragPanelX) < Math.Abs(closestPosition - dragPanelX) )
 			{
-				closestPosition = findPosition;
+				closestPosition = panelPosition;
 			}
 		}
 		
 		// Undoes the sign flip so the key matches the dictionary again.
-		var posFinder = -closestPosition;
+		var key = -closestPosition;
 		
-		return positions[posFinder];
+		return positions[key];
 	}
 
 	#endregion
@@ -349,10 +349,10 @@ public class CutlassSelectScreenView : MonoBehaviour
 	
 	private void OnClickSelectButton( GameObject hit )
 	{
-		var spriteComponent = selectButton.GetComponent<UISprite>();
+		var buttonSprite = selectButton.GetComponent<UISprite>();
 		
 		// The gray sprite marks the sword that is already equipped, so clicking it does nothing.
-		if( spriteComponent.spriteName != GRAY_BUTTON )
+		if( buttonSprite.spriteName != GRAY_BUTTON )
 		{
 			if( playerCutlass.isOwned && playerCutlass != playerModel.playerCutlass)
 			{
@@ -440,15 +440,15 @@ public class CutlassSelectScreenView : MonoBehaviour
 	/// </summary>
 	private void SelectButton()
 	{
-		var uiSprite = selectButton.GetComponent< UISprite >(); 
-		var uiLabel = selectLabel.GetComponent< UILabel >();
+		var buttonSprite = selectButton.GetComponent< UISprite >(); 
+		var label = selectLabel.GetComponent< UILabel >();
 
-		uiLabel.pivot = UIWidget.Pivot.Center;
-		uiLabel.color = TextColortUtil.ConvertColor( 255 , 255 , 255 );
-		uiLabel.effectColor = TextColortUtil.ConvertColor( 31 , 107 , 0 );
+		label.pivot = UIWidget.Pivot.Center;
+		label.color = TextColortUtil.ConvertColor( 255 , 255 , 255 );
+		label.effectColor = TextColortUtil.ConvertColor( 31 , 107 , 0 );
 
 		selectLabel.transform.localPosition = new Vector3( 0 , -8 , 0 );
-		uiSprite.spriteName = GREEN_BUTTON;
+		buttonSprite.spriteName = GREEN_BUTTON;
 		
 		softCurrencySprite.SetActive(false);
 		premiumCurrencySprite.SetActive(false);
@@ -456,18 +456,18 @@ public class CutlassSelectScreenView : MonoBehaviour
 
 		if( playerCutlass == playerModel.playerCutlass )
 		{
-			uiLabel.text = Localization.instance.Get( "playerCharacterScreenSelected" );
-			uiLabel.effectColor = TextColortUtil.ConvertColor( 105 , 97 , 91 );
-			uiSprite.spriteName = GRAY_BUTTON;
+			label.text = Localization.instance.Get( "playerCharacterScreenSelected" );
+			label.effectColor = TextColortUtil.ConvertColor( 105 , 97 , 91 );
+			buttonSprite.spriteName = GRAY_BUTTON;
 		}
 		else if( playerCutlass.isOwned && playerCutlass != playerModel.playerCutlass)
 		{
-			uiLabel.text = Localization.instance.Get( "playerCharacterScreenSelect" );
+			label.text = Localization.instance.Get( "playerCharacterScreenSelect" );
 		}
 		else if( playerCutlass.paymentType != InternalPaymentType.Other )
 		{
-			uiLabel.text = playerCutlass.cost.ToString(); 
-			uiLabel.pivot = UIWidget.Pivot.Left;
+			label.text = playerCutlass.cost.ToString(); 
+			label.pivot = UIWidget.Pivot.Left;
 
 			selectLabel.transform.localPosition = new Vector3( -25 , -8 , 0 );
 
@@ -475,8 +475,8 @@ public class CutlassSelectScreenView : MonoBehaviour
 			{
 				softCurrencySprite.SetActive(true);
 				
-				uiLabel.color = TextColortUtil.ConvertColor( 255 , 220 , 49 );
-				uiLabel.effectColor = TextColortUtil.ConvertColor( 128 , 57 , 1 );
+				label.color = TextColortUtil.ConvertColor( 255 , 220 , 49 );
+				label.effectColor = TextColortUtil.ConvertColor( 128 , 57 , 1 );
 			}
 			
 			if(playerCutlass.paymentType == InternalPaymentType.PremiumCurrency)
@@ -500,7 +500,7 @@ public class CutlassSelectScreenView : MonoBehaviour
 					amount = playerCutlass.cost;
 				}
 				
-				uiLabel.text = amount + " / " + playerCutlass.cost; 
+				label.text = amount + " / " + playerCutlass.cost; 
 			}
 		}
 	}
@@ -511,8 +511,8 @@ public class CutlassSelectScreenView : MonoBehaviour
 	
 	private GameObject CreateResource( string resource , Transform parent = null )
 	{
-		var obj = (GameObject)Resources.Load(resource);
-		var resourceObj = (GameObject)Instantiate(obj);
+		var prefab = (GameObject)Resources.Load(resource);
+		var resourceObj = (GameObject)Instantiate(prefab);
 		
 		if( parent != null )
 		{
