@@ -60,7 +60,7 @@ public class GameLeaderBoardScreenView : MonoBehaviour
 	{
 		leaderBoardHolder.SetActive(true);
 
-		var hit = presentation.playerWithHigherScore;
+		var playerWithHigherScore = presentation.playerWithHigherScore;
 		
 		if(playerTexture != null)
 		{
@@ -73,14 +73,14 @@ public class GameLeaderBoardScreenView : MonoBehaviour
 		playerTexture = NGUITools.AddWidget<UITexture>(leaderBoardHolder);
 		// A new material is made for each avatar change.
 		playerTexture.material = new Material( Shader.Find( "Unlit/Transparent Colored" ) );
-		playerTexture.material.mainTexture = hit.avatar;
+		playerTexture.material.mainTexture = playerWithHigherScore.avatar;
 		playerTexture.depth = 11;
 		playerTexture.gameObject.layer = LayerModel.UI_LAYER;
 		playerTexture.transform.localPosition = new Vector3(45.5f , 1.5f , 0);
 		playerTexture.transform.localScale = new Vector3(65 , 65 , 1);
 
 		// Shows the points still needed, e.g. 1200 - 950 = 250.
-		playerScoreLabel.text = (hit.score - scoreModel.score).ToString();
+		playerScoreLabel.text = (playerWithHigherScore.score - scoreModel.score).ToString();
 	}
 	
 	private void PlayerScore()
