@@ -41,7 +41,7 @@ public class PowerUpSingleUseView : MonoBehaviour
 
 	private UILabel cutlassLabel;
 
-	private bool dontShowShipOrScore;
+	private bool dontShowSkipOrScore;
 
 	private float areaSkipLoadingBarHeight;
 
@@ -63,7 +63,7 @@ public class PowerUpSingleUseView : MonoBehaviour
 	{
 		MonoInjection.Inject(this);
 		// Must be false before positioning, or area skip and score bonus are never shown.
-		dontShowShipOrScore = false;
+		dontShowSkipOrScore = false;
 		Listeners();
 		SetUpLabels();
 		cutlassGreyOverlay.SetActive(false);
@@ -120,33 +120,32 @@ public class PowerUpSingleUseView : MonoBehaviour
 		HideButtons();
 		// Counts the hidden slots out of three; each hidden slot shifts the grid right by one
 		// cell.
-		int num = 3;
-		if (!dontShowShipOrScore)
+		int hiddenSlots = 3;
+		if (!dontShowSkipOrScore)
 		{
 			if (powerUpSingleUseModel.GetSingleUseAmount(PowerUpSingleUse.AreaSkip) > 0)
 			{
 				areaSkipHolder.SetActive(true);
-				num--;
+				hiddenSlots--;
 			}
 			if (powerUpSingleUseModel.GetSingleUseAmount(PowerUpSingleUse.ScoreBonus) > 0)
 			{
 				scoreBonusHolder.SetActive(true);
-				num--;
+				hiddenSlots--;
 			}
 		}
 		if (powerUpSingleUseModel.GetSingleUseAmount(PowerUpSingleUse.Cutlas) > 0)
 		{
 			cutlassHolder.SetActive(true);
-			num--;
+			hiddenSlots--;
 		}
-		UIGrid component = grid.GetComponent<UIGrid>();
+		UIGrid uiGrid = grid.GetComponent<UIGrid>();
 		// For example, a cellWidth of 100 with only the cutlass shown gives two hidden slots and a
 		// 200 shift.
-		float num2 = (float)component.cellWidth * (float)num;
+		float gridShift = uiGrid.cellWidth * hiddenSlots;
 		// The shift is from the grid's position at Start, so a later layout replaces the earlier one.
-		Vector3 localPosition = gridPosition;
-		grid.transform.localPosition = new Vector3(localPosition.x + num2, localPosition.y, localPosition.z);
-		component.Reposition();
+		grid.transform.localPosition = new Vector3(gridPosition.x + gridShift, gridPosition.y, gridPosition.z);
+		uiGrid.Reposition();
 	}
 
 	private void TutorialComplete()
@@ -207,7 +206,7 @@ public class PowerUpSingleUseView : MonoBehaviour
 	{
 		// Keeps area skip and score bonus hidden on any later layout, such as when the cutlass
 		// runs out.
-		dontShowShipOrScore = true;
+		dontShowSkipOrScore = true;
 		areaSkipHolder.SetActive(false);
 		scoreBonusHolder.SetActive(false);
 	}
@@ -256,7 +255,7 @@ public class PowerUpSingleUseView : MonoBehaviour
 	{
 		// Scales linearly to zero over 6 seconds from Start. A height of 40 gives 20 after 3
 		// seconds.
-		float y = heightScale - heightScale / 6f * (0f - (time - Time.time));
+		float y = heightScale - heightScale / POWER_UP_TIME_BEFORE_REMOVE * (0f - (time - Time.time));
 		Vector3 localScale = barUI.transform.localScale;
 		barUI.transform.localScale = new Vector3(localScale.x, y, localScale.z);
 		// Below 1 the scale snaps to 0.1, so it never reaches zero or goes negative.
