@@ -163,29 +163,28 @@ public class GameOverScreenView : MonoBehaviour {
 	
 	private void CountTotalCoinsUp()
 	{
-		float calTemp = CalculateAmountPerFrame(coinsModel.sessionCoins);
-		// val is the counting rate in coins per second: 40 session coins give 20.
-		float val = Mathf.CeilToInt(calTemp * FRAMES_PER_SECOND);
+		float amountPerFrame = CalculateAmountPerFrame(coinsModel.sessionCoins);
+		// coinsPerSecond is the counting rate in coins per second: 40 session coins give 20.
+		float coinsPerSecond = Mathf.CeilToInt(amountPerFrame * FRAMES_PER_SECOND);
 
 		// Uses the same step as the session countdown, so it stops when the session count reaches
 		// 0.
 		if(totalCoinsMinusSessionCoins < coinsTotalCount &&  coinsInSessionCount > 0)
 		{
-			float tmp = totalCoinsMinusSessionCoins;
-			totalCoinsMinusSessionCoins += calTemp;
+			float previousTotal = totalCoinsMinusSessionCoins;
+			totalCoinsMinusSessionCoins += amountPerFrame;
 			coinsTotalLabel.text = Mathf.CeilToInt(totalCoinsMinusSessionCoins).ToString();
 
 
 			// At 2 coins per second or less, a sound plays on each whole-number change. Faster
 			// counts play at most one sound every 0.2 s.
-			if( val <= 2 && Mathf.CeilToInt(tmp) != Mathf.CeilToInt(totalCoinsMinusSessionCoins))
+			if( coinsPerSecond <= 2 && Mathf.CeilToInt(previousTotal) != Mathf.CeilToInt(totalCoinsMinusSessionCoins))
 			{
 				Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.Coin);
 			}
-			else if(val > 2)
+			else if(coinsPerSecond > 2)
 			{
-				float current = Time.realtimeSinceStartup;
-				if(current - soundtime > 0.2f)
+				if(Time.realtimeSinceStartup - soundtime > 0.2f)
 				{
 					soundtime = Time.realtimeSinceStartup;
 					Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.Coin);
@@ -208,8 +207,7 @@ public class GameOverScreenView : MonoBehaviour {
 		// about 120 frames.
 		if(scoreCount < scoreModel.score)
 		{
-			float calculation = CalculateAmountPerFrame(scoreModel.score);
-			scoreCount += calculation;
+			scoreCount += CalculateAmountPerFrame(scoreModel.score);
 			scoreLabel.text = Mathf.CeilToInt(scoreCount).ToString();
 		}
 		
@@ -224,10 +222,8 @@ public class GameOverScreenView : MonoBehaviour {
 	private float CalculateAmountPerFrame(int value)
 	{
 		// Dividing by 2 makes the count last two seconds.
-		float tmp = (float)value / 2;
-		float avgFrameRateInSeconds = tmp / (float)FRAMES_PER_SECOND;
-		
-		return avgFrameRateInSeconds;
+		float amountPerSecond = (float)value / COUNTER_SECONDS;
+		return amountPerSecond / FRAMES_PER_SECOND;
 	}
 
 	// check what button is pressed.
