@@ -42,12 +42,11 @@ public class PowerUpView : MonoBehaviour
 
 	private void CreateIcon(string iconType)
 	{
-		UISprite component = iconUI.GetComponent<UISprite>();
-		component.spriteName = iconType;
-		component.MakePixelPerfect();
+		UISprite icon = iconUI.GetComponent<UISprite>();
+		icon.spriteName = iconType;
+		icon.MakePixelPerfect();
 		// Halves the pixel-perfect size.
-		Vector3 localScale = component.transform.localScale / 2f;
-		component.transform.localScale = localScale;
+		icon.transform.localScale = icon.transform.localScale / 2f;
 	}
 
 	private void SetPowerUpLength(int value)
@@ -64,9 +63,9 @@ public class PowerUpView : MonoBehaviour
 	{
 		// POWER_UP_LENGTH must arrive first. A width of 200, a length of 10 and 4 seconds taken
 		// give 120.
-		float x = widthScale - widthScale / (float)powerUpLengthInSeconds * timeTaken;
+		float width = widthScale - widthScale / powerUpLengthInSeconds * timeTaken;
 		Vector3 localScale = barUI.transform.localScale;
-		barUI.transform.localScale = new Vector3(x, localScale.y, localScale.z);
+		barUI.transform.localScale = new Vector3(width, localScale.y, localScale.z);
 		if (barUI.transform.localScale.x < 1f)
 		{
 			barUI.transform.localScale = new Vector3(0.1f, localScale.y, localScale.z);
@@ -86,7 +85,7 @@ public class PowerUpView : MonoBehaviour
 		if (!(barUI.transform.localScale.x <= 1f))
 		{
 			yield return new WaitForSeconds(0.2f);
-			bool active = ((!base.gameObject.activeSelf) ? true : false);
+			bool active = !base.gameObject.activeSelf;
 			base.gameObject.SetActive(active);
 			Coroutiner.StartCoroutine(Flashing());
 		}
