@@ -79,8 +79,8 @@ public class GoalSkipPanelView : MonoBehaviour {
 		coinsCostLabel.font = languageModel.defaultFont;
 		allowButton = false;
 		coinsCostLabel.pivot = UIWidget.Pivot.Center;
-		Vector3 transform = coinsCostLabel.transform.localPosition;
-		coinsCostLabel.transform.localPosition = new Vector3(0, transform.y, transform.z);
+		Vector3 labelPosition = coinsCostLabel.transform.localPosition;
+		coinsCostLabel.transform.localPosition = new Vector3(0, labelPosition.y, labelPosition.z);
 		coinsCostLabel.color = TextColortUtil.ConvertColor(155, 124, 102);
 		coinsCostLabel.effectStyle = UILabel.Effect.None;
 		coinSprite.SetActive(false);
@@ -96,10 +96,10 @@ public class GoalSkipPanelView : MonoBehaviour {
 		}
 		coinsCostLabel.font = languageModel.numberFont;
 		coinsCostLabel.pivot = UIWidget.Pivot.Left;
-		Vector3 transform = coinsCostLabel.transform.localPosition;
+		Vector3 labelPosition = coinsCostLabel.transform.localPosition;
 		// Left pivot at x -27 with the coin shown. GoalComplete undoes this: centre pivot at x 0,
 		// with the coin and button hidden.
-		coinsCostLabel.transform.localPosition = new Vector3(-27, transform.y, transform.z);
+		coinsCostLabel.transform.localPosition = new Vector3(-27, labelPosition.y, labelPosition.z);
 		coinsCostLabel.color = TextColortUtil.ConvertColor(255, 220, 49);
 		coinsCostLabel.effectStyle = UILabel.Effect.Outline;
 		coinsCostLabel.effectColor = TextColortUtil.ConvertColor(128, 57, 1);

@@ -66,8 +66,8 @@ public class UpgradePanelView : MonoBehaviour {
 		float width = 26.5f;
 
 		// Destroy before Clear, or the old pips stay in the holder with no reference left.
-		foreach(GameObject power in upgradeObjects) {
-			Destroy(power);
+		foreach(GameObject upgradeObject in upgradeObjects) {
+			Destroy(upgradeObject);
 		}
 		upgradeObjects.Clear();
 
@@ -81,8 +81,8 @@ public class UpgradePanelView : MonoBehaviour {
 				upgrade.transform.parent = upgradeLevelHolder.transform;
 				float xPos = x + width * i;
 				upgrade.transform.localPosition = new Vector3(xPos, 0);
-				UISprite uisprite = upgrade.GetComponent<UISprite>();
-				uisprite.MakePixelPerfect();
+				UISprite sprite = upgrade.GetComponent<UISprite>();
+				sprite.MakePixelPerfect();
 			}
 		}
 	}
@@ -104,14 +104,14 @@ public class UpgradePanelView : MonoBehaviour {
 			coinsCostLabel.effectStyle = UILabel.Effect.None;
 			allowButton = false;
 			coinsCostLabel.pivot = UIWidget.Pivot.Center;
-			Vector3 transform = coinsCostLabel.transform.localPosition;
-			coinsCostLabel.transform.localPosition = new Vector3(0, transform.y, transform.z);
+			Vector3 labelPosition = coinsCostLabel.transform.localPosition;
+			coinsCostLabel.transform.localPosition = new Vector3(0, labelPosition.y, labelPosition.z);
 			coinSprite.SetActive(false);
 			currencyButton.SetActive(false);
 		} else {
 			coinsCostLabel.pivot = UIWidget.Pivot.Left;
-			Vector3 transform = coinsCostLabel.transform.localPosition;
-			coinsCostLabel.transform.localPosition = new Vector3(-27, transform.y, transform.z);
+			Vector3 labelPosition = coinsCostLabel.transform.localPosition;
+			coinsCostLabel.transform.localPosition = new Vector3(-27, labelPosition.y, labelPosition.z);
 			coinsCostLabel.color = TextColortUtil.ConvertColor(255, 220, 49);
 			coinsCostLabel.effectStyle = UILabel.Effect.Outline;
 			coinsCostLabel.effectColor = TextColortUtil.ConvertColor(128, 57, 1);
