@@ -66,14 +66,14 @@ public class LeaderBoardPanel : MonoBehaviour
 	private void CreateAvatar()
 	{
 		// Each set adds another avatar widget to this row.
-		UITexture uITexture = NGUITools.AddWidget<UITexture>(base.gameObject);
-		uITexture.material = new Material(Shader.Find("Unlit/Transparent Colored"));
-		avatarMaterial = uITexture.material;
-		uITexture.material.mainTexture = _leaderBoardData.avatar;
-		uITexture.depth = 47;
+		UITexture avatarTexture = NGUITools.AddWidget<UITexture>(base.gameObject);
+		avatarTexture.material = new Material(Shader.Find("Unlit/Transparent Colored"));
+		avatarMaterial = avatarTexture.material;
+		avatarTexture.material.mainTexture = _leaderBoardData.avatar;
+		avatarTexture.depth = 47;
 		// A scene value of 0 uses titleScenePosition; any other value uses gameScenePosition.
-		uITexture.transform.localPosition = ((scene == 0) ? titleScenePosition : gameScenePosition);
-		uITexture.transform.localScale = new Vector3(76.5f, 76.5f, 1f);
+		avatarTexture.transform.localPosition = ((scene == GameScenes.Title) ? titleScenePosition : gameScenePosition);
+		avatarTexture.transform.localScale = new Vector3(76.5f, 76.5f, 1f);
 	}
 
 	public void OnDestroy()

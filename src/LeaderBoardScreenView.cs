@@ -89,16 +89,16 @@ public class LeaderBoardScreenView : MonoBehaviour
 			LeaderBoardData leaderBoardData = leaderBoard[i];
 			// Rank comes from list order; the shared data objects get their position written here.
 			leaderBoardData.posiiton = i;
-			GameObject gameObject = (GameObject)Object.Instantiate(leaderBoardPanel);
-			gameObject.name = i + "LeaderBoardPanel";
-			gameObject.layer = leaderBoardPanel.layer;
-			gameObject.transform.parent = grid.transform;
-			gameObject.transform.localScale = Vector3.one;
-			gameObject.transform.position = new Vector3(0f, 0f, -1f);
-			gameObject.SetActive(true);
-			presentation.panelObjects.Add(gameObject);
-			LeaderBoardPanel component = gameObject.GetComponent<LeaderBoardPanel>();
-			component.leaderBoardData = leaderBoardData;
+			GameObject panelObject = (GameObject)Object.Instantiate(leaderBoardPanel);
+			panelObject.name = i + "LeaderBoardPanel";
+			panelObject.layer = leaderBoardPanel.layer;
+			panelObject.transform.parent = grid.transform;
+			panelObject.transform.localScale = Vector3.one;
+			panelObject.transform.position = new Vector3(0f, 0f, -1f);
+			panelObject.SetActive(true);
+			presentation.panelObjects.Add(panelObject);
+			LeaderBoardPanel panel = panelObject.GetComponent<LeaderBoardPanel>();
+			panel.leaderBoardData = leaderBoardData;
 		}
 		Coroutiner.StartCoroutine(Reposition());
 	}
