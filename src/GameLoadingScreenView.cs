@@ -52,9 +52,9 @@ public class GameLoadingScreenView : MonoBehaviour
 		if( this.tips != null && this.tips.Count > 0)
 		{
 			// The integer Random.Range excludes the maximum, so every index is valid.
-			var number = Random.Range( 0 , tips.Count );
+			var tipIndex = Random.Range( 0 , tips.Count );
 
-			var tip = tips[ number ];
+			var tip = tips[ tipIndex ];
 			tip.SetActive(true);
 		}
 	}

@@ -36,8 +36,8 @@ public class MenuLoadingScreenView : MonoBehaviour
         {
             // Random.Range with ints excludes the upper bound, so the index stays within
             // 0..Count-1.
-            int randomOne = Random.Range(0, tips.Count);
-            GameObject currentTip = tips[randomOne];
+            int tipIndex = Random.Range(0, tips.Count);
+            GameObject currentTip = tips[tipIndex];
             currentTip.SetActive(true);
         }
     }

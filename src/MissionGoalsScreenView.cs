@@ -65,11 +65,11 @@ public class MissionGoalsScreenView : MonoBehaviour
         yield return new WaitForEndOfFrame();
         int count = 0;
         // Each of three goals fills a third, e.g. full width 300 with two complete gives 200.
-        float percentage = barScaleX / 3f;
+        float widthPerGoal = barScaleX / 3f;
         if (missionModel.GetMissionGoalComplete(0)) { count++; }
         if (missionModel.GetMissionGoalComplete(1)) { count++; }
         if (missionModel.GetMissionGoalComplete(2)) { count++; }
-        float scale = percentage * count;
+        float scale = widthPerGoal * count;
         Vector3 barScale = multiplierBar.transform.localScale;
         multiplierBar.transform.localScale = new Vector3(scale, barScale.y, barScale.z);
     }

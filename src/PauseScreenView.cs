@@ -90,7 +90,7 @@ public class PauseScreenView : MonoBehaviour
 		yield return new WaitForEndOfFrame();
 		int count = 0;
 		// Only goals 0 to 2 are counted, so the bar assumes three goals per set.
-		float percentage = barScaleX / 3;
+		float widthPerGoal = barScaleX / 3;
 		if(missionModel.GetMissionGoalComplete(0))
 		{
 			count ++;
@@ -103,7 +103,7 @@ public class PauseScreenView : MonoBehaviour
 		{
 			count ++;
 		}
-		float scale = (percentage * count);
+		float scale = (widthPerGoal * count);
 
 		Vector3 barScale = multiplierBar.transform.localScale;
 		multiplierBar.transform.localScale = new Vector3(scale,barScale.y,barScale.z);
