@@ -111,21 +111,21 @@ public class ContinueScreenPresentation : AbstractPresentation, IInitialize
 	/// </summary>
 	public string GetResonForGameEnd()
 	{
-		string top = string.Empty;
+		string reason = string.Empty;
 		switch (gameStateModel.gameOverReason)
 		{
 		case GameOverReason.Projectile:
-			top = Localization.instance.Get("continueScreenReasonProjectile");
+			reason = Localization.instance.Get("continueScreenReasonProjectile");
 			break;
 		case GameOverReason.Bomb:
-			top = Localization.instance.Get("continueScreenReasonBomb");
+			reason = Localization.instance.Get("continueScreenReasonBomb");
 			break;
 		case GameOverReason.ShieldBomb:
-			top = Localization.instance.Get("continueScreenReasonShieldBomb");
+			reason = Localization.instance.Get("continueScreenReasonShieldBomb");
 			break;
 		}
 				
-		return top;
+		return reason;
 	}
 	
 	public string GetScoreForBestNeeded()

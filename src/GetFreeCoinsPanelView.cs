@@ -45,10 +45,10 @@ public class GetFreeCoinsPanelView : MonoBehaviour
 		if ((bool)topTitle && freeCoinsType == FreeCoinsTypes.RateTheApp)
 		{
 			topTitleLabel = topTitle.GetComponent<UILabel>();
-			string topString = "APP STORE";
+			string iosString = "APP STORE";
 			string androidString = "GOOGLE PLAY";
 			string kindleString = "AMAZON STORE";
-			topTitleLabel.text = BuildVersion.GetPlatformString(topString, androidString, kindleString);
+			topTitleLabel.text = BuildVersion.GetPlatformString(iosString, androidString, kindleString);
 		}
 	}
 

@@ -6,16 +6,16 @@ public static class PopingButtonUtil
 	/// <summary>
 	/// Loops forever: each shrink then grow, 0.75 s each, restarts Pop on the same object.
 	/// </summary>
-	public static void Pop (GameObject obj)
+	public static void Pop (GameObject button)
 	{
-		var speed = 0.75f;
+		var duration = 0.75f;
 		var scaleSize = new Vector3(0.95f, 0.95f, 1f);
 
-		TweenScale.Begin(obj, speed, scaleSize).onFinished = delegate (UITweener tween)
+		TweenScale.Begin(button, duration, scaleSize).onFinished = delegate (UITweener tween)
 		{
-			TweenScale.Begin(obj,speed, Vector3.one).onFinished = delegate(UITweener tween2)
+			TweenScale.Begin(button,duration, Vector3.one).onFinished = delegate(UITweener tween2)
 			{
-				Pop (obj);
+				Pop (button);
 			};
 		};
 	}

@@ -87,8 +87,8 @@ public class PowerUpActiveScreenView : MonoBehaviour
 		{
 			// All icons are hidden first so that exactly one icon shows for the new type.
 			HideIcons();
-			bool collectsPowerUp = PowerUpName(type);
-			if(collectsPowerUp)
+			bool hasBanner = PowerUpName(type);
+			if(hasBanner)
 			{
 				DisplayPopUp();
 			}
@@ -114,7 +114,7 @@ public class PowerUpActiveScreenView : MonoBehaviour
 	/// </summary>
 	bool PowerUpName(InGamePowerUpType type)
 	{
-		bool isEncyPowerUp = true;
+		bool hasBanner = true;
 		string label = string.Empty;
 		switch(type)
 		{
@@ -154,11 +154,11 @@ public class PowerUpActiveScreenView : MonoBehaviour
 				label = Localization.instance.Get("goalsScreenBombProjectile");
 				break;
 			default:
-				isEncyPowerUp = false;
+				hasBanner = false;
 				break;				
 		}
 		powerUpActiveLabel.text = label;
-		return isEncyPowerUp;
+		return hasBanner;
 	}
 
 	/// <summary>
