@@ -11,7 +11,7 @@ public class PlayIntroView : LWFObject
 		// Resets time scale to normal, so the intro plays at normal speed whatever the previous
 		// scene left.
 		Time.timeScale = 1f;
-		Load("Intro/" + INTRO_MOVIE, INTRO_DIR, string.Empty);
+		Load(INTRO_DIR + INTRO_MOVIE, INTRO_DIR, string.Empty);
 		AddEventHandler("EndMovie", delegate
 		{
 			Debug.Log("[EVENT] EndMovie");
