@@ -165,15 +165,13 @@ public class GameScreenView : MonoBehaviour {
 	// Updates multiplier.
 	private void MultiplierUpdate()
 	{
-		string text = "x"+scoreModel.GetScoreMultiplier();
-
 		Color multiplierColor = TextColortUtil.ConvertColor(71, 208, 0);
 		Color doubleMultiplierColor = new Color(1.0f, 0.863f, 0.192f, 1.0f);
 
 		Color multiplierOutlineColor = TextColortUtil.ConvertColor(0, 87, 0);
 		Color doubleMultiplierOutlineColor = TextColortUtil.ConvertColor(83, 37, 1);
 
-		multiplierLabel.text = text;
+		multiplierLabel.text = "x"+scoreModel.GetScoreMultiplier();
 		// The plain colours match PopUpTextColor.Green text and outline. The other colours apply
 		// whenever any multiplier power-up is active.
 		multiplierLabel.color = powerUpModel.multiplier == PowerUpInUse.NotInUse ? multiplierColor : doubleMultiplierColor;
@@ -213,8 +211,7 @@ public class GameScreenView : MonoBehaviour {
 			Vector3 startScale = multiplierScale;
 			Vector3 maxScale = new Vector3(startScale.x * scale, startScale.y * scale, startScale.z);
 
-			string text = "x"+currentValue;
-			multiplierLabel.text = text;
+			multiplierLabel.text = "x"+currentValue;
 
 			float time = 0.3f;
 			TweenScale.Begin(multiplier, time, maxScale).onFinished = (UITweener tween) =>
@@ -284,11 +281,11 @@ public class GameScreenView : MonoBehaviour {
 			GameObject sprite = coinsSprite.activeSelf ? coinsSprite : doubleCoinsSprite;
 
 			// Scale
-			Vector3 scale1 = new Vector3(70, 70, 1);
+			Vector3 pulseScale = new Vector3(70, 70, 1);
 
 			Vector3 startScale = sprite.transform.localScale;
 			float time = 0.1f;
-			TweenScale.Begin(sprite, time, scale1).onFinished = (UITweener tween) =>
+			TweenScale.Begin(sprite, time, pulseScale).onFinished = (UITweener tween) =>
 			{
 				TweenScale.Begin(sprite, time, startScale).onFinished = (UITweener tweener) =>
 				{

@@ -54,9 +54,7 @@ public class InGamePopUpLabel  {
 	
 	public void SetColor(PopUpTextColor popUpTextColor)
 	{
-		Color color = GetTextColor(popUpTextColor);
-
-		label.color = color;
+		label.color = GetTextColor(popUpTextColor);
 		label.effectStyle = UILabel.Effect.Outline;
 		label.effectColor = GetOutlineColor(popUpTextColor);
 		label.effectDistance = new Vector2(3, 3);

@@ -76,8 +76,7 @@ public class MissionCompleteScreenView : MonoBehaviour
     {
         if (missionGoalStrings.Count > 0)
         {
-            string first = missionGoalStrings[0];
-            missionPanelLabel.text = first;
+            missionPanelLabel.text = missionGoalStrings[0];
             PopUpData popUpData = new PopUpData();
             popUpData.popUp = missionPanel;
             popUpData.length = 2.4f;

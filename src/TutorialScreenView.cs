@@ -26,7 +26,7 @@ public class TutorialScreenView : MonoBehaviour {
 	}
 
 	void SetUpLabels() {
-		popUpLabel = (UILabel)popUpText.GetComponent<UILabel>();
+		popUpLabel = popUpText.GetComponent<UILabel>();
 	}
 
 	void Listeners() {

@@ -17,11 +17,10 @@ public class UiGridPositionView : MonoBehaviour
 	{
 		Debug.Log("PositionGrid");
 		base.transform.localPosition = new Vector3(model.getCoinsScreenXpos, 0f, 0f);
-		Vector3 localPosition = new Vector3(-38.99998f, 0f, 0f);
-		base.transform.parent.localPosition = localPosition;
-		UIPanel component = base.transform.parent.GetComponent<UIPanel>();
+		base.transform.parent.localPosition = new Vector3(-38.99998f, 0f, 0f);
+		UIPanel panel = base.transform.parent.GetComponent<UIPanel>();
 		// The clip height is fixed at 900 and the current width is kept.
-		component.clipRange = new Vector4(0f, 0f, component.clipRange.z, 900f);
-		component.Refresh();
+		panel.clipRange = new Vector4(0f, 0f, panel.clipRange.z, 900f);
+		panel.Refresh();
 	}
 }
