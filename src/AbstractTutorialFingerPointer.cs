@@ -29,7 +29,7 @@ public abstract class AbstractTutorialFingerPointer
         GameObject pointerInstance = ObjectPoolModel.instance.GetObjectForType("Hand", false);
 
         pointerInstance.transform.parent = screenModel.popUpPanel.transform;
-        pointerInstance.layer = 13;
+        pointerInstance.layer = LayerModel.UI_LAYER;
 
         UISprite pointerSprite = pointerInstance.GetComponent<UISprite>();
         // Pixel-perfect sizing comes first so that the atlas pixel-size division scales the true

@@ -22,7 +22,7 @@ public class AddUIToObjectPoolCommand : ICommand {
 	{
 		GameObject item			= new GameObject();
 		item.name				= type;
-		item.layer				= 5; // ui
+		item.layer				= LayerModel.NGUI_LAYER; // ui
 		
 		UISprite sprite			= item.AddComponent<UISprite>();
 		sprite.atlas			= atlasModel.graphicsReferenceAtlas;

@@ -21,7 +21,7 @@ public class CreateTargetsCommand : Command.ICommand
 		// Reparented under the popup panel and put on layer 13 so the NGUI camera draws it above
 		// play.
 		newTarget.transform.parent = screenModel.popUpPanel.transform;
-		newTarget.layer = 13;
+		newTarget.layer = LayerModel.UI_LAYER;
 		
 		UISprite targetSprite = newTarget.GetComponent<UISprite>();
 		targetSprite.MakePixelPerfect();

@@ -37,7 +37,7 @@ public class CursorManager : IoC.IInitialize
 	{
 		cursor = ObjectPoolModel.instance.GetObjectForType("TouchCursor", false);
 		// Layer 10 matches the line renderers' layer.
-		cursor.layer = 10;
+		cursor.layer = LayerModel.LINE_LAYER;
 		cursor.particleSystem.Stop();
 		cursor.SetActive(false);
 		
