@@ -64,9 +64,9 @@ public class AreaCompleteCommand : ICommand{
 	public void Execute ()
 	{		
 		// A normal finish needs enough kills, no tutorial, no enemy projectiles in flight, the
-		// player projectile check to pass, no active coin area and no area already moving.
+		// player projectiles all hit, no active coin area and no area already moving.
 		if(areaModel.areaCurrentKills >= areaModel.killsNeededToEndArea && createNewArea && !tutorialModel.playTutorial &&
-		   enemyProjectilesModel.ProjectilesEmpty() && playerProjectileModel.ProjectilesAwaitingToHit() && 
+		   enemyProjectilesModel.ProjectilesEmpty() && playerProjectileModel.AllProjectilesHit() && 
 		   powerUpModel.coinArea == PowerUpInUse.NotInUse && !generateAreaModel.movingArea )
 		{	
 		    generateAreaModel.movingArea = true; 

@@ -21,11 +21,11 @@ public class CreatePlayerCommand : ICommand
 		GameObject cutlassPrefab = (GameObject)Resources.Load(playerModel.playerCutlass.resource);
 		GameObject cutlassInstance = (GameObject)GameObject.Instantiate(cutlassPrefab);
 
-		playerModel.playerCutlassPrefab = cutlassInstance;
+		playerModel.playerCurrentCutlass = cutlassInstance;
 		// The chosen blade is kept twice: as the current blade and as the one to return to after
 		// the hammer.
 		playerModel.playerInGameCutlass = cutlassInstance;
-		playerModel.playerCutlassPrefab.SetActive(false);
+		playerModel.playerCurrentCutlass.SetActive(false);
 
 		// The hammer is always instantiated up front, whatever blade was chosen, so switching to
 		// it later needs no load.

@@ -82,7 +82,7 @@ public class PlayerCharacterObject : MonoBehaviour
 		
         // Reuses a single cutlass object from the model, re-parenting it rather than creating a
         // copy.
-        playerCutlassInGame = playerModel.playerCutlassPrefab;
+        playerCutlassInGame = playerModel.playerCurrentCutlass;
         playerCutlassInGame.transform.parent = holder;
         playerCutlassInGame.transform.localPosition = position;
         playerCutlassInGame.transform.localEulerAngles = rotation;

@@ -8,7 +8,7 @@ using IoC;
 public class PlayerModel{
 
     public GameObject playerPrefab;
-    public GameObject playerCutlassPrefab;
+    public GameObject playerCurrentCutlass;
     public GameObject playerInGame;
     public GameObject playerInGameHammer;
     public GameObject playerInGameCutlass;

@@ -31,8 +31,7 @@ public class PlayerProjectileModel{
         return projectilesNotYetThrown.Count <= 0;
     }
 
-    public bool ProjectilesAwaitingToHit(){
-        // Despite the name, true when no projectile is still waiting to hit.
+    public bool AllProjectilesHit(){
         return projectilesNotHit.Count <= 0;
     }
 

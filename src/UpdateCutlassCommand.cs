@@ -17,7 +17,7 @@ public class UpdateCutlassCommand : ICommand
 		// The hammer reuses the instance made when the hero was created.
 		if(playerCutlassType == PlayerCutlassType.Hammer)
 		{
-			playerModel.playerCutlassPrefab = playerModel.playerInGameHammer;
+			playerModel.playerCurrentCutlass = playerModel.playerInGameHammer;
 		}
 		else
 		{
@@ -27,13 +27,13 @@ public class UpdateCutlassCommand : ICommand
 			// every call.
 			if(cutlass.type == playerModel.playerCutlass.type)
 			{
-				playerModel.playerCutlassPrefab = playerModel.playerInGameCutlass;
+				playerModel.playerCurrentCutlass = playerModel.playerInGameCutlass;
 			}
 			else
 			{
 				GameObject cutlassPrefab = (GameObject)Resources.Load(cutlass.resource);
 				GameObject cutlassInstance = (GameObject)GameObject.Instantiate(cutlassPrefab);
-				playerModel.playerCutlassPrefab = cutlassInstance;
+				playerModel.playerCurrentCutlass = cutlassInstance;
 			}
 		}
 
